@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Dontdestroy : MonoBehaviour
+{
+	private void Awake()
+	{
+        DontDestroyOnLoad(transform.gameObject);
+	}
+}	

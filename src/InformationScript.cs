@@ -1,0 +1,83 @@
+using UnityEngine;
+
+/// <summary>
+/// Persistent confirmation dialog, made once in the First scene (with Dontdestroy). Each Log call
+/// opens it with its question; Yes and No run that question's answer. showDaialog is true while
+/// it is open.
+/// </summary>
+public class InformationScript : MonoBehaviour
+{
+	public static InformationScript instanse;
+	public bool showDaialog;
+
+	private int dialogtype;//1 ゲーム終了
+	private string message = string.Empty;
+	private Texture2D bgwindow;
+	private GUIStyle[] style = new GUIStyle[3];
+
+	void Start ()
+	{
+		instanse = this;
+		bgwindow = new Texture2D (1, 1);
+		bgwindow.SetPixel (0, 0, new Color (0, 0, 0, 0.8f));
+		bgwindow.Apply ();
+		for (int i = 0; i < 3; i++) {
+			style[i] = new GUIStyle ();
+			style[i].fontSize = 22;
+			style[i].richText = true;
+			style[i].wordWrap = true;
+			style[i].alignment = TextAnchor.MiddleCenter;
+			style[i].normal.textColor = Color.white;
+		}
+	}
+
+	// タイトル：ゲームを終了するか
+	public void LogEndGame ()
+	{
+		OpenDialog (1, "Quit the game?");
+	}
+
+	void OpenDialog (int type, string text)
+	{
+		dialogtype = type;
+		message = text;
+		showDaialog = true;
+	}
+
+	void OnGUI ()
+	{
+		if (!showDaialog) {
+			return;
+		}
+		GUI.depth = -10;//ゲーム画面の上、フェードの下
+		float x = (Screen.width - 480) / 2f;
+		float y = (Screen.height - 180) / 2f;
+		GUI.DrawTexture (new Rect (x, y, 480, 180), bgwindow);
+		GUI.Label (new Rect (x, y + 30, 480, 60), new GUIContent (message), style[0]);
+		if (GUI.Button (new Rect (x + 60, y + 120, 160, 30), new GUIContent ("Yes", "1"), style[1])) {
+			if (Input.GetMouseButtonUp (0)) {
+				Answer (true);
+			}
+		}
+		if (GUI.Button (new Rect (x + 260, y + 120, 160, 30), new GUIContent ("No", "2"), style[2])) {
+			if (Input.GetMouseButtonUp (0)) {
+				Answer (false);
+			}
+		}
+		style[1].normal.textColor = GUI.tooltip == "1" ? Color.cyan : Color.white;
+		style[2].normal.textColor = GUI.tooltip == "2" ? Color.cyan : Color.white;
+	}
+
+	void Answer (bool yes)
+	{
+		showDaialog = false;
+		CreateSeScript.instanse.LoadSE ("sys_yes");
+		if (dialogtype == 1) {
+			if (yes) {
+				Application.Quit ();
+			} else {
+				TitleScript.instanse.InfoReset ();
+			}
+		}
+	}
+}

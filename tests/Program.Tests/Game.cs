@@ -1,0 +1,74 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+/// <summary>
+/// Runs the game as the player does, on a copy of GameMaterial in a temporary folder.
+/// </summary>
+public sealed class Game : IDisposable
+{
+	public readonly string Folder = Path.Combine (Path.GetTempPath (), "program-tests-" + Guid.NewGuid ().ToString ("N"));
+	readonly StringWriter output = new StringWriter ();
+
+	public Game (Action<Game> prepare = null)
+	{
+		Copy (Path.Combine (Root (), "GameMaterial"), Path.Combine (Folder, "GameMaterial"));
+		prepare?.Invoke (this);
+		Engine.Out = output;
+		Commands.Start (Folder);
+	}
+
+	static string Root ()
+	{
+		string dir = AppContext.BaseDirectory;
+		while (!Directory.Exists (Path.Combine (dir, "GameMaterial"))) {
+			dir = Path.GetDirectoryName (dir);
+		}
+		return dir;
+	}
+
+	static void Copy (string from, string to)
+	{
+		Directory.CreateDirectory (to);
+		foreach (string file in Directory.GetFiles (from)) {
+			File.Copy (file, Path.Combine (to, Path.GetFileName (file)));
+		}
+		foreach (string dir in Directory.GetDirectories (from)) {
+			if (Path.GetFileName (dir) != "SaveData") {
+				Copy (dir, Path.Combine (to, Path.GetFileName (dir)));
+			}
+		}
+	}
+
+	// Runs the commands and returns what the game printed while they ran.
+	public string Run (params string[] commands)
+	{
+		int from = output.GetStringBuilder ().Length;
+		foreach (string c in commands) {
+			Commands.Run (c);
+		}
+		return output.ToString ().Substring (from);
+	}
+
+	// The last frame's display list.
+	public string Screen ()
+	{
+		return string.Join ("\n", GUI.Listing ());
+	}
+
+	public string PathOf (string relative) { return Path.Combine (Folder, "GameMaterial", relative); }
+
+	public string[] Lines (string relative) { return File.ReadAllLines (PathOf (relative)); }
+
+	public string Scene { get { return Engine.SceneName; } }
+
+	public void Dispose ()
+	{
+		Engine.Out = Console.Out;
+		Directory.Delete (Folder, true);
+	}
+}

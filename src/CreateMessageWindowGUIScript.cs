@@ -232,9 +232,9 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 		//クイックロードできるかチェック用
 		string path  = string.Empty;
 		#if UNITY_EDITOR
-		path = Application.dataPath + "/../GameMaterial/SaveData/savedata99d";
+		path = Application.dataPath + "/../GameMaterial/SaveData/savedata00d";
 		#else
-		path = Application.dataPath + "/../GameMaterial/SaveData/savedata99d";
+		path = Application.dataPath + "/../GameMaterial/SaveData/savedata00d";
 		#endif
 		if (!File.Exists(path)) {
 			Qloadsw = false;
@@ -548,7 +548,6 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 							m_textPos = 0;
 							clickbuttontimer = 0.1f;
 							show_name_window = false;
-							LoadScenarioScript.ShowTextNumPlus ();
 							text = LoadScenarioScript.GetShowText ();
 							text_num = LoadScenarioScript.GetShowTextLength ();
 							if (!wait_select) {
@@ -584,6 +583,9 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 					}
 				}
 				if (Input.GetKeyUp (KeyCode.LeftControl) || Input.GetKeyUp (KeyCode.RightControl)) {//スキップの解除
+					if (show_skip) {
+						LoadScenarioScript.ShowTextNumMinas ();
+					}
 					show_skip = false;
 					show_msg_window = true;
 				}
@@ -606,9 +608,7 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 
 				if (didc == 0 && System_show_skip && show_skip) {//純粋にsysが終わったのに勝手にボタンがnull解除になるのを防ぐ
 					show_skip = false;
-					if (clickbuttontimer == 0f) {
-						LoadScenarioScript.ShowTextNumMinas ();
-					}
+					LoadScenarioScript.ShowTextNumMinas ();
 					btn [1] = FileLoad.LoadTexture2D ("sysimage", Sys_skip);
 					didc = 1;
 				}
@@ -885,7 +885,7 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 				CursorNum = 1;
 			}else if (CursorNum == 1) {
 				CursorNum = 2;
-			}else if (CursorNum == 2 && jumpstg[0] == "7") {
+			}else if (CursorNum == 2 && (jumpstg[0] == "7" || jumpstg[0] == "9")) {
 				CursorNum = 3;
 			}else if (CursorNum == 3 && jumpstg[0] == "9") {
 				CursorNum = 4;
@@ -1637,7 +1637,7 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 		clickbutton = true;
 		wait_select = true;
 		style [0].normal.textColor = didcolor;
-		jumpstg = arrey;
+		arrey.CopyTo (jumpstg, 0);
 		for (int i = 0; i < 10; i++) {//ブロードキャストから戻ったらcallclickで次の文章表示。
 			selectstyle[i] = new GUIStyle();
 			selectstyle[i].fontSize = 22;

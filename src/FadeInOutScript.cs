@@ -1,9 +1,11 @@
 using UnityEngine;
 
 /// <summary>
-/// Full-screen fade drawn in front of everything. The first StartAlphaFade makes its own
-/// persistent object. A fade in goes from opaque to clear; a fade out goes from clear to opaque
-/// and stays opaque until the next fade. Each starts after delay seconds and lasts duration.
+/// Full-screen fade drawn in front of everything. The first StartAlphaFade makes its own object.
+/// A fade in goes from opaque to clear; a fade out goes from clear to opaque and stays opaque until
+/// the next fade. Each starts after delay seconds and lasts duration. The object belongs to the
+/// scene: the scripts load the next scene while a fade out is still running, and a scene that
+/// does not fade in (play restored from a save) opens under its own black cover instead.
 /// </summary>
 public class FadeInOutScript : MonoBehaviour
 {
@@ -24,7 +26,6 @@ public class FadeInOutScript : MonoBehaviour
 	{
 		if (instanse == null) {
 			GameObject fadeobject = new GameObject ("FadeInOutScript");
-			DontDestroyOnLoad (fadeobject);
 			instanse = fadeobject.AddComponent<FadeInOutScript> ();
 			instanse.fadetex = new Texture2D (1, 1);
 			instanse.fadetex.SetPixel (0, 0, Color.white);

@@ -10,7 +10,7 @@ public class InformationScript : MonoBehaviour
 	public static InformationScript instanse;
 	public bool showDaialog;
 
-	private int dialogtype;//1 ゲーム終了
+	private int dialogtype;//1 ゲーム終了 2 タイトルへ戻る
 	private string message = string.Empty;
 	private Texture2D bgwindow;
 	private GUIStyle[] style = new GUIStyle[3];
@@ -35,6 +35,12 @@ public class InformationScript : MonoBehaviour
 	public void LogEndGame ()
 	{
 		OpenDialog (1, "Quit the game?");
+	}
+
+	// ゲーム中：タイトルへ戻るか
+	public void LogEndGameMain ()
+	{
+		OpenDialog (2, "Return to the title?");
 	}
 
 	void OpenDialog (int type, string text)
@@ -77,6 +83,12 @@ public class InformationScript : MonoBehaviour
 				Application.Quit ();
 			} else {
 				TitleScript.instanse.InfoReset ();
+			}
+		} else if (dialogtype == 2) {
+			if (yes) {
+				FadeInOutScript.StartAlphaFade (Color.black, false, 1.0f, 0.0f, () => Application.LoadLevel ("GameTitle"));
+			} else {
+				CreateMessageWindowGUIScript.instanse.DiaReset ();
 			}
 		}
 	}

@@ -171,9 +171,14 @@ namespace UnityEngine
 
 		static string Where (Exception e)
 		{
-			System.Diagnostics.StackTrace st = new System.Diagnostics.StackTrace (e, true);
-			System.Diagnostics.StackFrame f = st.FrameCount > 0 ? st.GetFrame (0) : null;
-			if (f == null || f.GetMethod () == null) {
+			// The first frame in the game's own code.
+			System.Diagnostics.StackFrame f = null;
+			foreach (System.Diagnostics.StackFrame frame in new System.Diagnostics.StackTrace (e, true).GetFrames ()) {
+				if (f == null && frame.GetMethod () != null && frame.GetMethod ().DeclaringType.Assembly != typeof (object).Assembly) {
+					f = frame;
+				}
+			}
+			if (f == null) {
 				return string.Empty;
 			}
 			string line = f.GetFileLineNumber () > 0 ? ":" + f.GetFileLineNumber () : string.Empty;

@@ -166,7 +166,9 @@ namespace UnityEngine
 		public static bool Button (Rect position, GUIContent content, GUIStyle style)
 		{
 			bool inside = Under (position, content.tooltip);
-			Record ("button", position, content.image != null ? Name (content.image) : Text (content.text), content.tooltip);
+			// A text button shows its style's colour (hover and keyboard selection change it).
+			string colour = content.image == null && style != null ? " " + style.normal.textColor : string.Empty;
+			Record ("button", position, content.image != null ? Name (content.image) : Text (content.text) + colour, content.tooltip);
 			return inside && Input.GetMouseButtonUp (0);
 		}
 

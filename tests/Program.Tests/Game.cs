@@ -64,6 +64,23 @@ public sealed class Game : IDisposable
 
 	public string[] Lines (string relative) { return File.ReadAllLines (PathOf (relative)); }
 
+	public void Write (string relative, string text)
+	{
+		Directory.CreateDirectory (Path.GetDirectoryName (PathOf (relative)));
+		File.WriteAllText (PathOf (relative), text);
+	}
+
+	// SystemData as FirstScript writes it, with the first setting (skip stops at unread lines) off.
+	public const string SkipUnread = "False\nTrue\n2\n2\nTrue\nFalse\nTrue\n0.7\n1\n1\n";
+
+	// From the title's Start to the first line of the scenario, typed out.
+	public static Game Play (Action<Game> prepare = null)
+	{
+		Game g = new Game (prepare);
+		g.Run ("wait 8", "click 1000 170", "wait 3");
+		return g;
+	}
+
 	public string Scene { get { return Engine.SceneName; } }
 
 	public void Dispose ()

@@ -8,6 +8,12 @@ public class PlayTests
 	// The next line, shown whole: Return runs it, a second Return ends its typing.
 	internal static readonly string[] Next = { "key Return", "frames 4", "key Return", "frames 4" };
 
+	// A button in play is pointed at before it is clicked, as a hand does; a click elsewhere moves the text on.
+	internal static string[] Button (int x, int y)
+	{
+		return new[] { "move " + x + " " + y, "frames 2", "click " + x + " " + y };
+	}
+
 	[Fact]
 	public void TextTypesOutAClickShowsTheRestThenTheNextLine ()
 	{
@@ -74,6 +80,245 @@ public class PlayTests
 			o = g.Run ("hold LeftControl", "wait 1", "release LeftControl", "click 640 305", "hold LeftControl", "wait 1", "release LeftControl",
 				"click 640 270", "hold LeftControl", "wait 1", "release LeftControl", "click 640 335", "frames 2");
 			Assert.Contains ("stop sound/bgm01.ogg", o);
+		}
+	}
+
+	// With the unread-skip setting off, held Ctrl runs to the next choice.
+	internal static readonly string[] Skip = { "hold LeftControl", "wait 1", "release LeftControl", "frames 2" };
+
+	static Game SkipUnread (string clf = null)
+	{
+		return Game.Play (x => {
+			x.Write ("SaveData/SystemData", Game.SkipUnread);
+			if (clf != null) {
+				x.Write ("SaveData/CLF", clf);
+			}
+		});
+	}
+
+	[Fact]
+	public void FlagsBranchesJumpsAndWaitsPickTheLinesThatRun ()
+	{
+		using (Game g = SkipUnread ("harlem\n")) {
+			g.Run (Skip);
+			Assert.Contains ("button (350,240,580,30) \"Go left\"", g.Screen ());
+			g.Run ("click 640 255", "frames 4", "key Return", "frames 4");
+			Assert.Contains (Message + "\"You　went　left.\"", g.Screen ());
+			g.Run (Next);
+			Assert.Contains (Message + "\"You　have　seen　the　bonus　ending　before.\"", g.Screen ());
+			g.Run (Next);
+			Assert.Contains (Message + "\"B　is　the　highest.\"", g.Screen ());
+			// A click moves on to the wait; Return would end the wait in the same frame.
+			g.Run ("click 640 400", "frames 4");
+			Assert.DoesNotContain ("mes_win", g.Screen ());
+			g.Run ("wait 1", "key Return", "frames 4");
+			Assert.Contains (Message + "\"This　scene　can　be　replayed.\"", g.Screen ());
+			// Play that made a choice restarts from a quick save.
+			g.Run ("key F1", "frames 15", "key F2", "wait 3");
+			Assert.Contains (Message + "\"This　scene　can　be　replayed.\"", g.Screen ());
+		}
+		using (Game g = SkipUnread ()) {
+			g.Run (Skip);
+			g.Run ("click 640 305", "frames 4", "key Return", "frames 4");
+			Assert.Contains (Message + "\"B　is　the　highest.\"", g.Screen ());
+		}
+	}
+
+	[Fact]
+	public void ArrowsAndReturnChooseAmongThreeAndFourChoices ()
+	{
+		using (Game g = SkipUnread ()) {
+			g.Run (Skip);
+			g.Run ("click 640 255");
+			g.Run (Skip);
+			Assert.Contains ("button (350,310,580,30) \"Autumn\"", g.Screen ());
+			g.Run ("move 10 10", "key DownArrow", "key DownArrow", "frames 2");
+			Assert.Contains ("\"Summer\" RGBA(0, 1, 1, 1)", g.Screen ());
+			g.Run ("key Return", "frames 4", "key Return", "frames 4");
+			Assert.Contains (Message + "\"Summer　it　is.\"", g.Screen ());
+			g.Run (Skip);
+			Assert.Contains ("button (350,320,580,30) \"Go on to the map\"", g.Screen ());
+			string o = g.Run ("key DownArrow", "key DownArrow", "key DownArrow", "key DownArrow", "key Return", "wait 1");
+			Assert.Contains ("stop sound/bgm01.ogg", o);
+			Assert.Contains ("scene ClickableMap", o);
+		}
+	}
+
+	[Fact]
+	public void AutoGoesOnByItselfUntilAClick ()
+	{
+		using (Game g = Game.Play ()) {
+			g.Run ("key A", "wait 2.5");
+			Assert.Contains ("sysimage/btn_auto_on", g.Screen ());
+			Assert.Contains (Message + "\"Now", g.Screen ());
+			g.Run ("key Return", "frames 2");
+			Assert.Contains ("sysimage/btn_auto tooltip", g.Screen ());
+			g.Run ("wait 5");
+			Assert.Contains (Message + "\"Now　there　are　two　of　me.\"", g.Screen ());
+		}
+		using (Game g = Game.Play ()) {
+			g.Run (Button (343, 708));
+			g.Run ("wait 5");
+			Assert.Contains (Message + "\"Now　there　are　two　of　me.\"", g.Screen ());
+		}
+	}
+
+	[Fact]
+	public void SkipStopsAtTheFirstUnreadLineAndTheNextClickRunsTheLineAfterIt ()
+	{
+		using (Game g = Game.Play ()) {
+			g.Run ("hold LeftControl", "wait 1");
+			Assert.Contains (Message + "\"Now　there　are　two　of　me.\"", g.Screen ());
+			g.Run ("release LeftControl", "frames 4", "key Return", "frames 4");
+			// The line after the one shown hides the character on the left.
+			Assert.DoesNotContain ("(160,120,400,600)", g.Screen ());
+			Assert.Contains ("(840,120,400,600)", g.Screen ());
+		}
+		using (Game g = SkipUnread ()) {
+			g.Run ("hold LeftControl", "frames 1", "release LeftControl", "frames 4");
+			Assert.Contains (Message + "\"Now　there　are　two　of　me.\"", g.Screen ());
+			g.Run ("key Return", "frames 4");
+			Assert.DoesNotContain ("(160,120,400,600)", g.Screen ());
+		}
+		// Return ends a skip started with K and shows the next line.
+		using (Game g = SkipUnread ()) {
+			g.Run ("key K", "key Return", "frames 4");
+			Assert.Contains (Message + "\"And　now　we　stand　at　the　edges.\"", g.Screen ());
+			Assert.DoesNotContain ("(160,120,400,600)", g.Screen ());
+		}
+	}
+
+	[Fact]
+	public void SkipByKeyOrButtonRunsToTheChoiceWhenUnreadLinesMayBeSkipped ()
+	{
+		using (Game g = SkipUnread ()) {
+			g.Run ("key K", "wait 1");
+			Assert.Contains ("\"Go left\"", g.Screen ());
+		}
+		using (Game g = SkipUnread ()) {
+			g.Run (Button (439, 708));
+			g.Run ("wait 1");
+			Assert.Contains ("\"Go left\"", g.Screen ());
+		}
+	}
+
+	[Fact]
+	public void SpaceOrARightClickHidesAndShowsTheWindow ()
+	{
+		using (Game g = Game.Play ()) {
+			g.Run ("key Space");
+			Assert.DoesNotContain ("mes_win", g.Screen ());
+			g.Run ("key Space");
+			Assert.Contains ("mes_win", g.Screen ());
+			g.Run ("rclick 640 400");
+			Assert.DoesNotContain ("mes_win", g.Screen ());
+		}
+	}
+
+	[Fact]
+	public void TheBacklogOpensByKeyWheelOrShiftUpAndReplaysAVoice ()
+	{
+		using (Game g = Game.Play ()) {
+			g.Run ("key H", "frames 1");
+			Assert.Contains ("1 label (160,75,960,80) \"AliceHello,　I　am　Alice.\"", g.Screen ());
+			Assert.Contains ("1 button (80,100,40,40) sysimage/speaker", g.Screen ());
+			Assert.Contains ("play voice/v001.ogg", g.Run ("click 100 120", "frames 1"));
+			g.Run ("key H", "frames 1");
+			Assert.DoesNotContain ("bl_bg", g.Screen ());
+			g.Run ("wheel 1");
+			Assert.Contains ("bl_bg", g.Screen ());
+			g.Run ("key H", "hold LeftShift", "key UpArrow", "release LeftShift");
+			Assert.Contains ("bl_bg", g.Screen ());
+		}
+	}
+
+	[Fact]
+	public void QuickSaveThenQuickLoadRestartsThere ()
+	{
+		using (Game g = Game.Play ()) {
+			g.Run ("key F1", "frames 15");
+			string[] save = g.Lines ("SaveData/savedata00d");
+			Assert.Equal ("text_num 7", save[1]);
+			Assert.StartsWith ("BG bg01 ", save[2]);
+			Assert.Equal ("FGC chara1 01", save[3]);
+			Assert.Equal (new[] { "bgm bgm01", "se empty", "voice v001", "name Alice", "nowtext Hello,　I　am　Alice." }, save.Skip (8).Take (5));
+			g.Run (Next);
+			g.Run (Next);
+			string o = g.Run ("key F2", "wait 3");
+			Assert.Contains ("scene GameMain", o);
+			Assert.Contains ("play sound/bgm01.ogg", o);
+			string screen = g.Screen ();
+			Assert.Contains ("4 texture (0,0,1280,720) bgimage/bg01", screen);
+			Assert.Contains ("3 texture (440,120,400,600) fgimage/chara1_a", screen);
+			Assert.Contains ("2 label (57,476,200,40) \"Alice\"", screen);
+			Assert.Contains (Message + "\"Hello,　I　am　Alice.\"", screen);
+			g.Run (Next);
+			Assert.Contains (Message + "\"Now　there　are　two　of　me.\"", g.Screen ());
+			// The buttons do the same.
+			g.Run (Button (631, 708));
+			g.Run ("frames 35");
+			g.Run (Button (727, 708));
+			g.Run ("wait 3");
+			Assert.Contains (Message + "\"Now　there　are　two　of　me.\"", g.Screen ());
+		}
+	}
+
+	[Fact]
+	public void QuickLoadWaitsForAQuickSave ()
+	{
+		// The place that play left kept in savedata99d does not count as a quick save.
+		using (Game g = Game.Play (x => x.Write ("SaveData/savedata99d", "savedata 99\n"))) {
+			Assert.DoesNotContain ("scene", g.Run ("key F2", "wait 3", "move 727 708", "frames 2", "click 727 708", "wait 3"));
+		}
+	}
+
+	[Theory]
+	[InlineData ("key S", "SaveScene")]
+	[InlineData ("key L", "LoadScene")]
+	[InlineData ("key C", "GameConfig")]
+	[InlineData ("move 823 708", "SaveScene")]
+	[InlineData ("move 919 708", "LoadScene")]
+	[InlineData ("move 535 708", "GameConfig")]
+	public void SaveLoadAndConfigKeepThePlaceAndAskForTheirScreen (string command, string scene)
+	{
+		using (Game g = Game.Play ()) {
+			string o = g.Run (command.StartsWith ("move") ? Button (int.Parse (command.Split (' ')[1]), 708) : new[] { command });
+			Assert.Contains ("scene " + scene, o + g.Run ("wait 1"));
+			Assert.Equal ("text_num 7", g.Lines ("SaveData/savedata99d")[1]);
+			Assert.StartsWith ("1 AliceHello", g.Lines ("SaveData/BackLog")[0]);
+			Assert.True (File.Exists (g.PathOf ("SaveData/thumbnail99.png")));
+		}
+	}
+
+	[Fact]
+	public void EscapeAsksNoGoesOnYesGoesToTheTitle ()
+	{
+		using (Game g = Game.Play ()) {
+			g.Run ("key Escape", "frames 1");
+			Assert.Contains ("label (400,300,480,60) \"Return to the title?\"", g.Screen ());
+			g.Run ("click 740 405", "frames 4");
+			Assert.DoesNotContain ("Return to the title?", g.Screen ());
+			g.Run (Next);
+			Assert.Contains (Message + "\"Now　there　are　two　of　me.\"", g.Screen ());
+			g.Run ("key Escape", "frames 1");
+			Assert.Contains ("scene GameTitle", g.Run ("click 540 405", "wait 1.5"));
+		}
+	}
+
+	[Theory]
+	[InlineData ("click 640 245", "scene EndingScene")]
+	[InlineData ("click 640 275", "scene EndingScene")]
+	[InlineData ("click 640 305", "scene GameTitle")]
+	public void TheLastChoiceEndsThePlay (string choice, string scene)
+	{
+		using (Game g = SkipUnread ()) {
+			g.Run (Skip);
+			g.Run ("click 640 305");
+			g.Run (Skip);
+			g.Run ("click 640 245");
+			g.Run (Skip);
+			Assert.Contains (scene, g.Run (choice, "wait 1"));
+			Assert.Equal (choice == "click 640 275", File.Exists (g.PathOf ("SaveData/CLF")) && g.Lines ("SaveData/CLF").Contains ("harlem"));
 		}
 	}
 }

@@ -41,6 +41,14 @@ public static class SceneList
 			Make<CreateMessageWindowGUIScript> ().sr = new[] { Sprite ("mes_win"), Sprite ("name_win"), Sprite ("choice_window") };
 			Make<CreateScrollViewGUIScript> ();
 		});
+		Engine.RegisterScene ("LoadScene", () => {
+			Make<QSaveQLoadScript> ();
+			Make<LoadScript> ();
+		});
+		Engine.RegisterScene ("SaveScene", () => {
+			Make<QSaveQLoadScript> ();
+			Make<SaveScript> ();
+		});
 	}
 
 	static Camera MainCamera ()

@@ -10,7 +10,8 @@ public class InformationScript : MonoBehaviour
 	public static InformationScript instanse;
 	public bool showDaialog;
 
-	private int dialogtype;//1 ゲーム終了 2 タイトルへ戻る
+	private int dialogtype;//1 ゲーム終了 2 タイトルへ戻る 3 セーブ・ロード画面からタイトルへ 4 ロードする
+	private string screen = string.Empty;//load か save
 	private string message = string.Empty;
 	private Texture2D bgwindow;
 	private GUIStyle[] style = new GUIStyle[3];
@@ -41,6 +42,32 @@ public class InformationScript : MonoBehaviour
 	public void LogEndGameMain ()
 	{
 		OpenDialog (2, "Return to the title?");
+	}
+
+	// セーブ・ロード画面：タイトルへ戻るか
+	public void LogBaclTitle (string from)
+	{
+		screen = from;
+		OpenDialog (3, "Return to the title?");
+	}
+
+	// ロード画面：このデータをロードするか
+	public void LogDoLoad ()
+	{
+		OpenDialog (4, "Load this save?");
+	}
+
+	// While no dialog is open, Escape leaves the screen that is shown.
+	void Update ()
+	{
+		if (!showDaialog && Input.GetKeyDown (KeyCode.Escape)) {
+			if (LoadScript.instanse != null) {
+				LoadScript.instanse.PushEsc ();
+			}
+			if (SaveScript.instanse != null) {
+				SaveScript.instanse.PushEsc ();
+			}
+		}
 	}
 
 	void OpenDialog (int type, string text)
@@ -89,6 +116,27 @@ public class InformationScript : MonoBehaviour
 				FadeInOutScript.StartAlphaFade (Color.black, false, 1.0f, 0.0f, () => Application.LoadLevel ("GameTitle"));
 			} else {
 				CreateMessageWindowGUIScript.instanse.DiaReset ();
+			}
+		} else if (dialogtype == 3) {
+			// The screen leaves for the title by its own way (acmv 5).
+			if (screen == "load") {
+				if (yes) {
+					LoadScript.acmv = 5;
+				} else {
+					LoadScript.instanse.InfoReset ();
+				}
+			} else {
+				if (yes) {
+					SaveScript.acmv = 5;
+				} else {
+					SaveScript.instanse.InfoReset ();
+				}
+			}
+		} else if (dialogtype == 4) {
+			if (yes) {
+				LoadScript.instanse.InfoDoLoad ();
+			} else {
+				LoadScript.instanse.InfoReset ();
 			}
 		}
 	}

@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -89,12 +90,13 @@ namespace UnityEngine
 					coroutines.Remove (co);
 				}
 			}
+			// The GUI of the front (the lowest depth set last frame) first, so that a button in
+			// front takes the click before one behind it, as Unity's events go.
 			GUI.BeginFrame ();
-			for (int i = 0; i < scripts.Count; i++) {
-				if (scripts[i].started && Live (scripts[i]) && Method (scripts[i], "OnGUI") != null) {
-					GUI.BeginScript ();
-					Send (scripts[i], "OnGUI");
-				}
+			foreach (MonoBehaviour s in scripts.Where (s => s.started && Live (s) && Method (s, "OnGUI") != null).OrderBy (s => s.guiDepth).ToList ()) {
+				GUI.BeginScript ();
+				Send (s, "OnGUI");
+				s.guiDepth = GUI.depth;
 			}
 			GUI.EndFrame (objects);
 			Input.EndFrame ();

@@ -60,6 +60,7 @@ namespace UnityEngine
 		public static string tooltip = string.Empty;
 		public static Color color = Color.white;
 		static Vector2 offset;
+		static bool clickUsed;
 		static readonly Stack<Vector2> offsets = new Stack<Vector2> ();
 		static List<Drawn> drawing = new List<Drawn> ();
 		static List<string> last = new List<string> ();
@@ -70,7 +71,11 @@ namespace UnityEngine
 			last.Clear ();
 		}
 
-		internal static void BeginFrame () { drawing = new List<Drawn> (); }
+		internal static void BeginFrame ()
+		{
+			drawing = new List<Drawn> ();
+			clickUsed = false;
+		}
 
 		internal static void BeginScript ()
 		{
@@ -135,7 +140,8 @@ namespace UnityEngine
 
 		static string Text (string s) { return "\"" + (s ?? string.Empty).Replace ("\n", "\\n") + "\""; }
 
-		// A control under the mouse shows its tooltip; a button fires when the left button is let go over it.
+		// A control under the mouse shows its tooltip; a button fires when the left button is let go
+		// over it, unless a button in front took that click.
 		static bool Under (Rect r, string tip)
 		{
 			bool inside = Place (r).Contains (Input.guiMouse);
@@ -169,7 +175,10 @@ namespace UnityEngine
 			// A text button shows its style's colour (hover and keyboard selection change it).
 			string colour = content.image == null && style != null ? " " + style.normal.textColor : string.Empty;
 			Record ("button", position, content.image != null ? Name (content.image) : Text (content.text) + colour, content.tooltip);
-			return inside && Input.GetMouseButtonUp (0);
+			// The first button that fires takes the click.
+			bool fired = inside && Input.GetMouseButtonUp (0) && !clickUsed;
+			clickUsed |= fired;
+			return fired;
 		}
 
 		// Offsets what is drawn inside by the view's place less the scroll position; nothing is clipped.

@@ -125,6 +125,7 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool started;
+		internal int guiDepth;
 	}
 
 	public class Camera : Behaviour

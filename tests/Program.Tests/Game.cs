@@ -54,6 +54,11 @@ public sealed class Game : IDisposable
 		return output.ToString ().Substring (from);
 	}
 
+	public string Run (string[] first, params string[] more)
+	{
+		return Run (first.Concat (more).ToArray ());
+	}
+
 	// The last frame's display list.
 	public string Screen ()
 	{

@@ -49,6 +49,10 @@ public static class SceneList
 			Make<QSaveQLoadScript> ();
 			Make<SaveScript> ();
 		});
+		Engine.RegisterScene ("GameConfig", () => {
+			Make<QSaveQLoadScript> ();
+			Make<ConfigScript> ();
+		});
 	}
 
 	static Camera MainCamera ()

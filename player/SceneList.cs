@@ -53,6 +53,9 @@ public static class SceneList
 			Make<QSaveQLoadScript> ();
 			Make<ConfigScript> ();
 		});
+		Engine.RegisterScene ("CGMode", () => Make<CGModeScript> ());
+		Engine.RegisterScene ("SceneMode", () => Make<SceneModeScript> ());
+		Engine.RegisterScene ("SoundMode", () => Make<SoundModeScript> ());
 	}
 
 	static Camera MainCamera ()

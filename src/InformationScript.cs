@@ -67,6 +67,15 @@ public class InformationScript : MonoBehaviour
 			if (SaveScript.instanse != null) {
 				SaveScript.instanse.PushEsc ();
 			}
+			if (CGModeScript.instanse != null) {
+				CGModeScript.instanse.PushEsc ();
+			}
+			if (SceneModeScript.instanse != null) {
+				SceneModeScript.instanse.PushEsc ();
+			}
+			if (SoundModeScript.instanse != null) {
+				SoundModeScript.instanse.PushEsc ();
+			}
 		}
 	}
 

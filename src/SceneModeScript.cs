@@ -635,7 +635,7 @@ public class SceneModeScript : MonoBehaviour
             
             if(pagenum==2 || pagenum==3){
                 // The tooltip text is what HoverChack uses to tell which control the pointer is
-                // over. All three page buttons share "29".
+                // over: "29", "30" and "31" for pages 1 to 3.
                 if(GUI.Button (new Rect (buttonpos[4].x, buttonpos[4].y, pagebutton[8].width, pagebutton[8].height),new GUIContent(pagebutton[8], "29"), Buttonstyle) ){
                     // GUI.Button also fires on keyboard and other events. Requiring a left mouse
                     // release limits actions to mouse clicks.
@@ -648,7 +648,7 @@ public class SceneModeScript : MonoBehaviour
                 GUI.DrawTexture (new Rect(buttonpos[4].x, buttonpos[4].y, pagebutton[9].width, pagebutton[9].height), pagebutton[9]);
             }
             if(pagenum == 1 || pagenum == 3){
-                if(GUI.Button (new Rect (buttonpos[5].x, buttonpos[5].y, pagebutton[10].width, pagebutton[10].height),new GUIContent(pagebutton[10], "29"), Buttonstyle) ){
+                if(GUI.Button (new Rect (buttonpos[5].x, buttonpos[5].y, pagebutton[10].width, pagebutton[10].height),new GUIContent(pagebutton[10], "30"), Buttonstyle) ){
                     if(Input.GetMouseButtonUp(0)){
                         pagenum = 2;
                         ResetPage();
@@ -658,7 +658,7 @@ public class SceneModeScript : MonoBehaviour
                 GUI.DrawTexture (new Rect(buttonpos[5].x, buttonpos[5].y, pagebutton[11].width, pagebutton[11].height), pagebutton[11]);
             }
             if(pagenum == 1 || pagenum == 2){
-                if(GUI.Button (new Rect (buttonpos[6].x, buttonpos[6].y, pagebutton[12].width, pagebutton[12].height),new GUIContent(pagebutton[12], "29"), Buttonstyle) ){
+                if(GUI.Button (new Rect (buttonpos[6].x, buttonpos[6].y, pagebutton[12].width, pagebutton[12].height),new GUIContent(pagebutton[12], "31"), Buttonstyle) ){
                     if(Input.GetMouseButtonUp(0)){
                         pagenum = 3;
                         ResetPage();

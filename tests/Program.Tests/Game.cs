@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -18,8 +20,31 @@ public sealed class Game : IDisposable
 	{
 		Copy (Path.Combine (Root (), "GameMaterial"), Path.Combine (Folder, "GameMaterial"));
 		prepare?.Invoke (this);
+		FirstValues ();
 		Engine.Out = output;
 		Commands.Start (Folder);
+	}
+
+	// Each game starts as a new run of the program would: the scripts' static fields (which Unity
+	// keeps across scenes) are put back to the values they had before the first game ran.
+	static Dictionary<FieldInfo, object> first;
+
+	static void FirstValues ()
+	{
+		if (first == null) {
+			first = new Dictionary<FieldInfo, object> ();
+			foreach (Type t in typeof (FirstScript).Assembly.GetTypes ().Where (t => !t.Name.Contains ('<') && !t.IsGenericTypeDefinition)) {
+				foreach (FieldInfo f in t.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
+					if (!f.IsLiteral && !f.IsInitOnly) {
+						object v = f.GetValue (null);
+						first[f] = v is Array ? ((Array)v).Clone () : v;
+					}
+				}
+			}
+		}
+		foreach (KeyValuePair<FieldInfo, object> f in first) {
+			f.Key.SetValue (null, f.Value is Array ? ((Array)f.Value).Clone () : f.Value);
+		}
 	}
 
 	static string Root ()

@@ -86,6 +86,8 @@ public class PlayTests
 	// With the unread-skip setting off, held Ctrl runs to the next choice.
 	internal static readonly string[] Skip = { "hold LeftControl", "wait 1", "release LeftControl", "frames 2" };
 
+	internal static Game SkipUnreadPlay () { return SkipUnread (); }
+
 	static Game SkipUnread (string clf = null)
 	{
 		return Game.Play (x => {

@@ -56,6 +56,15 @@ public static class SceneList
 		Engine.RegisterScene ("CGMode", () => Make<CGModeScript> ());
 		Engine.RegisterScene ("SceneMode", () => Make<SceneModeScript> ());
 		Engine.RegisterScene ("SoundMode", () => Make<SoundModeScript> ());
+		Engine.RegisterScene ("ClickableMap", () => {
+			Make<QSaveQLoadScript> ();
+			Make<ClickableMapScript> ();
+		});
+		Engine.RegisterScene ("Tousatu", () => Make<CaptureCamera> ());
+		Engine.RegisterScene ("EndingScene", () => {
+			Make<TexFadeScript> ();
+			Make<EndingScript> ();
+		});
 	}
 
 	static Camera MainCamera ()

@@ -2,8 +2,9 @@ using UnityEngine;
 
 /// <summary>
 /// Cross-fade of a picture that is being replaced: StartAlphaFade draws the outgoing texture at
-/// x, y (plus the full-screen margin) in front of the background and fades it away over
-/// duration seconds. AcsessActive ends a running fade at once.
+/// x, y (plus the full-screen margin) in front of the new picture (the background of play, the
+/// ending's pictures) and fades it away over duration seconds. AcsessActive ends a running fade
+/// at once.
 /// </summary>
 public class TexFadeScript : MonoBehaviour
 {
@@ -46,7 +47,7 @@ public class TexFadeScript : MonoBehaviour
 
 	void OnGUI ()
 	{
-		GUI.depth = 4;//背景と同じ層、背景の後に描く
+		GUI.depth = -1;//背景の手前、ダイアログとフェードの奥
 		if (!fadenow) {
 			return;
 		}

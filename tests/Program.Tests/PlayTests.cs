@@ -59,7 +59,7 @@ public class PlayTests
 			g.Run (Next.Concat (Next).Append ("key Return").Append ("frames 8").ToArray ());
 			string fading = g.Screen ();
 			Assert.Contains ("4 texture (0,0,1280,720) bgimage/ev_01_0", fading);
-			Assert.Contains ("4 texture (0,0,1280,720) bgimage/bg01 color=RGBA(1, 1, 1, 0.", fading);
+			Assert.Contains ("-1 texture (0,0,1280,720) bgimage/bg01 color=RGBA(1, 1, 1, 0.", fading);
 			Assert.Contains ("ev_01_0", g.Lines ("SaveData/DidCG"));
 			g.Run ("wait 1");
 			Assert.DoesNotContain ("bg01", g.Screen ());

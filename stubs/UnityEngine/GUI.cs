@@ -9,7 +9,7 @@ namespace UnityEngine
 {
 	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
 
-	public enum EventType { MouseDown, MouseUp, Repaint, Layout }
+	public enum EventType { Repaint }
 
 	public class Event
 	{

@@ -65,8 +65,6 @@ namespace UnityEngine
 			transform = AddComponent<Transform> ();
 		}
 
-		public GameObject () : this ("New Game Object") { }
-
 		public GameObject gameObject { get { return this; } }
 
 		public void SetActive (bool value) { activeSelf = value; }

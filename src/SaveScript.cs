@@ -66,7 +66,7 @@ public class SaveScript : MonoBehaviour
 		countnum = 0;
 
 		LoadsystemRead ();
-		bgblack = LoadTexture2D ("bgimage", "black");
+		bgblack = FileLoad.LoadTexture2D ("bgimage", "black");
 		ReadSaveData ();
 		ResetPage ();
 		fstyle.fontSize = 16;
@@ -131,10 +131,10 @@ public class SaveScript : MonoBehaviour
 		for (int k = 0; k < 4; k++) {
 			int num = SlotNumber (k + 1);
 			if (savedata[num] == 1) {
-				thumb[k] = LoadTexture2D ("SaveData", SlotName (num) + "t");
+				thumb[k] = FileLoad.LoadTexture2D ("SaveData", SlotName (num) + "t");
 				savetext[k] = LoadSaveData (SlotName (num) + "d");
 			} else {
-				thumb[k] = LoadTexture2D ("recallimage", sl_hide);
+				thumb[k] = FileLoad.LoadTexture2D ("recallimage", sl_hide);
 				savetext[k] = string.Empty;
 			}
 		}
@@ -235,44 +235,28 @@ public class SaveScript : MonoBehaviour
 			loadsystem = reader.ReadToEnd ().Split (new char[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries);
 		}
 		string[] line;
-		t2d[0] = LoadTexture2D ("saveloadimage", loadsystem[0].Split (' ', '=')[0]);
+		t2d[0] = FileLoad.LoadTexture2D ("saveloadimage", loadsystem[0].Split (' ', '=')[0]);
 		for (int i = 3; i < 6; i++) {
 			line = loadsystem[i].Split (new char[] { ' ', '=' }, System.StringSplitOptions.RemoveEmptyEntries);
-			t2d[i - 2] = LoadTexture2D ("saveloadimage", line[0]);
-			t2d_on[i - 2] = LoadTexture2D ("saveloadimage", line[1]);
+			t2d[i - 2] = FileLoad.LoadTexture2D ("saveloadimage", line[0]);
+			t2d_on[i - 2] = FileLoad.LoadTexture2D ("saveloadimage", line[1]);
 		}
 		for (int i = 6; i < loadsystem.Length; i++) {
 			line = loadsystem[i].Split (new char[] { ' ', '=' }, System.StringSplitOptions.RemoveEmptyEntries);
 			if (line[0].StartsWith ("page") && int.Parse (line[0].Substring (4)) <= 5) {
 				int p = int.Parse (line[0].Substring (4)) - 1;
-				pagebtn[p] = LoadTexture2D ("saveloadimage", line[1]);
-				pagebtn_on[p] = LoadTexture2D ("saveloadimage", line[2]);
+				pagebtn[p] = FileLoad.LoadTexture2D ("saveloadimage", line[1]);
+				pagebtn_on[p] = FileLoad.LoadTexture2D ("saveloadimage", line[2]);
 			} else if (line[0] == "sam_bg") {
-				t2d[4] = LoadTexture2D ("saveloadimage", line[1]);
-				t2d_on[4] = LoadTexture2D ("saveloadimage", "waku");
+				t2d[4] = FileLoad.LoadTexture2D ("saveloadimage", line[1]);
+				t2d_on[4] = FileLoad.LoadTexture2D ("saveloadimage", "waku");
 			} else if (line[0] == "hide") {
 				sl_hide = line[1];
-				t2d[5] = LoadTexture2D ("recallimage", sl_hide);
+				t2d[5] = FileLoad.LoadTexture2D ("recallimage", sl_hide);
 			} else if (line[0].StartsWith ("num")) {
-				buttonnum[int.Parse (line[0].Substring (3))] = LoadTexture2D ("recallimage", line[1]);
+				buttonnum[int.Parse (line[0].Substring (3))] = FileLoad.LoadTexture2D ("recallimage", line[1]);
 			}
 		}
-	}
-
-	private byte[] LoadBytes (string path)
-	{
-		FileStream stream = new FileStream (path, FileMode.Open);
-		BinaryReader reader = new BinaryReader (stream);
-		byte[] buffer = reader.ReadBytes ((int)reader.BaseStream.Length);
-		reader.Close ();
-		return buffer;
-	}
-
-	public Texture2D LoadTexture2D (string folder_name, string file_name)
-	{
-		Texture2D texture = new Texture2D (0, 0);
-		texture.LoadImage (LoadBytes (Application.dataPath + "/../GameMaterial/" + folder_name + "/" + file_name + ".png"));
-		return texture;
 	}
 
 	// The text shown with a slot: save line 12, the line that play showed.

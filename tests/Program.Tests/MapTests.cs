@@ -5,10 +5,12 @@ using Xunit;
 
 public class MapTests
 {
-	// Play with skipping through to the last choice, whose fourth answer goes on to the map.
-	internal static Game AtMap ()
+	// Play (after the first commands) with skipping through to the last choice, whose fourth
+	// answer goes on to the map.
+	internal static Game AtMap (params string[] first)
 	{
 		Game g = PlayTests.SkipUnreadPlay ();
+		g.Run (first);
 		g.Run (PlayTests.Skip);
 		g.Run ("click 640 255");
 		g.Run (PlayTests.Skip);
@@ -78,14 +80,7 @@ public class MapTests
 	[Fact]
 	public void QuickLoadOnTheMapRestartsFromTheQuickSave ()
 	{
-		using (Game g = PlayTests.SkipUnreadPlay ()) {
-			g.Run ("key F1", "frames 15");
-			g.Run (PlayTests.Skip);
-			g.Run ("click 640 255");
-			g.Run (PlayTests.Skip);
-			g.Run ("click 640 245");
-			g.Run (PlayTests.Skip);
-			g.Run ("click 640 335", "wait 4");
+		using (Game g = AtMap ("key F1", "frames 15")) {
 			Assert.Equal ("ClickableMap", g.Scene);
 			Assert.Contains ("scene GameMain", g.Run ("click 1219 572", "wait 3"));
 			Assert.Contains ("2 label (62,545,1130,120) \"Hello,　I　am　Alice.\"", g.Screen ());

@@ -162,7 +162,6 @@ namespace UnityEngine
 
 	public class Sprite : Object
 	{
-		public Texture2D texture;
 		public Rect rect;
 		public Vector2 pivot;
 		public float pixelsPerUnit = 100f;
@@ -170,7 +169,6 @@ namespace UnityEngine
 		public static Sprite Create (Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
 		{
 			Sprite s = new Sprite ();
-			s.texture = texture;
 			s.rect = rect;
 			s.pivot = pivot;
 			s.pixelsPerUnit = pixelsPerUnit;

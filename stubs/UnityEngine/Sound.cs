@@ -143,7 +143,6 @@ namespace UnityEngine
 			error = File.Exists (path) ? null : "Couldn't open file " + path;
 		}
 
-		public bool isDone { get { return true; } }
 		public AudioClip audioClip { get { return new AudioClip (path); } }
 		public MovieTexture movie { get { return new MovieTexture (path); } }
 	}

@@ -6,9 +6,7 @@ public class EventMovieTests
 	public void EventsPlayTheirMoviesInPlaceOfTheBackground ()
 	{
 		using (Game g = PlayTests.SkipUnreadPlay ()) {
-			g.Run (PlayTests.Skip);
-			g.Run ("click 640 255");
-			g.Run (PlayTests.Skip);
+			g.Run (PlayTests.ToSeasons);
 			g.Run ("click 640 245", "wait 2");
 			string o = g.Run (PlayTests.Next, "wait 1");
 			Assert.Contains ("movie video/ev_13_a_ani.ogv", o);

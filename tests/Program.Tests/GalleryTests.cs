@@ -65,9 +65,7 @@ public class GalleryTests
 	{
 		// Play marks scene 1 seen at its [SceneEnd].
 		using (Game g = PlayTests.SkipUnreadPlay ()) {
-			g.Run (PlayTests.Skip);
-			g.Run ("click 640 255");
-			g.Run (PlayTests.Skip);
+			g.Run (PlayTests.ToSeasons);
 			Assert.Equal ("1", g.Lines ("SaveData/DidScene")[0]);
 			Assert.Equal ("0", g.Lines ("SaveData/DidScene")[1]);
 		}

@@ -11,11 +11,7 @@ public class MapTests
 	{
 		Game g = PlayTests.SkipUnreadPlay ();
 		g.Run (first);
-		g.Run (PlayTests.Skip);
-		g.Run ("click 640 255");
-		g.Run (PlayTests.Skip);
-		g.Run ("click 640 245");
-		g.Run (PlayTests.Skip);
+		g.Run (PlayTests.ToLastChoice);
 		g.Run ("click 640 335", "wait 4");
 		return g;
 	}

@@ -77,14 +77,16 @@ public class PlayTests
 			Assert.Contains ("play SE/se01.ogg", o);
 			Assert.Contains ("stop SE/se01.ogg", o);
 			// Skip to the last choice; its fourth answer passes [stbgm].
-			o = g.Run ("hold LeftControl", "wait 1", "release LeftControl", "click 640 305", "hold LeftControl", "wait 1", "release LeftControl",
-				"click 640 270", "hold LeftControl", "wait 1", "release LeftControl", "click 640 335", "frames 2");
+			o = g.Run (ToLastChoice, "click 640 335", "frames 2");
 			Assert.Contains ("stop sound/bgm01.ogg", o);
 		}
 	}
 
 	// With the unread-skip setting off, held Ctrl runs to the next choice.
 	internal static readonly string[] Skip = { "hold LeftControl", "wait 1", "release LeftControl", "frames 2" };
+	// Skipping from the first line: "Go left", then on to the season choice, or on to the last choice.
+	internal static readonly string[] ToSeasons = Skip.Append ("click 640 255").Concat (Skip).ToArray ();
+	internal static readonly string[] ToLastChoice = ToSeasons.Append ("click 640 245").Concat (Skip).ToArray ();
 
 	internal static Game SkipUnreadPlay () { return SkipUnread (); }
 
@@ -130,9 +132,7 @@ public class PlayTests
 	public void ArrowsAndReturnChooseAmongThreeAndFourChoices ()
 	{
 		using (Game g = SkipUnread ()) {
-			g.Run (Skip);
-			g.Run ("click 640 255");
-			g.Run (Skip);
+			g.Run (ToSeasons);
 			Assert.Contains ("button (350,310,580,30) \"Autumn\"", g.Screen ());
 			g.Run ("move 10 10", "key DownArrow", "key DownArrow", "frames 2");
 			Assert.Contains ("\"Summer\" RGBA(0, 1, 1, 1)", g.Screen ());
@@ -314,11 +314,7 @@ public class PlayTests
 	public void TheLastChoiceEndsThePlay (string choice, string scene)
 	{
 		using (Game g = SkipUnread ()) {
-			g.Run (Skip);
-			g.Run ("click 640 305");
-			g.Run (Skip);
-			g.Run ("click 640 245");
-			g.Run (Skip);
+			g.Run (ToLastChoice);
 			Assert.Contains (scene, g.Run (choice, "wait 1"));
 			Assert.Equal (choice == "click 640 275", File.Exists (g.PathOf ("SaveData/CLF")) && g.Lines ("SaveData/CLF").Contains ("harlem"));
 		}

@@ -1,10 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// Turns a choice block, the lines from "[SQ]" through "[s]", into what the message window draws:
-/// [0] the array's length ("5" for 2 choices, "7" for 3, "9" for 4), then for each choice its
-/// jump target (a whole scenario line, such as "*left") and its caption. A choice line reads
-/// [link target=*left]Go left[endlink].
+/// Turns a choice block, the lines from "[SQ]" through "[s]", into the 20 entries that the message
+/// window draws: [0] the count of entries in use ("5" for 2 choices, "7" for 3, "9" for 4), then
+/// for each choice its jump target (a whole scenario line, such as "*left") and its caption.
+/// A choice line reads [link target=*left]Go left[endlink].
 /// </summary>
 public class CreateDialogScript : MonoBehaviour
 {
@@ -17,19 +17,16 @@ public class CreateDialogScript : MonoBehaviour
 
 	public string[] CreateDialog (int cnt, string[] stgs)
 	{
-		System.Collections.Generic.List<string> select = new System.Collections.Generic.List<string> ();
-		select.Add (string.Empty);
-		for (int i = 0; i < cnt; i++) {
-			int target = stgs[i].IndexOf ("target=");
-			int close = stgs[i].IndexOf ("]");
-			if (stgs[i].StartsWith ("[link") && target != -1 && close > target) {
-				select.Add (stgs[i].Substring (target + 7, close - target - 7).Trim (' ', '"', '\''));
-				string caption = stgs[i].Substring (close + 1);
-				int end = caption.IndexOf ("[endlink]");
-				select.Add (end == -1 ? caption : caption.Substring (0, end));
-			}
+		char[] separator = new char[] { '[', ']' };
+		string[] select = new string[20];
+		int num = 1;
+		for (int i = 1; i < cnt - 1; i++) {
+			string[] arr = stgs[i].Split (separator, System.StringSplitOptions.RemoveEmptyEntries);
+			select[num] = arr[0].Substring (arr[0].IndexOf ("=") + 1);
+			select[num + 1] = arr[1];
+			num += 2;
 		}
-		select[0] = string.Empty + select.Count;
-		return select.ToArray ();
+		select[0] = string.Empty + num;
+		return select;
 	}
 }

@@ -576,9 +576,6 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 						waittime = 0f;
 						m_textPos = 0;
 						show_name_window = false;
-						text = LoadScenarioScript.GetShowText ();
-						text_num = LoadScenarioScript.GetShowTextLength ();
-						m_textPos = LoadScenarioScript.GetShowTextLength ();
 						LoadScenarioScript.ShowTextNumPlus ();
 					}
 				}
@@ -597,8 +594,10 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 					show_next_text = false;
 					waittime = 0f;
 					m_textPos = 0;
-					show_name_window = false;
 					text = LoadScenarioScript.GetShowText ();
+					if (!wait_select) {
+						show_message = text;
+					}
 					text_num = LoadScenarioScript.GetShowTextLength ();
 					m_textPos = LoadScenarioScript.GetShowTextLength ();
 					LoadScenarioScript.ShowTextNumPlus ();
@@ -813,10 +812,6 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 				waittime = 0;
 				m_textPos = 0;
 				show_name_window = false;
-				text = LoadScenarioScript.GetShowText ();
-				text_num = LoadScenarioScript.GetShowTextLength ();
-				m_textPos = LoadScenarioScript.GetShowTextLength ();
-
 				LoadScenarioScript.ShowTextNumPlus ();
 
 				CreateSeScript.instanse.LoadSE("sys_yes");
@@ -1231,6 +1226,7 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 						CreateSeScript.instanse.LoadSE("sys_yes");
 						Debug.Log ("Skip");
 						show_skip = true;
+						LoadScenarioScript.ShowTextNumPlus ();
 						clickbutton = true;
 						clickbuttontimer = 1;
 						btn[1] = FileLoad.LoadTexture2D("sysimage", Sys_skip_on);
@@ -1637,7 +1633,7 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 		clickbutton = true;
 		wait_select = true;
 		style [0].normal.textColor = didcolor;
-		arrey.CopyTo (jumpstg, 0);
+		jumpstg = arrey;
 		for (int i = 0; i < 10; i++) {//ブロードキャストから戻ったらcallclickで次の文章表示。
 			selectstyle[i] = new GUIStyle();
 			selectstyle[i].fontSize = 22;

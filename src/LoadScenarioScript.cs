@@ -215,12 +215,12 @@ public class LoadScenarioScript : MonoBehaviour {
 					// This steps back one line before saving into slot 99, so the stored position
 					// is one line before this command.
 					ShowTextNumMinas();
+					PlayerPrefs.SetString("map",mapnum(returnstg));
 					QSaveQLoadScript.instanse.SaveBackLog();
 					QSaveQLoadScript.instanse.SaveGameData(99);
 					FadeInOutScript.StartAlphaFade(Color.black, false, 2f,0.0f);
 					lebelname="ClickableMap";
 					acrossnow = true;
-					PlayerPrefs.SetString("map",mapnum(returnstg));
 					wtime="3000";
 					CreateMessageWindowGUIScript.instanse.WaitTime(wtime);
 					return string.Empty;
@@ -228,12 +228,12 @@ public class LoadScenarioScript : MonoBehaviour {
 					CreateMessageWindowGUIScript.instanse.stopscenario();
 					// Same step back before saving as for the map command.
 					ShowTextNumMinas();
+					PlayerPrefs.SetString("map",mapnum(returnstg));
 					QSaveQLoadScript.instanse.SaveBackLog();
 					QSaveQLoadScript.instanse.SaveGameData(99);
 					FadeInOutScript.StartAlphaFade(Color.black, false, 2f,0.0f);
 					lebelname="Tousatu";
 					acrossnow = true;
-					PlayerPrefs.SetString("map",mapnum(returnstg));
 					wtime="3000";
 					CreateMessageWindowGUIScript.instanse.WaitTime(wtime);
 					return string.Empty;

@@ -74,6 +74,16 @@ public class MapTests
 	}
 
 	[Fact]
+	public void AQuickSaveOnTheMapLoadsBackToTheSameMap ()
+	{
+		using (Game g = AtMap ()) {
+			Assert.Contains ("scene ClickableMap", g.Run ("click 1219 538", "frames 2", "click 1219 572", "wait 6"));
+			Assert.Contains ("0 texture (0,18,100,40) map/count_2", g.Screen ());
+			Assert.Contains ("scene GameMain", g.Run ("move 150 350", "wait 0.3", "click 150 350", "wait 3"));
+		}
+	}
+
+	[Fact]
 	public void QuickLoadOnTheMapRestartsFromTheQuickSave ()
 	{
 		using (Game g = AtMap ("key F1", "frames 15")) {

@@ -190,17 +190,21 @@ public class PlayTests
 		}
 	}
 
-	[Fact]
-	public void SkipByKeyOrButtonRunsToTheChoiceWhenUnreadLinesMayBeSkipped ()
+	[Theory]
+	[InlineData ("hold LeftControl")]
+	[InlineData ("key K")]
+	[InlineData ("move 439 708")]
+	public void SkipByCtrlKeyOrButtonRunsToTheChoiceShowsItsQuestionAndLogsEachLineOnce (string start)
 	{
 		using (Game g = SkipUnread ()) {
-			g.Run ("key K", "wait 1");
+			g.Run (start.StartsWith ("move") ? Button (439, 708) : new[] { start });
+			g.Run ("wait 1", "release LeftControl", "frames 2");
 			Assert.Contains ("\"Go left\"", g.Screen ());
-		}
-		using (Game g = SkipUnread ()) {
-			g.Run (Button (439, 708));
-			g.Run ("wait 1");
-			Assert.Contains ("\"Go left\"", g.Screen ());
+			Assert.Contains (Message + "\"Left　or　right?\"", g.Screen ());
+			Assert.Contains ("2 label (57,476,200,40) \"Bob\"", g.Screen ());
+			g.Run ("key H", "frames 1");
+			Assert.Equal (new[] { "AliceHello,　I　am　Alice.", "Now　there　are　two　of　me.", "And　now　we　stand　at　the　edges.", "BobLeft　or　right?" },
+				g.Screen ().Split ('\n').Where (l => l.StartsWith ("1 label")).Select (l => l.Split ('"')[1]));
 		}
 	}
 

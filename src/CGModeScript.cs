@@ -133,6 +133,9 @@ public class CGModeScript : MonoBehaviour {
 		clear.Apply();
 		countnum=1;
 		typenum = 1;
+		sw2 = true;
+		callCG = 0;
+		CGstate = 0;
 		// Must run before the textures below are loaded, because it fills CGpage, the Mode_* names
 		// and cg_hide.
 		systemRead ();
@@ -533,6 +536,7 @@ public class CGModeScript : MonoBehaviour {
 						//縦長
 						float cwa = 1280 * Screen.currentResolution.height;
 						float cwb = cwa / Screen.currentResolution.width;
+						Screen.SetResolution (1280, (int)cwb, true);
 						winaspy = (cwb - 720) / 2;
 					}else {
 						//横長

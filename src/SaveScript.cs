@@ -37,16 +37,30 @@ public class SaveScript : MonoBehaviour
 	private string sl_hide;                    //空き枠の画像
 	private float winaspx;
 	private float winaspy;
+	private bool oldFscreen;
 
-	void Awake ()
+	// As Sprite2DBGImageScript does: the resolution and the letterbox follow Screen.fullScreen
+	// whenever it changes (and on the first frame, when the screen is already full).
+	void ChackFullScreen ()
 	{
-		if (Screen.fullScreen) {
-			if (Screen.currentResolution.height * 16 > Screen.currentResolution.width * 9) {
-				float h = 1280 * Screen.currentResolution.height;
-				winaspy = (h / Screen.currentResolution.width - 720) / 2;
+		if (oldFscreen != Screen.fullScreen) {
+			oldFscreen = Screen.fullScreen;
+			if (Screen.fullScreen) {
+				if (Screen.currentResolution.height * 16 > Screen.currentResolution.width * 9) {
+					float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
+					Screen.SetResolution (1280, 720, false);
+					Screen.SetResolution (1280, (int)h, true);
+					winaspy = (h - 720) / 2;
+				} else {
+					float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
+					Screen.SetResolution (1280, 720, false);
+					Screen.SetResolution ((int)w, 720, true);
+					winaspx = (w - 1280) / 2;
+				}
 			} else {
-				float w = 720 * Screen.currentResolution.width;
-				winaspx = (w / Screen.currentResolution.height - 1280) / 2;
+				Screen.SetResolution (1280, 720, false);
+				winaspx = 0;
+				winaspy = 0;
 			}
 		}
 	}
@@ -78,6 +92,7 @@ public class SaveScript : MonoBehaviour
 
 	void Update ()
 	{
+		ChackFullScreen ();
 		if (typenum == 1) {
 			countnum += Time.deltaTime;
 			if (countnum >= 0.4f) {

@@ -61,6 +61,8 @@ namespace UnityEngine
 		public static Color color = Color.white;
 		static Vector2 offset;
 		static bool clickUsed;
+		// The button that the left button went down on (Unity's hot control).
+		static Rect? pressed;
 		static readonly Stack<Vector2> offsets = new Stack<Vector2> ();
 		static List<Drawn> drawing = new List<Drawn> ();
 		static List<string> last = new List<string> ();
@@ -75,6 +77,9 @@ namespace UnityEngine
 		{
 			drawing = new List<Drawn> ();
 			clickUsed = false;
+			if (Input.GetMouseButtonDown (0)) {
+				pressed = null;
+			}
 		}
 
 		internal static void BeginScript ()
@@ -140,8 +145,7 @@ namespace UnityEngine
 
 		static string Text (string s) { return "\"" + (s ?? string.Empty).Replace ("\n", "\\n") + "\""; }
 
-		// A control under the mouse shows its tooltip; a button fires when the left button is let go
-		// over it, unless a button in front took that click.
+		// A control under the mouse shows its tooltip.
 		static bool Under (Rect r, string tip)
 		{
 			bool inside = Place (r).Contains (Input.guiMouse);
@@ -175,8 +179,12 @@ namespace UnityEngine
 			// A text button shows its style's colour (hover and keyboard selection change it).
 			string colour = content.image == null && style != null ? " " + style.normal.textColor : string.Empty;
 			Record ("button", position, content.image != null ? Name (content.image) : Text (content.text) + colour, content.tooltip);
-			// The first button that fires takes the click.
-			bool fired = inside && Input.GetMouseButtonUp (0) && !clickUsed;
+			// The first button under the press takes it; it fires when the button is let go over it.
+			if (inside && Input.GetMouseButtonDown (0) && !clickUsed) {
+				pressed = Place (position);
+				clickUsed = true;
+			}
+			bool fired = inside && Input.GetMouseButtonUp (0) && !clickUsed && pressed.Equals (Place (position));
 			clickUsed |= fired;
 			return fired;
 		}

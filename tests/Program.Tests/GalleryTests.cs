@@ -40,6 +40,20 @@ public class GalleryTests
 			// A locked entry opens nothing.
 			g.Run ("click 585 120", "wait 1");
 			Assert.DoesNotContain ("bgimage/", g.Screen ());
+			// Escape leaves a slideshow for the title; the next visit shows the CG again.
+			g.Run ("click 400 110", "wait 1", "key Escape", "wait 2", "click 1000 260", "wait 2.5", "click 400 110", "wait 1");
+			Assert.Contains ("0 texture (0,0,1280,720) bgimage/ev_01_0", g.Screen ());
+		}
+	}
+
+	[Fact]
+	public void FullScreenMovesTheCGGalleryByTheLetterboxAndBack ()
+	{
+		using (Game g = Gallery (1)) {
+			g.Run ("fullscreen", "wait 3");
+			Assert.Contains ("0 texture (0,40,1280,720) recallimage/cg_page", g.Screen ());
+			g.Run ("fullscreen", "wait 3");
+			Assert.Contains ("0 texture (0,0,1280,720) recallimage/cg_page", g.Screen ());
 		}
 	}
 
@@ -77,8 +91,9 @@ public class GalleryTests
 			// The unseen scene is no button.
 			g.Run ("click 585 120", "wait 1");
 			Assert.Equal ("SceneMode", g.Scene);
-			Assert.Contains ("scene GameMain", g.Run ("click 400 120", "wait 2.5", "key Return", "frames 4"));
-			Assert.Contains ("2 label (62,545,1130,120) \"This　scene　can　be　replayed.\"", g.Screen ());
+			// The replay opens with its text typing out.
+			Assert.Contains ("scene GameMain", g.Run ("click 400 120", "wait 2.5"));
+			Assert.Contains ("2 label (62,545,1130,120) \"This　scene", g.Screen ());
 			Assert.Contains ("sysimage/btn_save_n", g.Screen ());
 			Assert.Contains ("scene SceneMode", g.Run ("key Return", "frames 4", "key Return", "wait 2"));
 		}

@@ -41,6 +41,19 @@ public class SaveLoadTests
 		}
 	}
 
+	[Theory]
+	[InlineData ("key S", "saveloadimage/wall_save", 1131)]
+	[InlineData ("key C", "bgimage/black", 1100)]
+	public void TheSaveAndConfigScreensFollowFullScreenAndPlayComesBackInIt (string key, string wall, int back)
+	{
+		using (Game g = Game.Play ()) {
+			g.Run (key, "wait 2", "fullscreen", "wait 3");
+			Assert.Contains ("1 texture (0,40,1280,720) " + wall, g.Screen ());
+			Assert.Contains ("scene GameMain", g.Run (Press (back, 722), "wait 3"));
+			Assert.Contains ("2 button (298,738,90,20) sysimage/btn_auto", g.Screen ());
+		}
+	}
+
 	[Fact]
 	public void LoadingASlotFromPlayAsksThenRestartsThere ()
 	{

@@ -55,11 +55,17 @@ public class TitleTests
 	}
 
 	[Fact]
-	public void ReturnSkipsTheMovie ()
+	public void ReturnOrAClickSkipsTheMovieAndTheClickPressesNoButton ()
 	{
 		using (Game g = new Game ()) {
 			g.Run ("wait 5.5", "key Return", "frames 1");
 			Assert.Contains ("titleimage/t_start", g.Screen ());
+		}
+		using (Game g = new Game ()) {
+			g.Run ("wait 6.5", "click 1000 170", "wait 1");
+			Assert.Equal ("GameTitle", g.Scene);
+			Assert.Contains ("titleimage/t_start", g.Screen ());
+			Assert.Contains ("scene GameMain", g.Run ("click 1000 170", "wait 1"));
 		}
 	}
 

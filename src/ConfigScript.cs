@@ -11,10 +11,9 @@ using System.Text;
 /// </summary>
 public class ConfigScript : MonoBehaviour
 {
-	public static ConfigScript instanse;
-
-	// SystemData's lines, as QSaveQLoadScript.LoadSystem reads them.
-	private string[] names = { "NonReadSkip", "MessegeColor", "WordSpeed", "AutoSpeed", "VoiceBGMDown", "VoiceOffChangePage", "ScreenWindow", "BGMvol", "SEvol", "CVMvol" };
+	// SystemData's lines, as QSaveQLoadScript.LoadSystem reads them: NonReadSkip, MessegeColor,
+	// WordSpeed, AutoSpeed, VoiceBGMDown, VoiceOffChangePage, ScreenWindow, BGMvol, SEvol, CVMvol.
+	private string[] names = { "既読のみスキップ", "名前ごとの文字色", "文字の速さ", "オートの速さ", "ボイス中もBGMそのまま", "ページ送りでボイス継続", "ウィンドウモード", "BGM音量", "効果音量", "ボイス音量" };
 	private string[] context;
 	private string GameFrom;
 	private string lebelname = string.Empty;
@@ -56,7 +55,6 @@ public class ConfigScript : MonoBehaviour
 		FadeInOutScript.StartAlphaFade (Color.black, true, 0.5f, 0.1f);
 		GameFrom = PlayerPrefs.GetString ("from");
 		PlayerPrefs.SetString ("from", "GameConfig");
-		instanse = this;
 		bgblack = FileLoad.LoadTexture2D ("bgimage", "black");
 		context = File.ReadAllText (Application.dataPath + "/../GameMaterial/SaveData/SystemData", Encoding.UTF8).Split (new char[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries);
 		style.fontSize = 22;
@@ -105,16 +103,16 @@ public class ConfigScript : MonoBehaviour
 		GUI.DrawTexture (new Rect (winaspx, winaspy, bgblack.width, bgblack.height), bgblack);
 		for (int i = 0; i < 10; i++) {
 			float y = 100 + 50 * i + winaspy;
-			GUI.Label (new Rect (300 + winaspx, y, 300, 40), new GUIContent (names[i]), style);
-			GUI.Label (new Rect (620 + winaspx, y, 120, 40), new GUIContent (context[i]), style);
-			if (GUI.Button (new Rect (760 + winaspx, y, 40, 40), new GUIContent ("<", "d" + i), style) && acrosstimer < 0) {
+			GUI.Label (new Rect (300 + winaspx, y, 300, 40), names[i], style);
+			GUI.Label (new Rect (620 + winaspx, y, 120, 40), context[i], style);
+			if (GUI.Button (new Rect (760 + winaspx, y, 40, 40), "<", style) && acrosstimer < 0) {
 				Change (i, false);
 			}
-			if (GUI.Button (new Rect (820 + winaspx, y, 40, 40), new GUIContent (">", "u" + i), style) && acrosstimer < 0) {
+			if (GUI.Button (new Rect (820 + winaspx, y, 40, 40), ">", style) && acrosstimer < 0) {
 				Change (i, true);
 			}
 		}
-		if (GUI.Button (new Rect (1051 + winaspx, 662 + winaspy, 160, 40), new GUIContent ("Back", "back"), style) && acrosstimer < 0) {
+		if (GUI.Button (new Rect (1051 + winaspx, 662 + winaspy, 160, 40), "Back", style) && acrosstimer < 0) {
 			CreateSeScript.instanse.LoadSE ("sys_yes");
 			if (GameFrom == "CMap1") {
 				lebelname = "ClickableMap";

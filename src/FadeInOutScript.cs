@@ -57,12 +57,12 @@ public class FadeInOutScript : MonoBehaviour
 	{
 		GUI.depth = -100;//全ての表示層の上に
 		// 0 before the delay ends, 1 once the fade is over.
-		float rate = fadetime > 0 ? Mathf.Clamp01 ((fadecount - delaytime) / fadetime) : 1;
+		float rate = Mathf.Clamp01 ((fadecount - delaytime) / fadetime);
 		if (!fadenow) {
 			rate = 1;
 		}
 		float alpha = fadein ? 1 - rate : rate;
-		if (fadetex == null || alpha <= 0) {
+		if (alpha <= 0) {
 			return;
 		}
 		GUI.color = new Color (fadecolor.r, fadecolor.g, fadecolor.b, fadecolor.a * alpha);

@@ -35,26 +35,26 @@ public class InformationScript : MonoBehaviour
 	// タイトル：ゲームを終了するか
 	public void LogEndGame ()
 	{
-		OpenDialog (1, "Quit the game?");
+		OpenDialog (1, "ゲームを終了しますか？");
 	}
 
 	// ゲーム中：タイトルへ戻るか
 	public void LogEndGameMain ()
 	{
-		OpenDialog (2, "Return to the title?");
+		OpenDialog (2, "タイトルに戻りますか？");
 	}
 
 	// セーブ・ロード画面：タイトルへ戻るか
 	public void LogBaclTitle (string from)
 	{
 		screen = from;
-		OpenDialog (3, "Return to the title?");
+		OpenDialog (3, "タイトルに戻りますか？");
 	}
 
 	// ロード画面：このデータをロードするか
 	public void LogDoLoad ()
 	{
-		OpenDialog (4, "Load this save?");
+		OpenDialog (4, "このデータをロードしますか？");
 	}
 
 	// While no dialog is open, Escape leaves the screen that is shown.
@@ -95,13 +95,13 @@ public class InformationScript : MonoBehaviour
 		float x = (Screen.width - 480) / 2f;
 		float y = (Screen.height - 180) / 2f;
 		GUI.DrawTexture (new Rect (x, y, 480, 180), bgwindow);
-		GUI.Label (new Rect (x, y + 30, 480, 60), new GUIContent (message), style[0]);
-		if (GUI.Button (new Rect (x + 60, y + 120, 160, 30), new GUIContent ("Yes", "1"), style[1])) {
+		GUI.Label (new Rect (x, y + 30, 480, 60), message, style[0]);
+		if (GUI.Button (new Rect (x + 60, y + 120, 160, 30), new GUIContent ("はい", "1"), style[1])) {
 			if (Input.GetMouseButtonUp (0)) {
 				Answer (true);
 			}
 		}
-		if (GUI.Button (new Rect (x + 260, y + 120, 160, 30), new GUIContent ("No", "2"), style[2])) {
+		if (GUI.Button (new Rect (x + 260, y + 120, 160, 30), new GUIContent ("いいえ", "2"), style[2])) {
 			if (Input.GetMouseButtonUp (0)) {
 				Answer (false);
 			}

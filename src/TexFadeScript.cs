@@ -10,7 +10,6 @@ public class TexFadeScript : MonoBehaviour
 {
 	public static TexFadeScript instanse;
 	private Texture2D fadetex;
-	private bool fadein;
 	private bool fadenow;
 	private float fadetime, fadecount;
 	private Vector2 pos;
@@ -23,11 +22,10 @@ public class TexFadeScript : MonoBehaviour
 	public void StartAlphaFade (float x, float y, Texture2D texture, bool isFadeIn, float duration)
 	{
 		fadetex = texture;
-		fadein = isFadeIn;
 		fadetime = duration;
 		fadecount = 0;
 		pos = new Vector2 (x, y);
-		fadenow = texture != null;
+		fadenow = true;
 	}
 
 	public void AcsessActive ()
@@ -52,7 +50,7 @@ public class TexFadeScript : MonoBehaviour
 			return;
 		}
 		float rate = Mathf.Clamp01 (fadecount / fadetime);
-		GUI.color = new Color (1, 1, 1, fadein ? 1 - rate : rate);
+		GUI.color = new Color (1, 1, 1, 1 - rate);
 		// The margin of a full-screen display that is not 16:9; 0 in the 1280x720 window.
 		GUI.DrawTexture (new Rect (pos.x + (Screen.width - 1280) / 2f, pos.y + (Screen.height - 720) / 2f, fadetex.width, fadetex.height), fadetex);
 	}

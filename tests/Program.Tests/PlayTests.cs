@@ -301,9 +301,9 @@ public class PlayTests
 	{
 		using (Game g = Game.Play ()) {
 			g.Run ("key Escape", "frames 1");
-			Assert.Contains ("label (400,300,480,60) \"Return to the title?\"", g.Screen ());
+			Assert.Contains ("label (400,300,480,60) \"タイトルに戻りますか？\"", g.Screen ());
 			g.Run ("click 740 405", "frames 4");
-			Assert.DoesNotContain ("Return to the title?", g.Screen ());
+			Assert.DoesNotContain ("タイトルに戻りますか？", g.Screen ());
 			g.Run (Next);
 			Assert.Contains (Message + "\"Now　there　are　two　of　me.\"", g.Screen ());
 			g.Run ("key Escape", "frames 1");

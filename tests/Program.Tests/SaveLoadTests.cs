@@ -71,11 +71,11 @@ public class SaveLoadTests
 			Assert.Contains ("1 texture (328,250,160,90) screenshot", page);
 			// An empty slot does nothing.
 			g.Run (Slot (1));
-			Assert.DoesNotContain ("Load this save?", g.Screen ());
+			Assert.DoesNotContain ("このデータをロードしますか？", g.Screen ());
 			g.Run (Slot (2));
-			Assert.Contains ("\"Load this save?\"", g.Screen ());
+			Assert.Contains ("\"このデータをロードしますか？\"", g.Screen ());
 			g.Run (Press (740, 405));
-			Assert.DoesNotContain ("Load this save?", g.Screen ());
+			Assert.DoesNotContain ("このデータをロードしますか？", g.Screen ());
 			Assert.Equal ("LoadScene", g.Scene);
 			g.Run (Slot (2));
 			string o = g.Run (Press (540, 405), "wait 3");
@@ -134,14 +134,14 @@ public class SaveLoadTests
 	{
 		using (Game g = AtSaveScreen ()) {
 			g.Run (Press (949, 682));
-			Assert.Contains ("\"Return to the title?\"", g.Screen ());
+			Assert.Contains ("\"タイトルに戻りますか？\"", g.Screen ());
 			g.Run (Press (740, 405));
 			Assert.Equal ("SaveScene", g.Scene);
 			g.Run (Press (767, 682));
 			g.Run ("wait 2");
 			Assert.Equal ("LoadScene", g.Scene);
 			g.Run (Press (949, 682));
-			Assert.Contains ("\"Return to the title?\"", g.Screen ());
+			Assert.Contains ("\"タイトルに戻りますか？\"", g.Screen ());
 			g.Run (Press (740, 405));
 			g.Run ("wait 1");
 			Assert.Equal ("LoadScene", g.Scene);

@@ -125,12 +125,12 @@ public class TitleTests
 	{
 		using (Game g = AtMenu ()) {
 			g.Run ("key Escape", "frames 1");
-			Assert.Contains ("label (400,300,480,60) \"Quit the game?\"", g.Screen ());
+			Assert.Contains ("label (400,300,480,60) \"ゲームを終了しますか？\"", g.Screen ());
 			g.Run ("click 740 405", "frames 1");
-			Assert.DoesNotContain ("Quit the game?", g.Screen ());
+			Assert.DoesNotContain ("ゲームを終了しますか？", g.Screen ());
 			Assert.Contains ("button (936,509,300,60) titleimage/t_exit", g.Screen ());
 			g.Run ("click 1000 530", "frames 2");
-			Assert.Contains ("Quit the game?", g.Screen ());
+			Assert.Contains ("ゲームを終了しますか？", g.Screen ());
 			g.Run ("click 540 405");
 			Assert.True (Engine.HasQuit);
 		}

@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+	public enum TextAnchor { UpperLeft, UpperCenter, MiddleLeft, MiddleCenter }
 
 	public enum EventType { Repaint }
 
@@ -37,11 +37,9 @@ namespace UnityEngine
 
 	public class GUIContent
 	{
-		public string text = string.Empty;
-		public Texture image;
-		public string tooltip = string.Empty;
-		public GUIContent (string text) { this.text = text; }
-		public GUIContent (Texture image) { this.image = image; }
+		internal string text = string.Empty;
+		internal Texture image;
+		internal string tooltip = string.Empty;
 		public GUIContent (string text, string tooltip) { this.text = text; this.tooltip = tooltip; }
 		public GUIContent (Texture image, string tooltip) { this.image = image; this.tooltip = tooltip; }
 	}
@@ -157,22 +155,10 @@ namespace UnityEngine
 
 		public static void DrawTexture (Rect position, Texture image) { Record ("texture", position, Name (image), null); }
 
-		public static void Label (Rect position, string text) { Label (position, new GUIContent (text), null); }
-		public static void Label (Rect position, string text, GUIStyle style) { Label (position, new GUIContent (text), style); }
-		public static void Label (Rect position, Texture image) { Label (position, new GUIContent (image), null); }
-		public static void Label (Rect position, Texture image, GUIStyle style) { Label (position, new GUIContent (image), style); }
-		public static void Label (Rect position, GUIContent content) { Label (position, content, null); }
-		public static void Label (Rect position, GUIContent content, GUIStyle style)
-		{
-			Under (position, content.tooltip);
-			Record ("label", position, content.image != null ? Name (content.image) : Text (content.text), content.tooltip);
-		}
+		public static void Label (Rect position, string text, GUIStyle style) { Record ("label", position, Text (text), null); }
+		public static void Label (Rect position, Texture image, GUIStyle style) { Record ("label", position, Name (image), null); }
 
-		public static bool Button (Rect position, string text) { return Button (position, new GUIContent (text), null); }
-		public static bool Button (Rect position, string text, GUIStyle style) { return Button (position, new GUIContent (text), style); }
-		public static bool Button (Rect position, Texture image) { return Button (position, new GUIContent (image), null); }
-		public static bool Button (Rect position, Texture image, GUIStyle style) { return Button (position, new GUIContent (image), style); }
-		public static bool Button (Rect position, GUIContent content) { return Button (position, content, null); }
+		public static bool Button (Rect position, string text, GUIStyle style) { return Button (position, new GUIContent (text, string.Empty), style); }
 		public static bool Button (Rect position, GUIContent content, GUIStyle style)
 		{
 			bool inside = Under (position, content.tooltip);

@@ -7,13 +7,9 @@ namespace UnityEngine
 {
 	public enum KeyCode
 	{
-		None, Backspace, Tab, Return, Escape, Space, Delete,
-		Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-		A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-		UpArrow, DownArrow, RightArrow, LeftArrow,
-		F1, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12,
-		RightShift, LeftShift, RightControl, LeftControl, RightAlt, LeftAlt,
-		Mouse0, Mouse1, Mouse2
+		Return, Escape, Space, A, C, H, K, L, S, X,
+		UpArrow, DownArrow, RightArrow, LeftArrow, F1, F2,
+		RightShift, LeftShift, RightControl, LeftControl, Mouse0, Mouse1
 	}
 
 	public static class Input
@@ -60,7 +56,6 @@ namespace UnityEngine
 		public static bool GetKey (KeyCode key) { return now.Contains (key); }
 		public static bool GetKeyDown (KeyCode key) { return now.Contains (key) && !before.Contains (key); }
 		public static bool GetKeyUp (KeyCode key) { return !now.Contains (key) && before.Contains (key); }
-		public static bool GetMouseButton (int button) { return GetKey (KeyCode.Mouse0 + button); }
 		public static bool GetMouseButtonDown (int button) { return GetKeyDown (KeyCode.Mouse0 + button); }
 		public static bool GetMouseButtonUp (int button) { return GetKeyUp (KeyCode.Mouse0 + button); }
 

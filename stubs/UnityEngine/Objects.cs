@@ -6,7 +6,7 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public string name;
+		internal string name;
 		internal bool destroyed;
 
 		// As in Unity: a destroyed object compares equal to null.
@@ -20,7 +20,6 @@ namespace UnityEngine
 			return ReferenceEquals (a, b);
 		}
 		public static bool operator != (Object a, Object b) { return !(a == b); }
-		public static implicit operator bool (Object o) { return o != null; }
 		public override bool Equals (object o) { return ReferenceEquals (this, o); }
 		public override int GetHashCode () { return base.GetHashCode (); }
 
@@ -55,8 +54,8 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component> ();
 		internal bool persistent;
 		public string tag = "Untagged";
-		public bool activeSelf = true;
-		public Transform transform;
+		internal bool activeSelf = true;
+		internal Transform transform;
 
 		public GameObject (string name)
 		{
@@ -64,8 +63,6 @@ namespace UnityEngine
 			Engine.objects.Add (this);
 			transform = AddComponent<Transform> ();
 		}
-
-		public GameObject gameObject { get { return this; } }
 
 		public void SetActive (bool value) { activeSelf = value; }
 
@@ -79,7 +76,7 @@ namespace UnityEngine
 			return c;
 		}
 
-		public T GetComponent<T> () where T : class
+		internal T GetComponent<T> () where T : class
 		{
 			foreach (Component c in components) {
 				if (!c.destroyed && c is T) {
@@ -117,7 +114,7 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		public bool enabled = true;
+		internal bool enabled = true;
 	}
 
 	public class MonoBehaviour : Behaviour

@@ -8,13 +8,13 @@ using NVorbis;
 namespace UnityEngine
 {
 	// Plays for a length of simulated time, or always while loop is set.
-	public class Playback
+	internal class Playback
 	{
 		internal string path = string.Empty;
 		internal float length;
 		bool playing;
 		float startedAt, pausedAt = -1;
-		public bool loop;
+		internal bool loop;
 
 		internal Playback (string path)
 		{
@@ -37,9 +37,7 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isReadyToPlay { get { return true; } }
-
-		public bool isPlaying { get { return playing && (loop || Time.realtimeSinceStartup - startedAt < length); } }
+		internal bool isPlaying { get { return playing && (loop || Time.realtimeSinceStartup - startedAt < length); } }
 
 		internal void Start ()
 		{
@@ -65,9 +63,13 @@ namespace UnityEngine
 		}
 	}
 
-	public class AudioClip : Playback
+	public class AudioClip : Object
 	{
-		internal AudioClip (string path) : base (path) { }
+		internal readonly Playback playback;
+
+		internal AudioClip (string path) { playback = new Playback (path); }
+
+		public bool isReadyToPlay { get { return true; } }
 	}
 
 	public class AudioSource : Behaviour
@@ -76,23 +78,23 @@ namespace UnityEngine
 		public float volume = 1f;
 		public bool loop;
 
-		public bool isPlaying { get { return clip != null && clip.isPlaying; } }
+		public bool isPlaying { get { return clip != null && clip.playback.isPlaying; } }
 
 		public void Play ()
 		{
 			if (clip == null) {
 				return;
 			}
-			clip.loop = loop;
-			clip.Halt ();
-			clip.Start ();
-			Engine.Out.WriteLine ("play " + clip.Shown + " volume=" + Vector2.F (volume));
+			clip.playback.loop = loop;
+			clip.playback.Halt ();
+			clip.playback.Start ();
+			Engine.Out.WriteLine ("play " + clip.playback.Shown + " volume=" + Vector2.F (volume));
 		}
 
 		public void Stop ()
 		{
-			if (clip != null && clip.Halt ()) {
-				Engine.Out.WriteLine ("stop " + clip.Shown);
+			if (clip != null && clip.playback.Halt ()) {
+				Engine.Out.WriteLine ("stop " + clip.playback.Shown);
 			}
 		}
 	}
@@ -116,7 +118,7 @@ namespace UnityEngine
 		public AudioClip audioClip;
 		public bool loop { get { return playback.loop; } set { playback.loop = value; } }
 		public bool isPlaying { get { return playback.isPlaying; } }
-		public bool isReadyToPlay { get { return playback.isReadyToPlay; } }
+		public bool isReadyToPlay { get { return true; } }
 
 		public void Play ()
 		{

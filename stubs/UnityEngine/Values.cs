@@ -8,10 +8,8 @@ namespace UnityEngine
 	{
 		public float x, y;
 		public Vector2 (float x, float y) { this.x = x; this.y = y; }
-		public static Vector2 zero { get { return new Vector2 (0, 0); } }
+		internal static Vector2 zero { get { return new Vector2 (0, 0); } }
 		public static implicit operator Vector2 (Vector3 v) { return new Vector2 (v.x, v.y); }
-		public static implicit operator Vector3 (Vector2 v) { return new Vector3 (v.x, v.y, 0); }
-		public override string ToString () { return "(" + F (x) + ", " + F (y) + ")"; }
 		internal static string F (float v) { return v.ToString ("0.##", CultureInfo.InvariantCulture); }
 	}
 
@@ -19,7 +17,6 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3 (float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public override string ToString () { return "(" + Vector2.F (x) + ", " + Vector2.F (y) + ", " + Vector2.F (z) + ")"; }
 	}
 
 	public struct Color
@@ -30,7 +27,7 @@ namespace UnityEngine
 		public static Color black { get { return new Color (0, 0, 0, 1); } }
 		public static Color white { get { return new Color (1, 1, 1, 1); } }
 		public static Color cyan { get { return new Color (0, 1, 1, 1); } }
-		public static Color clear { get { return new Color (0, 0, 0, 0); } }
+		internal static Color clear { get { return new Color (0, 0, 0, 0); } }
 		// As in Unity: colours are equal when they are close enough.
 		public static bool operator == (Color p, Color q)
 		{
@@ -47,11 +44,7 @@ namespace UnityEngine
 	{
 		public float x, y, width, height;
 		public Rect (float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
-		public float xMin { get { return x; } }
-		public float yMin { get { return y; } }
-		public float xMax { get { return x + width; } }
-		public float yMax { get { return y + height; } }
-		public bool Contains (Vector2 p) { return p.x >= xMin && p.x < xMax && p.y >= yMin && p.y < yMax; }
+		public bool Contains (Vector2 p) { return p.x >= x && p.x < x + width && p.y >= y && p.y < y + height; }
 		public override string ToString () { return "(" + Vector2.F (x) + "," + Vector2.F (y) + "," + Vector2.F (width) + "," + Vector2.F (height) + ")"; }
 	}
 

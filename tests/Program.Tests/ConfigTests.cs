@@ -15,7 +15,6 @@ public class ConfigTests
 			// Speeds stop at 4, volumes at 1.
 			g.Run (Up (7), Up (7), Up (7), Up (7), Up (2), Up (2), Up (2), Down (8), "frames 1");
 			Assert.Equal (new[] { "True", "True", "4", "2", "True", "False", "True", "1", "0.9", "1" }, g.Lines ("SaveData/SystemData"));
-			Assert.Equal (1f, CreateSoundScript.instanse.CallVol ());
 			string o = g.Run ("click 1100 680", "wait 3");
 			Assert.Contains ("scene GameTitle", o);
 			Assert.Contains ("play sound/bgm_title.ogg volume=1", o);

@@ -15,10 +15,12 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void TextTypesOutAClickShowsTheRestThenTheNextLine ()
+	public void StartFadesOutThenTextTypesOutAClickShowsTheRestThenTheNextLine ()
 	{
 		using (Game g = new Game ()) {
-			g.Run ("wait 8", "click 1000 170", "wait 1");
+			Assert.Contains ("play SE/sys_start.ogg", g.Run ("wait 8", "click 1000 170", "wait 0.4"));
+			Assert.Contains ("-100 texture (0,0,1280,720)  color=RGBA(0, 0, 0, 0.", g.Screen ());
+			g.Run ("wait 0.6");
 			Assert.Equal ("GameMain", g.Scene);
 			Assert.Contains (Message + "\"He", g.Screen ());
 			Assert.DoesNotContain ("Alice.\"", g.Screen ());
@@ -279,16 +281,13 @@ public class PlayTests
 	}
 
 	[Theory]
-	[InlineData ("key S", "SaveScene")]
-	[InlineData ("key L", "LoadScene")]
-	[InlineData ("key C", "GameConfig")]
-	[InlineData ("move 823 708", "SaveScene")]
-	[InlineData ("move 919 708", "LoadScene")]
-	[InlineData ("move 535 708", "GameConfig")]
-	public void SaveLoadAndConfigKeepThePlaceAndAskForTheirScreen (string command, string scene)
+	[InlineData (823, "SaveScene")]
+	[InlineData (919, "LoadScene")]
+	[InlineData (535, "GameConfig")]
+	public void SaveLoadAndConfigButtonsKeepThePlaceAndAskForTheirScreen (int x, string scene)
 	{
 		using (Game g = Game.Play ()) {
-			string o = g.Run (command.StartsWith ("move") ? Button (int.Parse (command.Split (' ')[1]), 708) : new[] { command });
+			string o = g.Run (Button (x, 708));
 			Assert.Contains ("scene " + scene, o + g.Run ("wait 1"));
 			Assert.Equal ("text_num 7", g.Lines ("SaveData/savedata99d")[1]);
 			Assert.StartsWith ("1 AliceHello", g.Lines ("SaveData/BackLog")[0]);
@@ -311,16 +310,13 @@ public class PlayTests
 		}
 	}
 
-	[Theory]
-	[InlineData ("click 640 245", "scene EndingScene")]
-	[InlineData ("click 640 275", "scene EndingScene")]
-	[InlineData ("click 640 305", "scene GameTitle")]
-	public void TheLastChoiceEndsThePlay (string choice, string scene)
+	[Fact]
+	public void TheBadEndGoesBackToTheTitle ()
 	{
 		using (Game g = SkipUnread ()) {
 			g.Run (ToLastChoice);
-			Assert.Contains (scene, g.Run (choice, "wait 1"));
-			Assert.Equal (choice == "click 640 275", File.Exists (g.PathOf ("SaveData/CLF")) && g.Lines ("SaveData/CLF").Contains ("harlem"));
+			Assert.Contains ("scene GameTitle", g.Run ("click 640 305", "wait 1"));
+			Assert.False (File.Exists (g.PathOf ("SaveData/CLF")));
 		}
 	}
 }

@@ -93,7 +93,8 @@ public class SaveLoadTests
 	{
 		using (Game g = AtSaveScreen ()) {
 			g.Run (Slot (2));
-			g.Run ("key Escape", "frames 2", "key Escape", "frames 2", "click 540 405", "wait 9");
+			g.Run (Press (949, 682));
+			g.Run (Press (540, 405), "wait 9");
 			Assert.Equal ("GameTitle", g.Scene);
 			g.Run ("click 1000 260", "wait 2");
 			Assert.Equal ("LoadScene", g.Scene);

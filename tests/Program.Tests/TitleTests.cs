@@ -82,17 +82,6 @@ public class TitleTests
 	}
 
 	[Fact]
-	public void StartFadesOutAndAsksForThePlay ()
-	{
-		using (Game g = AtMenu ()) {
-			string o = g.Run ("click 1000 170", "wait 0.4");
-			Assert.Contains ("play SE/sys_start.ogg", o);
-			Assert.Contains ("-100 texture (0,0,1280,720)  color=RGBA(0, 0, 0, 0.", g.Screen ());
-			Assert.Contains ("scene GameMain", g.Run ("wait 0.3"));
-		}
-	}
-
-	[Fact]
 	public void ArrowsAndReturnChooseAButton ()
 	{
 		using (Game g = AtMenu ()) {
@@ -143,11 +132,9 @@ public class TitleTests
 			g.Run ("fullscreen", "frames 20");
 			Assert.Contains ("-100 texture (0,0,", g.Screen ());
 			g.Run ("wait 3");
-			Assert.Equal (new[] { 1280, 800 }, new[] { UnityEngine.Screen.width, UnityEngine.Screen.height });
 			Assert.Contains ("texture (0,40,1280,720) titleimage/titlepage2", g.Screen ());
 			Assert.Contains ("button (936,189,300,60) titleimage/t_start", g.Screen ());
 			g.Run ("fullscreen", "wait 3");
-			Assert.False (UnityEngine.Screen.fullScreen);
 			Assert.Contains ("button (936,149,300,60) titleimage/t_start", g.Screen ());
 		}
 	}

@@ -527,7 +527,7 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 				}
 				if (AutoModeSwitch && show_next_text && !wait_select) {
 					autotime += Time.deltaTime;
-					if (autotime > 4/AutoSpeed) {//かりなのでバランス調整するとき忘れんように(お。おう。あれだろ、dpiの設定をきっちりきめれば
+					if (autotime > 4f/AutoSpeed) {//かりなのでバランス調整するとき忘れんように(お。おう。あれだろ、dpiの設定をきっちりきめれば
 						autotime = 0;
 						didcolor = style[0].normal.textColor;
 						style[0].normal.textColor = Color.white;

@@ -236,7 +236,7 @@ public class CreateScrollViewGUIScript : MonoBehaviour {
 							}
 						}
 					} else {
-						if (GUI.Button (new Rect ((1280 - t2d [1].width) / 2 - t2d [5].width - 20, i * margin + (t2d [1].height - t2d [5].height) / 2, t2d [4].width, t2d [5].height), new GUIContent (t2d [5], ""+i), loggstyle)) {
+						if (GUI.Button (new Rect ((1280 - t2d [1].width) / 2 - t2d [5].width - 20, i * margin + (t2d [1].height - t2d [5].height) / 2, t2d [5].width, t2d [5].height), new GUIContent (t2d [5], ""+i), loggstyle)) {
 							if (Input.GetMouseButtonUp (0)) {
 								CreateVoiceScript.instanse.LoadSound (LoadScenarioScript.ShowLogv (i));
 							}
@@ -248,13 +248,12 @@ public class CreateScrollViewGUIScript : MonoBehaviour {
 			GUI.EndScrollView ();
 
 			if (LoadScenarioScript.ShowLogLength () > 4) {
-				if (margin * LoadScenarioScript.ShowLogLength () != 0) {
+				if (scrollViewVector.y != 0) {
 					GUI.DrawTexture (new Rect (1280 - t2d [2].width + winaspx, 60 + winaspy, t2d [2].width, t2d [2].height), t2d [2]);
 				}
 
-				// The down arrow is hidden only when the scroll value equals the full content
-				// height. Because of clamping, that may not happen at the bottom of the view.
-				if (margin * LoadScenarioScript.ShowLogLength () != scrollViewVector.y) {
+				// The down arrow is hidden once the view is scrolled to the bottom of the content.
+				if (margin * LoadScenarioScript.ShowLogLength () - 640 > scrollViewVector.y) {
 					GUI.DrawTexture (new Rect (1280 - t2d [3].width + winaspx, 700 - t2d [3].height + winaspy, t2d [3].width, t2d [3].height), t2d [3]);
 				}
 			}

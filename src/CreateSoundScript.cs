@@ -81,9 +81,9 @@ public class CreateSoundScript : MonoBehaviour {
 
 	public void StopSound(){
 		oldaudio = "";
+		playsw = false;
 		if (GetComponent<AudioSource>().isPlaying) {
 			GetComponent<AudioSource>().Stop ();
-			playsw = false;
 		}
 	}
 }

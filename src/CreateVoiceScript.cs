@@ -29,7 +29,7 @@ public class CreateVoiceScript : MonoBehaviour {
 			vol = QSaveQLoadScript.instanse.CVMvol;
 		}
 		if (playsw) {
-			if (!GetComponent<AudioSource>().isPlaying && GetComponent<AudioSource>().clip.isReadyToPlay && OneShot) {
+			if (OneShot && !GetComponent<AudioSource>().isPlaying && GetComponent<AudioSource>().clip.isReadyToPlay) {
 				OneShot = false;
 				GetComponent<AudioSource>().Play();
 			}

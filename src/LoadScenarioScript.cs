@@ -192,9 +192,9 @@ public class LoadScenarioScript : MonoBehaviour {
 			Debug.Log("num="+text_num+" t="+texts[text_num]+"");
 			didreadnum[text_num]=1;
 			int readstat = didreadnum[text_num];
-			// This reads the read flag of the following line, so the current line must not be the
-			// last entry in texts.
-			int redy = didreadnum[text_num+1];
+			// This reads the read flag of the following line; the last line counts as followed by
+			// an unread one.
+			int redy = text_num+1 < didreadnum.Length ? didreadnum[text_num+1] : 0;
 			CreateMessageWindowGUIScript.instanse.didc = redy;
 			// Lines starting with ";", "*", "@" or "/" are skipped without display; every other
 			// line either runs as a command and continues the loop, returns empty to wait, or
@@ -708,12 +708,12 @@ public class LoadScenarioScript : MonoBehaviour {
 		arrcom= tempstg.Split(separator,System.StringSplitOptions.RemoveEmptyEntries);
 
 		int nameNum = VariableNamechack(arrcom[0]);
-		if(nameNum < 99){
+		if(nameNum < 100){
 			Debug.Log("比較するよ"+texts[text_num]+" "+arrcom[0]+" "+arrcom[1]+" "+VariableNum[nameNum]+" ");
 		}else{
 			Debug.Log("新規だからifしないよ "+texts[text_num]);
 		}
-		if(nameNum < 99){
+		if(nameNum < 100){
 			tmpflg=int.Parse(arrcom[1]);
 			// The order of these tests matters: "==" is tested before "=", and "<=" and ">="
 			// before "<" and ">", because the shorter operator is contained in the longer one.
@@ -761,7 +761,7 @@ public class LoadScenarioScript : MonoBehaviour {
 		arrcom= tempstg.Split(separator,System.StringSplitOptions.RemoveEmptyEntries);
 		int nameNum = VariableNamechack(arrcom[1]);
 		Debug.Log("NameNum = "+nameNum);
-		if(nameNum < 99){
+		if(nameNum < 100){
 			Debug.Log(arrcom[1]+" flg = "+VariableNum[nameNum]+" NameNum = "+nameNum);
 		}else{
 			// A name that is not found gives index + 100, so subtracting 100 shows the value in
@@ -788,20 +788,20 @@ public class LoadScenarioScript : MonoBehaviour {
 		int nameNum = VariableNamechack(arrcom[0]);
 	
 		if(texts[text_num].Contains("+=")){
-			if(nameNum < 99){
+			if(nameNum < 100){
 				tmpflg = int.Parse(arrcom[1]);
 				VariableNum[nameNum] = VariableNum[nameNum]+tmpflg;
 			}
 		}
 		else if(texts[text_num].Contains("-=")){
-			if(nameNum < 99){
+			if(nameNum < 100){
 				tmpflg = int.Parse(arrcom[1]);
 				VariableNum[nameNum] = VariableNum[nameNum]-tmpflg;
 			}
 		}
 		else if(texts[text_num].Contains("=")){
 			if(nameNum != 1000){
-				if(nameNum < 99){
+				if(nameNum < 100){
 					tmpflg = int.Parse(arrcom[1]);
 					VariableNum[nameNum] = tmpflg;
 				}else{
@@ -824,7 +824,7 @@ public class LoadScenarioScript : MonoBehaviour {
 	/// <summary>
 	/// This returns the slot index (0 to 99) when the name exists. For a new name it returns the
 	/// first free ("empty") slot plus 100, and it returns 1000 when all 100 slots are taken.
-	/// Callers treat values below 99 as an existing variable.
+	/// Callers treat values below 100 as an existing variable.
 	/// </summary>
 	static int VariableNamechack(string stg){
 		for(int i =0 ; i<100 ; i++){

@@ -800,7 +800,7 @@ public class QSaveQLoadScript : MonoBehaviour
 		texts = sr.ReadToEnd().Split(new char[] { '\r', '\n' },StringSplitOptions.RemoveEmptyEntries);
 		}
 		}
-		catch (FileNotFoundException){Debug.Log("ファイルが見つかりません。");}
+		catch (FileNotFoundException){Debug.Log("ファイルが見つかりません。");return;}
 
 		StreamWriter sw = new StreamWriter(Application.dataPath +"/../GameMaterial/SaveData/savedata99d", false, Encoding.UTF8);
 		//読み取ったデータを張り付ける

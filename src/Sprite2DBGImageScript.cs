@@ -349,7 +349,8 @@ public class Sprite2DBGImageScript : MonoBehaviour
 				if (!File.Exists (url)) {
 					url = Application.dataPath + "/../GameMaterial/video/" + file_name + "1_ANI.ogv";
 					url2 = Application.dataPath + "/../GameMaterial/video/" + file_name + "2_ANI.ogv";
-				} else {
+				}
+				if (!File.Exists (url)) {
 					url = string.Empty;
 				}
 			}
@@ -361,7 +362,8 @@ public class Sprite2DBGImageScript : MonoBehaviour
 				url = Application.dataPath + "/../GameMaterial/video/" + file_name + "_Ani.ogv";
 				if (!File.Exists (url)) {
 					url = Application.dataPath + "/../GameMaterial/video/" + file_name + "_ANI.ogv";
-				} else {
+				}
+				if (!File.Exists (url)) {
 					url = string.Empty;
 				}
 			}

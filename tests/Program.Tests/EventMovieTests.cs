@@ -1,28 +1,36 @@
+using System.IO;
 using Xunit;
 
 public class EventMovieTests
 {
-	[Fact]
-	public void EventsPlayTheirMoviesInPlaceOfTheBackground ()
+	// A movie's file may end in _ani, _Ani or _ANI.
+	[Theory]
+	[InlineData ("_ani")]
+	[InlineData ("_Ani")]
+	public void EventsPlayTheirMoviesInPlaceOfTheBackground (string ani)
 	{
-		using (Game g = PlayTests.SkipUnreadPlay ()) {
+		using (Game g = PlayTests.SkipUnreadPlay (x => {
+			foreach (string f in Directory.GetFiles (x.PathOf ("video"), "*_ani.ogv")) {
+				File.Move (f, f.Replace ("_ani", ani));
+			}
+		})) {
 			g.Run (PlayTests.ToSeasons);
 			g.Run ("click 640 245", "wait 2");
 			string o = g.Run (PlayTests.Next, "wait 1");
-			Assert.Contains ("movie video/ev_13_a_ani.ogv", o);
-			Assert.Contains ("4 texture (0,0,1280,720) video/ev_13_a_ani.ogv", g.Screen ());
+			Assert.Contains ("movie video/ev_13_a" + ani + ".ogv", o);
+			Assert.Contains ("4 texture (0,0,1280,720) video/ev_13_a" + ani + ".ogv", g.Screen ());
 			// It loops.
 			g.Run ("wait 3");
-			Assert.Contains ("video/ev_13_a_ani.ogv", g.Screen ());
+			Assert.Contains ("video/ev_13_a" + ani + ".ogv", g.Screen ());
 			// With flash, the first movie plays once, then the second loops.
 			o = g.Run (PlayTests.Next, "wait 1");
-			Assert.Contains ("movie video/ev_12_a1_ani.ogv", o);
-			Assert.Contains ("movie video/ev_12_a2_ani.ogv", o);
-			Assert.Contains ("4 texture (0,0,1280,720) video/ev_12_a1_ani.ogv", g.Screen ());
+			Assert.Contains ("movie video/ev_12_a1" + ani + ".ogv", o);
+			Assert.Contains ("movie video/ev_12_a2" + ani + ".ogv", o);
+			Assert.Contains ("4 texture (0,0,1280,720) video/ev_12_a1" + ani + ".ogv", g.Screen ());
 			g.Run ("wait 2");
-			Assert.Contains ("4 texture (0,0,1280,720) video/ev_12_a2_ani.ogv", g.Screen ());
+			Assert.Contains ("4 texture (0,0,1280,720) video/ev_12_a2" + ani + ".ogv", g.Screen ());
 			g.Run ("wait 3");
-			Assert.Contains ("video/ev_12_a2_ani.ogv", g.Screen ());
+			Assert.Contains ("video/ev_12_a2" + ani + ".ogv", g.Screen ());
 		}
 	}
 

@@ -86,6 +86,11 @@ public class MapTests
 	[Fact]
 	public void QuickLoadOnTheMapRestartsFromTheQuickSave ()
 	{
+		// With no quick save, the place the map was entered at is kept, and the map comes back.
+		using (Game g = AtMap ()) {
+			Assert.Contains ("scene ClickableMap", g.Run ("click 1219 572", "wait 6"));
+			Assert.Contains ("0 texture (0,18,100,40) map/count_2", g.Screen ());
+		}
 		using (Game g = AtMap ("key F1", "frames 15")) {
 			Assert.Equal ("ClickableMap", g.Scene);
 			Assert.Contains ("scene GameMain", g.Run ("click 1219 572", "wait 3"));

@@ -90,15 +90,16 @@ public class PlayTests
 	internal static readonly string[] ToSeasons = Skip.Append ("click 640 255").Concat (Skip).ToArray ();
 	internal static readonly string[] ToLastChoice = ToSeasons.Append ("click 640 245").Concat (Skip).ToArray ();
 
-	internal static Game SkipUnreadPlay () { return SkipUnread (); }
+	internal static Game SkipUnreadPlay (System.Action<Game> more = null) { return SkipUnread (null, more); }
 
-	static Game SkipUnread (string clf = null)
+	static Game SkipUnread (string clf = null, System.Action<Game> more = null)
 	{
 		return Game.Play (x => {
 			x.Write ("SaveData/SystemData", Game.SkipUnread);
 			if (clf != null) {
 				x.Write ("SaveData/CLF", clf);
 			}
+			more?.Invoke (x);
 		});
 	}
 

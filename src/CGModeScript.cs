@@ -46,7 +46,7 @@ public class CGModeScript : MonoBehaviour {
 	private string bgmname;
 	private Texture2D clear;
 
-	private float acrosstimer;
+	private float acrosstimer = 1;
 	private float timecount;
 	private static int callCG = 0;
 	private static string url;
@@ -269,7 +269,7 @@ public class CGModeScript : MonoBehaviour {
 			pos [3] = new Vector2(869,662);
 			pos [4] = new Vector2(1051,662);
 			/*hiddenCG*/
-			pos [5] = new Vector2(323,66);
+			pos [5] = new Vector2(323,76);
 			pos [6] = new Vector2(505,76);
 			pos [7] = new Vector2(687,76);
 			pos [8] = new Vector2(869,76);
@@ -1449,7 +1449,7 @@ public class CGModeScript : MonoBehaviour {
 	//ファイルデータ読み込み
 	private static byte[] LoadBytes(string path) {
 		// Reads the whole file into memory. Length is cast to int, so files must be under 2 GB.
-		FileStream fs = new FileStream(path, FileMode.Open);
+		FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
 		BinaryReader br = new BinaryReader(fs);
 		byte[] bytes = br.ReadBytes((int)br.BaseStream.Length);
 		br.Close();
@@ -1462,7 +1462,7 @@ public class CGModeScript : MonoBehaviour {
 		if (!File.Exists (path)) {
 			Debug.Log ("path="+path);
 		}
-		FileStream fs = new FileStream(path, FileMode.Open);
+		FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
 		BinaryReader br = new BinaryReader(fs);
 		byte[] bytes = br.ReadBytes((int)br.BaseStream.Length);
 		br.Close();

@@ -540,7 +540,7 @@ public class CaptureCamera : MonoBehaviour {
 	//画像の読み込み
 	byte[] LoadBytes(string path)
 	{
-		FileStream stream = new FileStream(path, FileMode.Open);
+		FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read);
 		BinaryReader reader = new BinaryReader(stream);
 		byte[] img_byte = reader.ReadBytes((int) reader.BaseStream.Length);
 		reader.Close();
@@ -553,7 +553,7 @@ public class CaptureCamera : MonoBehaviour {
 		if(!System.IO.File.Exists(path)){
 			Debug.Log("path="+path);
 		}
-		FileStream stream = new FileStream(path, FileMode.Open);
+		FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read);
 		BinaryReader reader = new BinaryReader(stream);
 		byte[] img_byte = reader.ReadBytes((int) reader.BaseStream.Length);
 		reader.Close();

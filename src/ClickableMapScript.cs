@@ -1249,7 +1249,7 @@ public class ClickableMapScript : MonoBehaviour
 
     byte[] LoadBytes(string path)
     {
-        System.IO.FileStream stream = new System.IO.FileStream(path, System.IO.FileMode.Open);
+        System.IO.FileStream stream = new System.IO.FileStream(path, System.IO.FileMode.Open, System.IO.FileAccess.Read);
         System.IO.BinaryReader reader = new System.IO.BinaryReader(stream);
         // The whole file is read at once. The cast to int limits the file size to 2 GB.
         byte[] result = reader.ReadBytes((int)reader.BaseStream.Length);

@@ -118,7 +118,7 @@ public class ClickableMapScriptf : MonoBehaviour{
 
 	
 	private byte[] LoadBytes( string path ){
-		FileStream fs = new FileStream( path, System.IO.FileMode.Open );
+		FileStream fs = new FileStream( path, System.IO.FileMode.Open, System.IO.FileAccess.Read );
 		BinaryReader bin = new BinaryReader(fs);
 		byte[] bytes = bin.ReadBytes( (int)bin.BaseStream.Length );
 		

@@ -48,7 +48,7 @@ public class CreateBackImageScript : MonoBehaviour
 
 	static byte[] LoadBytesDec (string path)
 	{
-		FileStream fs = new System.IO.FileStream (path, System.IO.FileMode.Open);
+		FileStream fs = new System.IO.FileStream (path, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 		BinaryReader bin = new BinaryReader (fs);
 		byte[] result = bin.ReadBytes ((int)bin.BaseStream.Length);
 		bin.Close ();
@@ -62,7 +62,7 @@ public class CreateBackImageScript : MonoBehaviour
 
 	byte[] LoadBytes (string path)
 	{
-		FileStream fs = new System.IO.FileStream (path, System.IO.FileMode.Open);
+		FileStream fs = new System.IO.FileStream (path, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 		BinaryReader bin = new BinaryReader (fs);
 		byte[] result = bin.ReadBytes ((int)bin.BaseStream.Length);
 		bin.Close ();

@@ -24,7 +24,7 @@ public class CreateFrontImageScript : MonoBehaviour
 
 	byte[] LoadBytes (string path)
 	{
-		FileStream fs = new System.IO.FileStream (path, System.IO.FileMode.Open);
+		FileStream fs = new System.IO.FileStream (path, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 		BinaryReader bin = new BinaryReader (fs);
 		byte[] result = bin.ReadBytes ((int)bin.BaseStream.Length);
 		bin.Close ();

@@ -48,7 +48,7 @@ public class CreateScrollViewGUIScript : MonoBehaviour {
 	/// missing file throws.
 	/// </summary>
 	byte[] LoadBytes(string path) {
-		FileStream stream = new FileStream(path, FileMode.Open);
+		FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read);
 		var reader = new BinaryReader(stream);
 		var result = reader.ReadBytes((int)reader.BaseStream.Length);
 		reader.Close();

@@ -158,8 +158,9 @@ public class EndingScript : MonoBehaviour
             if (titlenum < bgnum)
             {
                 // Enter or a mouse release advances immediately and restarts the interval timer,
-                // so auto and manual advances never double up in one frame.
-                if (Input.GetKeyDown(KeyCode.Return) || Input.GetMouseButtonUp(0))
+                // but not in the frame of an automatic advance (countnum is 0 then), so auto and
+                // manual advances never double up in one frame.
+                if ((Input.GetKeyDown(KeyCode.Return) || Input.GetMouseButtonUp(0)) && countnum > 0)
                 {
                     TexFadeScript.instanse.StartAlphaFade(0, 0, t2d[(titlenum)], true, 2.0f);
                     titlenum++;
@@ -185,7 +186,7 @@ public class EndingScript : MonoBehaviour
         }
 
         //全演出が終了したのでタイトルに戻る
-        if (endsw)
+        else if (endsw)
         {
             if (Input.GetKeyDown(KeyCode.Return) || Input.GetMouseButtonUp(0))
             {
@@ -470,11 +471,11 @@ public class EndingScript : MonoBehaviour
             char[] splitChar2 = { ' ', '=' };
             sData = (system[i].Split(splitChar2, System.StringSplitOptions.RemoveEmptyEntries));
             Debug.Log("name = " + sData[0]);
-            // The first line must be the interval in seconds, parsed with float.Parse under the
-            // current culture; every later line names one image in endingdata.
+            // The first line must be the interval in seconds, written with a "." decimal point;
+            // every later line names one image in endingdata.
             if (i == 0)
             {
-                Intervaltime = float.Parse(sData[0]);
+                Intervaltime = float.Parse(sData[0], System.Globalization.CultureInfo.InvariantCulture);
             }
             else
             {
@@ -501,7 +502,7 @@ public class EndingScript : MonoBehaviour
     /// <returns></returns>
     byte[] LoadBytesDec(string path)
     {
-        var fileStream = new FileStream(path, FileMode.Open);
+        var fileStream = new FileStream(path, FileMode.Open, FileAccess.Read);
         var reader = new BinaryReader(fileStream);
         var bytes = reader.ReadBytes((int)reader.BaseStream.Length);
         reader.Close();
@@ -520,7 +521,7 @@ public class EndingScript : MonoBehaviour
     /// <returns></returns>
     byte[] LoadBytes(string path)
     {
-        var fileStream = new FileStream(path, FileMode.Open);
+        var fileStream = new FileStream(path, FileMode.Open, FileAccess.Read);
         var reader = new BinaryReader(fileStream);
         var bytes = reader.ReadBytes((int)reader.BaseStream.Length);
         reader.Close();

@@ -426,7 +426,7 @@ public class EndingScriptasd : MonoBehaviour
     /// <returns></returns>
     byte[] LoadBytes(string path)
     {
-        var fileStream = new FileStream(path, FileMode.Open);
+        var fileStream = new FileStream(path, FileMode.Open, FileAccess.Read);
         var reader = new BinaryReader(fileStream);
         var bytes = reader.ReadBytes((int)reader.BaseStream.Length);
         reader.Close();

@@ -9,7 +9,7 @@ public static class FileLoad
 {
 	private static byte[] LoadBytes (string path)
 	{
-		FileStream fs = new FileStream (path, FileMode.Open);
+		FileStream fs = new FileStream (path, FileMode.Open, FileAccess.Read);
 		BinaryReader bin = new BinaryReader (fs);
 		byte[] bytes = bin.ReadBytes ((int)bin.BaseStream.Length);
 		bin.Close ();

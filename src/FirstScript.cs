@@ -14,8 +14,8 @@ public class FirstScript : MonoBehaviour
 	private bool ChackEditStart;
 	/// <summary>
 	/// The steps are 11 (check the edit flag), 1 and 2 (resize for full screen), 0 (title), and -1
-	/// then -2 (game). ChackSystemDatas sets this to 1 in Start when launched full screen, so that
-	/// path never runs ChackEdit.
+	/// then -2 (game). ChackSystemDatas sets this to 1 in Start when launched full screen; that
+	/// path goes on to 11 after the resize.
 	/// </summary>
 	private int cfwcnt = 11;//初期起動進行制御
 	
@@ -64,7 +64,7 @@ public class FirstScript : MonoBehaviour
 			Screen.SetResolution (1280, 720, false);//起動中に設定ウィンドウが消えない不具合の解消
 			cfwcnt = 2;
 		} else if (cfwcnt == 2) {
-			cfwcnt = 0;
+			cfwcnt = 11;
 			// Keeps the 16:9 axis at 1280 or 720 and stretches the other to the monitor's shape. A
 			// 1920x1200 monitor gives 1280x800; a 2560x1080 monitor gives 1706x720 after
 			// truncation.
@@ -91,7 +91,7 @@ public class FirstScript : MonoBehaviour
 	//引数１：読み込みたいファイルの相対パス
 	private static byte[] LoadBytes (string path) 
 	{
-		FileStream fs = new FileStream (path, FileMode.Open);
+		FileStream fs = new FileStream (path, FileMode.Open, FileAccess.Read);
 		BinaryReader bin = new BinaryReader (fs);
 		byte[] value = bin.ReadBytes ((int)bin.BaseStream.Length);
 		bin.Close ();

@@ -21,7 +21,7 @@ public class GeneralScript : MonoBehaviour {
 	/// Reads a whole file. A missing file throws FileNotFoundException.
 	/// </summary>
 	public byte[] LoadBytes(string path) {
-		System.IO.FileStream stream = new System.IO.FileStream(path, System.IO.FileMode.Open);
+		System.IO.FileStream stream = new System.IO.FileStream(path, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 		var reader = new System.IO.BinaryReader(stream);
 		var result = reader.ReadBytes((int)reader.BaseStream.Length);
 		reader.Close();

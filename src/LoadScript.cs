@@ -1965,7 +1965,7 @@ public class LoadScript : MonoBehaviour
 	//ファイル読み込み様関数
     private byte[] LoadBytes(string path) 
 	{
-		FileStream stream = new FileStream(path, FileMode.Open);
+		FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read);
 		BinaryReader reader = new BinaryReader(stream);
 		// The whole file is read in one call; the cast to int limits this to files below 2 GB.
 		byte[] buffer = reader.ReadBytes((int)reader.BaseStream.Length);

@@ -124,7 +124,7 @@ public class MovieTest : MonoBehaviour
 		GUI.DrawTexture(new Rect(0,0,movieTexture.width,movieTexture.height),movieTexture);
   }
 	private byte[] LoadBytes( string path ){
-		FileStream fs = new FileStream( path, System.IO.FileMode.Open );
+		FileStream fs = new FileStream( path, System.IO.FileMode.Open, System.IO.FileAccess.Read );
 		BinaryReader bin = new BinaryReader(fs);
 		byte[] bytes = bin.ReadBytes( (int)bin.BaseStream.Length );
 		

@@ -27,7 +27,7 @@ public class SceneModeScript : MonoBehaviour
 	bool oldFscreen;
 	bool blsw = false;
 	private int CursorNum = 0;
-	private float acrosstimer = 0f;
+	private float acrosstimer = 1f;
 	string[] Thumbnail = new string[250];
 	int MaxSceneNum = 0;
 	int AllDidNum = 0;
@@ -994,7 +994,7 @@ public class SceneModeScript : MonoBehaviour
 	//外部ファイルパス読み込み　バイナリモード
 	static byte[] LoadBytes(string path)
     {
-        System.IO.FileStream stream 	= new System.IO.FileStream(path, System.IO.FileMode.Open); // ファイルを開く
+        System.IO.FileStream stream 	= new System.IO.FileStream(path, System.IO.FileMode.Open, System.IO.FileAccess.Read); // ファイルを開く
         System.IO.BinaryReader reader 	= new System.IO.BinaryReader(stream); 		// ファイルサイズはreader.BaseStream.Lengthで調べられる
 		byte[] result = reader.ReadBytes ((int)reader.BaseStream.Length);	
         reader.Close();												// ファイルを閉じる

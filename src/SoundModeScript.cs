@@ -34,7 +34,7 @@ public class SoundModeScript : MonoBehaviour
 
 	// float
 	private float timecount;
-	private float acrosstimer;
+	private float acrosstimer = 1;
 	private float countnum;
 	private float feedcnt;
 	private float winaspx;
@@ -1105,7 +1105,7 @@ public class SoundModeScript : MonoBehaviour
 	// 画像ロード
 	private byte[] LoadBytes(string path)
 	{
-		FileStream fileStream = new FileStream(path, FileMode.Open);
+		FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.Read);
 		BinaryReader binaryReader = new BinaryReader(fileStream);
 		// Reads the whole file. Any file over int.MaxValue bytes would be cut short by the cast.
 		byte[] bytes = binaryReader.ReadBytes((int)binaryReader.BaseStream.Length);

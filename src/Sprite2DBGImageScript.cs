@@ -518,7 +518,7 @@ public class Sprite2DBGImageScript : MonoBehaviour
 
 	static byte[] LoadBytesDec (string path)
 	{
-		FileStream fs = new System.IO.FileStream (path, System.IO.FileMode.Open);
+		FileStream fs = new System.IO.FileStream (path, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 		BinaryReader bin = new BinaryReader (fs);
 		byte[] result = bin.ReadBytes ((int)bin.BaseStream.Length);
 		bin.Close ();
@@ -530,7 +530,7 @@ public class Sprite2DBGImageScript : MonoBehaviour
 	
 	static byte[] LoadBytes (string path)
 	{
-		FileStream fs = new System.IO.FileStream (path, System.IO.FileMode.Open);
+		FileStream fs = new System.IO.FileStream (path, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 		BinaryReader bin = new BinaryReader (fs);
 		byte[] result = bin.ReadBytes ((int)bin.BaseStream.Length);
 		bin.Close ();

@@ -55,7 +55,7 @@ public class Sprite2DTestScript : MonoBehaviour
 
 	byte[] LoadBytes (string path)
 	{
-		FileStream fs = new System.IO.FileStream (path,FileMode.Open);
+		FileStream fs = new System.IO.FileStream (path,FileMode.Open, FileAccess.Read);
 		BinaryReader bin = new BinaryReader (fs);
 		byte[] result = bin.ReadBytes ((int)bin.BaseStream.Length);
 		bin.Close ();

@@ -1239,7 +1239,7 @@ public class TitleScript : MonoBehaviour
 	}
 	
 	byte[] LoadBytes (string path){
-		FileStream fs = new FileStream(path,FileMode.Open);
+		FileStream fs = new FileStream(path,FileMode.Open, FileAccess.Read);
 		BinaryReader r = new BinaryReader(fs);
 		byte[] bytes = r.ReadBytes((int)fs.Length);
 		r.Close();

@@ -26,7 +26,7 @@ public class GalleryTests
 		})) {
 			Assert.Equal ("CGMode", g.Scene);
 			string grid = g.Screen ();
-			Assert.Contains ("0 button (323,66,160,90) Thumbnail/thum_ev01 tooltip=5", grid);
+			Assert.Contains ("0 button (323,76,160,90) Thumbnail/thum_ev01 tooltip=5", grid);
 			Assert.Contains ("0 button (505,76,160,90) Thumbnail/thum_hide tooltip=6", grid);
 			Assert.Contains ("0 label (184,177,50,20) \"66\"", grid);
 			Assert.DoesNotContain ("Page_btn", grid);
@@ -67,10 +67,10 @@ public class GalleryTests
 		})) {
 			Assert.Contains ("0 button (1075,523,70,30) recallimage/Page_btn2 tooltip=30", g.Screen ());
 			g.Run ("click 1110 538", "frames 1");
-			Assert.Contains ("0 button (323,66,160,90) Thumbnail/thum_ev50 tooltip=5", g.Screen ());
-			Assert.True (Dimmed (g, "(323,66,160,90)"));
+			Assert.Contains ("0 button (323,76,160,90) Thumbnail/thum_ev50 tooltip=5", g.Screen ());
+			Assert.True (Dimmed (g, "(323,76,160,90)"));
 			g.Run ("move 400 110", "frames 2");
-			Assert.False (Dimmed (g, "(323,66,160,90)"));
+			Assert.False (Dimmed (g, "(323,76,160,90)"));
 		}
 	}
 
@@ -127,7 +127,9 @@ public class GalleryTests
 		using (Game g = Gallery (1)) {
 			Assert.Contains ("scene SceneMode", g.Run ("click 767 682", "wait 2.5"));
 			Assert.Contains ("scene SoundMode", g.Run ("click 949 682", "wait 2.5"));
-			Assert.Contains ("scene CGMode", g.Run ("click 585 682", "wait 2.5"));
+			// The screen fades out for a second before the next one loads.
+			Assert.DoesNotContain ("scene", g.Run ("click 585 682", "wait 0.5"));
+			Assert.Contains ("scene CGMode", g.Run ("wait 2"));
 			string o = g.Run ("click 1131 682", "wait 3");
 			Assert.Contains ("scene GameTitle", o);
 			Assert.Contains ("play sound/bgm_title.ogg", o);

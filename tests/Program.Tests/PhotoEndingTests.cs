@@ -81,6 +81,10 @@ public class PhotoEndingTests
 			Assert.Contains ("stop sound/bg_e2.ogg", o);
 			Assert.Contains ("scene GameTitle", o);
 		}
+		// Return past the last picture starts the same nine seconds; it does not hurry them.
+		using (Game g = Starting ("[end]")) {
+			Assert.DoesNotContain ("scene", g.Run ("wait 1.5", "key Return", "wait 1", "key Return", "wait 5"));
+		}
 	}
 
 	[Fact]

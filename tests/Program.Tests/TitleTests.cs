@@ -34,6 +34,10 @@ public class TitleTests
 			Assert.Contains ("scene GameMain", g.Run ("frames 4"));
 			Assert.Equal (new[] { "false" }, g.Lines ("system/ed"));
 		}
+		// A start in full screen reads it after the resize.
+		using (Game g = new Game (x => File.WriteAllText (x.PathOf ("system/ed"), "True\n"))) {
+			Assert.Contains ("scene GameMain", g.Run ("fullscreen", "frames 6"));
+		}
 	}
 
 	[Fact]

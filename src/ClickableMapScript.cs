@@ -287,10 +287,9 @@ public class ClickableMapScript : MonoBehaviour
                 // count equals colornum only when the pixel matched none of the colours stored so
                 // far. colornum starts at 1, so the first pixel is compared with colorval[0],
                 // which is still default(Color).
-                if (colornum == count)
+                if (colornum == count && colornum < colorval.Length)
                 {
-                    // colorval has 30 slots. A click map with more than 30 distinct colours
-                    // overflows this array.
+                    // colorval has 30 slots. Colours past the 29th of a click map are not stored.
                     colorval[colornum - 1] = nowcolor;
                     colornum++;
                 }

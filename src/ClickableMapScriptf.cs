@@ -67,7 +67,8 @@ public class ClickableMapScriptf : MonoBehaviour{
 						useless++;
 					}
 				}
-				if(colornum==useless){
+				// Colours past the table's last slot are not stored.
+				if(colornum==useless && colornum < colorval.Length){
 					colorval[colornum-1] = nowcolor;
 					colornum++;
 				}
@@ -80,8 +81,9 @@ public class ClickableMapScriptf : MonoBehaviour{
 	void Update () {
 		
 		nowpos = Input.mousePosition;
-		// Mouse y counts from the bottom; flip it to the top-left origin GUI uses.
-		nowpos.y = Screen.height - nowpos.y;
+		// Mouse y counts from the bottom, as GetPixel does; only the letterbox offset is removed.
+		nowpos.x -= winaspx;
+		nowpos.y -= winaspy;
 		
 		ChackPixel();
 	}

@@ -43,6 +43,7 @@ public class CreateBackImageScript : MonoBehaviour
 	//背景画像セット---
 	public void ChangeBG (string file_name)
 	{
+		Destroy (t2d [0]);
 		t2d [0] = LoadTexture2D ("bgimage", (file_name));
 	}
 

@@ -3,7 +3,7 @@ using UnityEngine;
 public class FadeScript : MonoBehaviour
 {
 
-	float alpha;//フェード値
+	float alpha = 1;//フェード値
 	public Texture blackTexture;
 
 	void Start ()
@@ -21,8 +21,7 @@ public class FadeScript : MonoBehaviour
 		// Alpha falls by elapsed time, so the black cover goes from opaque to clear in about one
 		// second; clamping limits a long frame to a step of 1.
 		float time = Mathf.Clamp01 (Time.deltaTime);
-		// alpha starts at 0 and keeps falling below zero, so the fade only shows if alpha is set
-		// higher elsewhere.
+		// alpha starts at 1 (opaque) and keeps falling below zero once clear.
 		alpha -= time;
 
 		GUI.color = new Color (0, 0, 0, alpha);

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.IO;
+using System.Collections;
  
 public class MovieTest : MonoBehaviour
 {
@@ -23,7 +24,7 @@ public class MovieTest : MonoBehaviour
     movieTexture.Stop();
     GetComponent<AudioSource>().Stop();
   }
-  void Start() {
+  IEnumerator Start() {
 		t2d = new Texture2D[size];
 		for(int i=0;i<size;i++){
 			t2d[i] = new Texture2D(0,0);
@@ -37,13 +38,15 @@ public class MovieTest : MonoBehaviour
 		style.alignment = TextAnchor.UpperLeft;	//文字寄せ位置
 		style.normal.textColor = Color.white;	//文字色
 		
-   MovieRaedy();
+   return MovieRaedy();
   }
-  void MovieRaedy(){
+  IEnumerator MovieRaedy(){
     Debug.Log("url = "+url);
     Debug.Log("file found = " + File.Exists(url));
     url = "file://" + url;
     www = new WWW(url);
+    // Waits for the download, so that the error is known and the movie is ready to play.
+    yield return www;
     Debug.Log("url = "+www.url);
     Debug.Log("error = "+www.error);
     if(www == null){
@@ -54,7 +57,7 @@ public class MovieTest : MonoBehaviour
     // On error this returns before any clip or sound is started.
     if (www.error != null) {
       Debug.Log("Error: " + www.error);
-      return;
+      yield break;
     } 
   
     // 動画の音声再生

@@ -30,13 +30,13 @@ public class oggscript : MonoBehaviour{
 			
 		}
 		if(nowfede != 0){
-			Texture2D texture = new Texture2D (1, 1);
+			Texture2D texture = t2d;
 			
 			this.GetComponent<Renderer>().material.mainTexture = texture;
 			
 			for (int y = 0; y < texture.height; y++) {
 				for (int x = 0; x < texture.width; x++) {
-					Color color = new Color (0, 0, 0, nowfede);
+					Color color = new Color (FadeColor.r, FadeColor.g, FadeColor.b, nowfede);
 					texture.SetPixel (x, y, color);
 				}
 			}

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using StbImageSharp;
+using StbImageWriteSharp;
 using Xunit;
 
 public class MapTests
@@ -52,6 +54,26 @@ public class MapTests
 			Assert.Equal ("text_num " + Index (g, label), g.Lines ("SaveData/savedata99d")[1]);
 			g.Run (PlayTests.Next);
 			Assert.Contains ("2 label (62,545,1130,120) \"Back　from　the　map.\"", g.Screen ());
+		}
+	}
+
+	[Fact]
+	public void AClickMapWithMoreColoursThanItsTableStillOpensAndTakesAClick ()
+	{
+		// An anti-aliased edge: forty shades down the last column of the hidden click map.
+		using (Game g = PlayTests.SkipUnreadPlay (x => {
+			string png = x.PathOf ("map/map_bg_c.png");
+			ImageResult image = ImageResult.FromMemory (File.ReadAllBytes (png), StbImageSharp.ColorComponents.RedGreenBlueAlpha);
+			for (int y = 0; y < 40; y++) {
+				image.Data[(y * image.Width + image.Width - 1) * 4] = (byte)(y * 5);
+			}
+			using (Stream s = File.Create (png)) {
+				new ImageWriter ().WritePng (image.Data, image.Width, image.Height, StbImageWriteSharp.ColorComponents.RedGreenBlueAlpha, s);
+			}
+		})) {
+			g.Run (PlayTests.ToLastChoice);
+			g.Run ("click 640 335", "wait 4");
+			Assert.Contains ("scene GameMain", g.Run ("move 150 350", "wait 0.3", "click 150 350", "wait 3"));
 		}
 	}
 

@@ -172,7 +172,7 @@ public class EndingScriptasd : MonoBehaviour
                     });
         }
         //全演出が終了したのでタイトルに戻る
-        if (titlenum == 15)
+        else if (titlenum == 15)
         {
             if (Input.GetKeyDown(KeyCode.Return) || Input.GetMouseButtonUp(0))
             {

@@ -24,32 +24,6 @@ public class ConfigScript : MonoBehaviour
 	private float winaspy;
 	private bool oldFscreen;
 
-	// As Sprite2DBGImageScript does: the resolution and the letterbox follow Screen.fullScreen
-	// whenever it changes (and on the first frame, when the screen is already full).
-	void ChackFullScreen ()
-	{
-		if (oldFscreen != Screen.fullScreen) {
-			oldFscreen = Screen.fullScreen;
-			if (Screen.fullScreen) {
-				if (Screen.currentResolution.height * 16 > Screen.currentResolution.width * 9) {
-					float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
-					Screen.SetResolution (1280, 720, false);
-					Screen.SetResolution (1280, (int)h, true);
-					winaspy = (h - 720) / 2;
-				} else {
-					float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
-					Screen.SetResolution (1280, 720, false);
-					Screen.SetResolution ((int)w, 720, true);
-					winaspx = (w - 1280) / 2;
-				}
-			} else {
-				Screen.SetResolution (1280, 720, false);
-				winaspx = 0;
-				winaspy = 0;
-			}
-		}
-	}
-
 	void Start ()
 	{
 		FadeInOutScript.StartAlphaFade (Color.black, true, 0.5f, 0.1f);
@@ -64,7 +38,7 @@ public class ConfigScript : MonoBehaviour
 
 	void Update ()
 	{
-		ChackFullScreen ();
+		SaveScript.ChackFullScreen (ref oldFscreen, ref winaspx, ref winaspy);
 		if (acrosstimer >= 0) {
 			acrosstimer -= Time.deltaTime;
 			if (acrosstimer < 0) {

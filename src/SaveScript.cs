@@ -40,8 +40,9 @@ public class SaveScript : MonoBehaviour
 	private bool oldFscreen;
 
 	// As Sprite2DBGImageScript does: the resolution and the letterbox follow Screen.fullScreen
-	// whenever it changes (and on the first frame, when the screen is already full).
-	void ChackFullScreen ()
+	// whenever it changes (and on the first frame, when the screen is already full). The config
+	// screen keeps its own three fields and calls this too.
+	internal static void ChackFullScreen (ref bool oldFscreen, ref float winaspx, ref float winaspy)
 	{
 		if (oldFscreen != Screen.fullScreen) {
 			oldFscreen = Screen.fullScreen;
@@ -92,7 +93,7 @@ public class SaveScript : MonoBehaviour
 
 	void Update ()
 	{
-		ChackFullScreen ();
+		ChackFullScreen (ref oldFscreen, ref winaspx, ref winaspy);
 		if (typenum == 1) {
 			countnum += Time.deltaTime;
 			if (countnum >= 0.4f) {

@@ -59,14 +59,12 @@ public class CaptureCamera : MonoBehaviour {
 		oldFscreen=Screen.fullScreen;
 		if(Screen.fullScreen){
 			if((Screen.currentResolution.height*16)>(Screen.currentResolution.width*9)){
-				float ssx=1280*Screen.currentResolution.height;
-				float bbx=ssx/Screen.currentResolution.width;
-				winaspy=(bbx-720)/2;
+				float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
+				winaspy=(h-720)/2;
 			}
 			else{
-				float ssx=720*Screen.currentResolution.width;
-				float bbx=ssx/Screen.currentResolution.height;
-				winaspx=(bbx-1280)/2;
+				float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
+				winaspx=(w-1280)/2;
 			}
 		}
 	}

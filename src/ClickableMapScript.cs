@@ -64,9 +64,8 @@ public class ClickableMapScript : MonoBehaviour
             // and the layout is centred vertically.
             if (Screen.currentResolution.height * 16 > Screen.currentResolution.width * 9)
             {
-                float winasp = 1280 * Screen.currentResolution.height;
-                float tegyoh2 = winasp / Screen.currentResolution.width;
-                winaspy = (tegyoh2 - 720) / 2;
+                float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
+                winaspy = (h - 720) / 2;
 
             }
             else
@@ -74,9 +73,8 @@ public class ClickableMapScript : MonoBehaviour
                 // In this branch the screen is 16:9 or wider, so the height is fixed at 720. On
                 // 2560×1080, 720*2560/1080 ≈ 1706.7, so winaspx ≈ 213.3 and the layout is centred
                 // horizontally.
-                float winasp = 720 * Screen.currentResolution.width;
-                float tegyoh2 = winasp / Screen.currentResolution.height;
-                winaspx = (tegyoh2 - 1280) / 2;
+                float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
+                winaspx = (w - 1280) / 2;
             }
         }
 
@@ -519,18 +517,16 @@ public class ClickableMapScript : MonoBehaviour
             {
                 if (Screen.currentResolution.height * 16 > Screen.currentResolution.width * 9)
                 {
-                    float winasp = 1280 * Screen.currentResolution.height;
-                    float tegyoh2 = winasp / Screen.currentResolution.width;
-                    Screen.SetResolution(1280, (int)tegyoh2, true);
-                    winaspy = (tegyoh2 - 720) / 2;
+                    float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
+                    Screen.SetResolution(1280, (int)h, true);
+                    winaspy = (h - 720) / 2;
 
                 }
                 else
                 {
-                    float winasp = 720 * Screen.currentResolution.width;
-                    float tegyoh2 = winasp / Screen.currentResolution.height;
-                    Screen.SetResolution((int)tegyoh2, 720, true);
-                    winaspx = (tegyoh2 - 1280) / 2;
+                    float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
+                    Screen.SetResolution((int)w, 720, true);
+                    winaspx = (w - 1280) / 2;
                 }
                 SetPos();
             }
@@ -571,17 +567,15 @@ public class ClickableMapScript : MonoBehaviour
             {
                 if (Screen.currentResolution.height * 16 > Screen.currentResolution.width * 9)
                 {
-                    float winasp = 1280 * Screen.currentResolution.height;
-                    float tegyoh2 = winasp / Screen.currentResolution.width;
-                    Screen.SetResolution(1280, (int)tegyoh2, true);
-                    winaspy = (tegyoh2 - 720) / 2;
+                    float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
+                    Screen.SetResolution(1280, (int)h, true);
+                    winaspy = (h - 720) / 2;
                 }
                 else
                 {
-                    float winasp = 720 * Screen.currentResolution.width;
-                    float tegyoh2 = winasp / Screen.currentResolution.height;
-                    Screen.SetResolution((int)tegyoh2, 720, true);
-                    winaspx = (tegyoh2 - 1280) / 2;
+                    float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
+                    Screen.SetResolution((int)w, 720, true);
+                    winaspx = (w - 1280) / 2;
                 }
             }
         }
@@ -596,22 +590,20 @@ public class ClickableMapScript : MonoBehaviour
             {
                 if (Screen.currentResolution.height * 16 > Screen.currentResolution.width * 9)
                 {
-                    float winasp = 1280 * Screen.currentResolution.height;
-                    float tegyoh2 = winasp / Screen.currentResolution.width;
+                    float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
                     // Dropping to windowed 1280×720 first forces a clean mode change before the
                     // full-screen resolution is applied.
                     Screen.SetResolution(1280, 720, false);
-                    Screen.SetResolution(1280, (int)tegyoh2, true);
-                    winaspy = (tegyoh2 - 720) / 2;
+                    Screen.SetResolution(1280, (int)h, true);
+                    winaspy = (h - 720) / 2;
 
                 }
                 else
                 {
-                    float winasp = 720 * Screen.currentResolution.width;
-                    float tegyoh2 = winasp / Screen.currentResolution.height;
+                    float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
                     Screen.SetResolution(1280, 720, false);
-                    Screen.SetResolution((int)tegyoh2, 720, true);
-                    winaspx = (tegyoh2 - 1280) / 2;
+                    Screen.SetResolution((int)w, 720, true);
+                    winaspx = (w - 1280) / 2;
                 }
                 SetPos();
             }

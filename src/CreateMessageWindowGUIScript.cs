@@ -139,13 +139,11 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 		oldFscreen=Screen.fullScreen;
 		if (Screen.fullScreen) {
 			if(Screen.currentResolution.height * 16 > Screen.currentResolution.width * 9){
-				float x =1280 * Screen.currentResolution.height;
-				float a = x / Screen.currentResolution.width;
-				winaspy=(a-720)/2;
+				float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
+				winaspy=(h-720)/2;
 			}else{
-				float y=720 * Screen.currentResolution.width;
-				float a = y / Screen.currentResolution.height;
-				winaspx=(a-1280)/2;
+				float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
+				winaspx=(w-1280)/2;
 			}
 		}
 	}
@@ -699,15 +697,13 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 		}else if (cfwcnt == 3) {//メインに戻るフェーズ
 			if (oldFscreen) {
 				if(Screen.currentResolution.height * 16 > Screen.currentResolution.width * 9){
-					float x =1280 * Screen.currentResolution.height;
-					float a = x / Screen.currentResolution.width;
-					Screen.SetResolution(1280,(int)a,true);
-					winaspy=(a-720)/2;
+					float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
+					Screen.SetResolution(1280,(int)h,true);
+					winaspy=(h-720)/2;
 				}else{
-					float y=720 * Screen.currentResolution.width;
-					float a = y / Screen.currentResolution.height;
-					Screen.SetResolution((int)a, 720, true);
-					winaspx=(a-1280)/2;
+					float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
+					Screen.SetResolution((int)w, 720, true);
+					winaspx=(w-1280)/2;
 				}
 				SetPos();
 			}else{
@@ -732,15 +728,13 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 				Screen.SetResolution(1280,720,false);
 			} else {
 				if(Screen.currentResolution.height * 16 > Screen.currentResolution.width * 9){
-					float x =1280 * Screen.currentResolution.height;
-					float a = x / Screen.currentResolution.width;
-					Screen.SetResolution(1280, (int)a, true);
-					winaspy=(a-720)/2;
+					float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
+					Screen.SetResolution(1280, (int)h, true);
+					winaspy=(h-720)/2;
 				}else{
-					float y=720 * Screen.currentResolution.width;
-					float a = y / Screen.currentResolution.height;
-					Screen.SetResolution((int)a, 720, true);
-					winaspx=(a-1280)/2;
+					float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
+					Screen.SetResolution((int)w, 720, true);
+					winaspx=(w-1280)/2;
 				}
 			}
 		}
@@ -753,17 +747,15 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 			//=3にしたら画像制御をオフ(画面が黒くなる)に切替スクリプトをオン
 			if (Screen.fullScreen) {
 				if(Screen.currentResolution.height * 16 > Screen.currentResolution.width * 9){
-					float x =1280 * Screen.currentResolution.height;
-					float a = x / Screen.currentResolution.width;
+					float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
 					Screen.SetResolution(1280,720,false);
-					Screen.SetResolution(1280,(int)a,true);
-					winaspy=(a-720)/2;
+					Screen.SetResolution(1280,(int)h,true);
+					winaspy=(h-720)/2;
 				}else{
-					float y=720 * Screen.currentResolution.width;
-					float a = y / Screen.currentResolution.height;
+					float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
 					Screen.SetResolution(1280,720,false);
-					Screen.SetResolution((int)a, 720, true);
-					winaspx=(a-1280)/2;
+					Screen.SetResolution((int)w, 720, true);
+					winaspx=(w-1280)/2;
 				}
 				SetPos();
 			}else{

@@ -61,18 +61,16 @@ public class CreateScrollViewGUIScript : MonoBehaviour {
 		oldFscreen = Screen.fullScreen;
 		if (Screen.fullScreen) {
 			// height*16 > width*9 means the screen is taller than 16:9, so bars go top and bottom.
-			// Example: 1280x1024 gives aspwi = 1280*1024/1280 = 1024, so winaspy = (1024-720)/2 =
+			// Example: 1280x1024 gives h = 1280*1024/1280 = 1024, so winaspy = (1024-720)/2 =
 			// 152.
 			if (Screen.currentResolution.height*16 > Screen.currentResolution.width*9) {
-				float asphi = 1280*Screen.currentResolution.height;
-				float aspwi = asphi / Screen.currentResolution.width;
-				winaspy = (aspwi - 720)/2;
+				float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
+				winaspy = (h - 720)/2;
 			}else{
-				// The screen is wider than 16:9 or exactly 16:9. Example: 2560x1080 gives aspwi =
+				// The screen is wider than 16:9 or exactly 16:9. Example: 2560x1080 gives w =
 				// 720*2560/1080 ≈ 1706.7, so winaspx ≈ 213.3. At exactly 16:9 the offset is 0.
-				float asphi = 720*Screen.currentResolution.width;
-				float aspwi = asphi / Screen.currentResolution.height;
-				winaspx = (aspwi - 1280)/2;
+				float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
+				winaspx = (w - 1280)/2;
 			}
 		}
 	}
@@ -182,18 +180,16 @@ public class CreateScrollViewGUIScript : MonoBehaviour {
 			oldFscreen = Screen.fullScreen;
 			if (Screen.fullScreen) {
 				if (Screen.currentResolution.height*16 > Screen.currentResolution.width*9) {
-					float asphi = 1280*Screen.currentResolution.height;
-					float aspwi = asphi / Screen.currentResolution.width;
+					float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
 					// Switches to windowed 1280x720 first, then to fullscreen at the new size.
 					Screen.SetResolution (1280, 720, false);
-					Screen.SetResolution (1280, (int)aspwi, true);
-					winaspy = (aspwi - 720)/2;
+					Screen.SetResolution (1280, (int)h, true);
+					winaspy = (h - 720)/2;
 				}else{
-					float asphi = 720*Screen.currentResolution.width;
-					float aspwi = asphi / Screen.currentResolution.height;
+					float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
 					Screen.SetResolution (1280, 720, false);
-					Screen.SetResolution ((int)aspwi, 720, true);
-					winaspx = (aspwi - 1280)/2;
+					Screen.SetResolution ((int)w, 720, true);
+					winaspx = (w - 1280)/2;
 				}
 			}else{
 				Screen.SetResolution(1280,720,false);

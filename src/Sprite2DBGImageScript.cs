@@ -64,15 +64,13 @@ public class Sprite2DBGImageScript : MonoBehaviour
 			if (Screen.currentResolution.height * 16 > Screen.currentResolution.width * 9) {
 				// Fullscreen on a display narrower than 16:9 keeps the width at 1280 and grows the
 				// height; at 1280×1024, h is 1280*1024/1280 = 1024, giving a 152-pixel top offset.
-				float w = (1280 * Screen.currentResolution.height);
-				float h = w / Screen.currentResolution.width;
+				float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
 				winaspy = (h - 720) / 2;
 			} else {
 				//横
-				float h = (720 * Screen.currentResolution.width);
 				// On a wider display the height stays 720 and the width grows; at 2560×1080, w is
 				// 720*2560/1080 ≈ 1706.7, giving a left offset of about 213.
-				float w = h / Screen.currentResolution.height;
+				float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
 				winaspx = (w - 1280) / 2;
 			}
 		}
@@ -248,8 +246,7 @@ public class Sprite2DBGImageScript : MonoBehaviour
 			if (Screen.fullScreen) {
 				//縦
 				if (Screen.currentResolution.height * 16 > Screen.currentResolution.width * 9) {
-					float w = (1280 * Screen.currentResolution.height);
-					float h = w / Screen.currentResolution.width;
+					float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
 					// Dropping to windowed 1280×720 first, then asking for fullscreen at the
 					// computed size, keeps the picture at 1:1 pixels with black margins rather
 					// than stretched.
@@ -258,8 +255,7 @@ public class Sprite2DBGImageScript : MonoBehaviour
 					winaspy = (h - 720) / 2;
 				} else {
 					//横
-					float h = (720 * Screen.currentResolution.width);
-					float w = h / Screen.currentResolution.height;
+					float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
 					Screen.SetResolution (1280, 720, false);
 					Screen.SetResolution ((int)w, 720, true);
 					winaspx = (w - 1280) / 2;

@@ -67,13 +67,11 @@ public class Sprite2DTestScript : MonoBehaviour
 		if (Screen.fullScreen) {
 			//縦
 			if (Screen.currentResolution.height * 16 > Screen.currentResolution.width * 9) {
-				float w = (1280 * Screen.currentResolution.height);
-				float h = w / Screen.currentResolution.width;
+				float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
 				winaspy = (h - 720) / 2;
 			} else {
 				//横
-				float h = (720 * Screen.currentResolution.width);
-				float w = h / Screen.currentResolution.height;
+				float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
 				winaspx = (w - 1280) / 2;
 			}
 		}
@@ -167,15 +165,13 @@ public class Sprite2DTestScript : MonoBehaviour
 			if (Screen.fullScreen) {
 				//縦
 				if (Screen.currentResolution.height * 16 > Screen.currentResolution.width * 9) {
-					float w = (1280 * Screen.currentResolution.height);
-					float h = w / Screen.currentResolution.width;
+					float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
 					Screen.SetResolution (1280, 720, false);
 					Screen.SetResolution (1280, (int)h, true);
 					winaspy = (h - 720) / 2;
 				} else {
 					//横
-					float h = (720 * Screen.currentResolution.width);
-					float w = h / Screen.currentResolution.height;
+					float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
 					Screen.SetResolution (1280, 720, false);
 					Screen.SetResolution ((int)w, 720, true);
 					winaspx = (w - 1280) / 2;

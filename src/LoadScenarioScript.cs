@@ -7,7 +7,7 @@ using System;
 
 public class LoadScenarioScript : MonoBehaviour {
 
-	private static string stj=string.Empty;
+	private static string jumptarget=string.Empty;
 
 	private static int text_num,changenum=0;
 	private static string[] texts;
@@ -24,7 +24,7 @@ public class LoadScenarioScript : MonoBehaviour {
 	bool first = true;
 	static string LastName = string.Empty;
 	int cfwcnt=0;
-	static string lebelname = string.Empty;
+	static string levelname = string.Empty;
 	static bool acrossnow = false;
 	static float acrosstimer=0.1f;
 	float feedcnt;
@@ -36,19 +36,19 @@ public class LoadScenarioScript : MonoBehaviour {
 	}
 	void Start () {
 		GameFrom = PlayerPrefs.GetString("from");
-		stj = PlayerPrefs.GetString("jumptarget");
-		// In scene replay mode playback starts at the stored jump target. A non-empty stj also
+		jumptarget = PlayerPrefs.GetString("jumptarget");
+		// In scene replay mode playback starts at the stored jump target. A non-empty jumptarget also
 		// makes SceneEnd return to SceneMode.
 		if(GameFrom=="SceneMode")
 		{
-			SenarioJump(stj);
+			SenarioJump(jumptarget);
 		}
 		for(int i=0;i<100;i++){
 			logs_vs[i]=0;
 			logs[i]="empty";
 			log_voice[i]="empty";
 		}
-		lebelname = string.Empty;
+		levelname = string.Empty;
 		acrossnow = false;
 		acrosstimer=1f;
 	}
@@ -62,8 +62,8 @@ public class LoadScenarioScript : MonoBehaviour {
 			// Commands that set acrosstimer to 0 load on the next frame.
 			acrosstimer-=Time.deltaTime;
 			QSaveQLoadScript.instanse.SaveDidRead();
-			if (acrosstimer<0.5&&lebelname!=string.Empty) {
-				Application.LoadLevel(lebelname);
+			if (acrosstimer<0.5&&levelname!=string.Empty) {
+				Application.LoadLevel(levelname);
 				// The timer is reset after each load request.
 				acrosstimer=1f;
 			}
@@ -177,9 +177,9 @@ public class LoadScenarioScript : MonoBehaviour {
 	}
 	public static int GetShowTextLength(){
 		// The extra length from changenum is added only once and then cleared.
-		int tmp = changenum;
+		int extra = changenum;
 		changenum = 0;
-		return texts[text_num].Length+tmp;
+		return texts[text_num].Length+extra;
 	}
 
 	public static string GetShowText(){
@@ -187,24 +187,22 @@ public class LoadScenarioScript : MonoBehaviour {
 		string wtime = "0";
 		while(true){
 			returnstg = texts[text_num];
-			string t1=returnstg.Substring(0,1);
-			string lastword = returnstg.Substring(returnstg.Length-1,1);
+			string head=returnstg.Substring(0,1);
 			Debug.Log("num="+text_num+" t="+texts[text_num]+"");
 			didreadnum[text_num]=1;
-			int readstat = didreadnum[text_num];
 			// This reads the read flag of the following line; the last line counts as followed by
 			// an unread one.
-			int redy = text_num+1 < didreadnum.Length ? didreadnum[text_num+1] : 0;
-			CreateMessageWindowGUIScript.instanse.didc = redy;
+			int nextread = text_num+1 < didreadnum.Length ? didreadnum[text_num+1] : 0;
+			CreateMessageWindowGUIScript.instanse.didc = nextread;
 			// Lines starting with ";", "*", "@" or "/" are skipped without display; every other
 			// line either runs as a command and continues the loop, returns empty to wait, or
 			// breaks out as dialogue.
-			if(t1.Equals(";")||t1.Equals("*")||t1.Equals("@")||t1.Equals("/"))text_num++;
+			if(head.Equals(";")||head.Equals("*")||head.Equals("@")||head.Equals("/"))text_num++;
 			else{
-				if(returnstg.IndexOf("SceneEnd")!=-1&&stj!=string.Empty){
+				if(returnstg.IndexOf("SceneEnd")!=-1&&jumptarget!=string.Empty){
 					CreateMessageWindowGUIScript.instanse.stopscenario();
 					FadeInOutScript.StartAlphaFade(Color.black, false, 2f,0.0f);
-					lebelname="SceneMode";
+					levelname="SceneMode";
 					acrossnow = true;
 					wtime="3000";
 					CreateMessageWindowGUIScript.instanse.WaitTime(wtime);
@@ -219,7 +217,7 @@ public class LoadScenarioScript : MonoBehaviour {
 					QSaveQLoadScript.instanse.SaveBackLog();
 					QSaveQLoadScript.instanse.SaveGameData(99);
 					FadeInOutScript.StartAlphaFade(Color.black, false, 2f,0.0f);
-					lebelname="ClickableMap";
+					levelname="ClickableMap";
 					acrossnow = true;
 					wtime="3000";
 					CreateMessageWindowGUIScript.instanse.WaitTime(wtime);
@@ -232,7 +230,7 @@ public class LoadScenarioScript : MonoBehaviour {
 					QSaveQLoadScript.instanse.SaveBackLog();
 					QSaveQLoadScript.instanse.SaveGameData(99);
 					FadeInOutScript.StartAlphaFade(Color.black, false, 2f,0.0f);
-					lebelname="Tousatu";
+					levelname="Tousatu";
 					acrossnow = true;
 					wtime="3000";
 					CreateMessageWindowGUIScript.instanse.WaitTime(wtime);
@@ -257,12 +255,12 @@ public class LoadScenarioScript : MonoBehaviour {
 					SelectDialog();
 					// This rewinds to the line before "[SQ]", then further back to the line before
 					// the nearest preceding "[cpg" line.
-					serectreturn();
+					selectreturn();
 					cpgreturn();
 					CreateMessageWindowGUIScript.instanse.stopscenario();
 					CreateMessageWindowGUIScript.instanse.WaitTime(wtime);
 					return string.Empty;
-				}else if(t1.Equals("[")){
+				}else if(head.Equals("[")){
 					returnstg=returnstg.Replace("[",string.Empty);
 					returnstg=returnstg.Replace("]",string.Empty);
 					CheckProgram(returnstg);
@@ -410,7 +408,7 @@ public class LoadScenarioScript : MonoBehaviour {
 			CreateMessageWindowGUIScript.instanse.stopscenario();
 			CreateMessageWindowGUIScript.instanse.callbk();
 			FadeInOutScript.StartAlphaFade(Color.black, false, 2f,0.0f);
-			lebelname="EndingScene";
+			levelname="EndingScene";
 			acrosstimer = 0f;
 			acrossnow = true;
 		}else if(arr[0].Equals("badend")){
@@ -419,7 +417,7 @@ public class LoadScenarioScript : MonoBehaviour {
 			CreateMessageWindowGUIScript.instanse.stopscenario();
 			CreateMessageWindowGUIScript.instanse.callbk();
 			FadeInOutScript.StartAlphaFade(Color.black, false, 2f,0.0f);
-			lebelname="GameTitle";
+			levelname="GameTitle";
 			acrosstimer = 0f;
 			acrossnow = true;
 			CreateVoiceScript.instanse.StopVoice();
@@ -430,15 +428,15 @@ public class LoadScenarioScript : MonoBehaviour {
 			CreateMessageWindowGUIScript.instanse.stopscenario();
 			CreateMessageWindowGUIScript.instanse.callbk();
 			FadeInOutScript.StartAlphaFade(Color.black, false, 2f,0.0f);
-			lebelname="EndingScene";
+			levelname="EndingScene";
 			acrosstimer = 0f;
 			acrossnow = true;
 		}else if(arr[0].Equals("clif")){
-			ConditionalClesrBranch(arr[2]);
+			ConditionalClearBranch(arr[2]);
 		}else if(arr[0].Equals("if")){
 			ConditionalBranch();
 		}else if(arr[0].Equals("calendar")){
-		    if(stj == string.Empty){}
+		    if(jumptarget == string.Empty){}
 		}else if(arr[0].Equals("endif")){
 			
 		}else if(arr[0].Equals("compare3")){
@@ -446,10 +444,10 @@ public class LoadScenarioScript : MonoBehaviour {
 		}else if(arr[0].Equals("s")){
 			CreateMessageWindowGUIScript.instanse.stopscenario();
 		}else if(arr[0].Equals("SceneEnd")){
-			if(stj!=string.Empty){
+			if(jumptarget!=string.Empty){
 				CreateMessageWindowGUIScript.instanse.WaitTime("1000");
 				FadeInOutScript.StartAlphaFade(Color.black, false, 2f,0.0f);
-				lebelname="SceneMode";
+				levelname="SceneMode";
 				acrossnow = true;
 				Resources.UnloadUnusedAssets();
 			}else{
@@ -472,12 +470,12 @@ public class LoadScenarioScript : MonoBehaviour {
 		}else if(arr[0].Equals("Debug")){
 			DebugFlgs();
 		}else{
-			string t1 = string.Empty;
+			string command = string.Empty;
 			for(int i=0;i<arr.Length;i++){
-				t1+=arr[i];
-				t1+=" ";
+				command+=arr[i];
+				command+=" ";
 			}
-			Debug.LogError("error : "+t1);
+			Debug.LogError("error : "+command);
 		}
 	}
 
@@ -510,7 +508,7 @@ public class LoadScenarioScript : MonoBehaviour {
 		text_num = sendnum;
 	}
 	
-	private static void serectreturn(){
+	private static void selectreturn(){
 		while(true){
 			if(texts[text_num].Equals("[SQ]")){
 				break;
@@ -587,30 +585,30 @@ public class LoadScenarioScript : MonoBehaviour {
 	}
 
 	static void SelectDialog(){
-		int num1,num2,cnt=0;
-		num1=text_num;
-		num2=text_num;
+		int start,end,cnt=0;
+		start=text_num;
+		end=text_num;
 		while(true){
 			// The lines from the current one through "[s]" inclusive are handed to the dialog, and
 			// text_num is left on the "[s]" line.
-			if(texts[num2].Equals("[s]")){
-				num2++;
+			if(texts[end].Equals("[s]")){
+				end++;
 				break;
 			}else{
-				num2++;
+				end++;
 			}
 		}
-		string[] stgs= new string[num2-num1];
-		for(int i=num1;i<num2;i++){
+		string[] stgs= new string[end-start];
+		for(int i=start;i<end;i++){
 			stgs[cnt]=texts[i];
 			cnt++;
 		}
 		jumpstg = CreateDialogScript.instanse.CreateDialog(cnt,stgs);
 		CreateMessageWindowGUIScript.instanse.Callselectdialog(jumpstg);
-		text_num = num2-1;
+		text_num = end-1;
 	}
 
-	static void ConditionalClesrBranch(string name){
+	static void ConditionalClearBranch(string name){
 		int num;
 		num = text_num;
 		if(!QSaveQLoadScript.instanse.ChackEndingFlg(name)){
@@ -691,11 +689,11 @@ public class LoadScenarioScript : MonoBehaviour {
 
 	
 	static bool Conditional(){
-		string[] arrcom,arrtf;
+		string[] arrcom;
 		char[]  separator    = new char[] { ' ' , '='};
-		int tmpflg=0;
+		int value=0;
 		string tempstg = texts[text_num];
-		bool tf=false;
+		bool result=false;
 		// The operators are removed before splitting, so arrcom[0] is the name and arrcom[1] the
 		// number; the operator is read back from the original line.
 		tempstg=tempstg.Replace("[if exp=\"",string.Empty);
@@ -714,37 +712,37 @@ public class LoadScenarioScript : MonoBehaviour {
 			Debug.Log("新規だからifしないよ "+texts[text_num]);
 		}
 		if(nameNum < 100){
-			tmpflg=int.Parse(arrcom[1]);
+			value=int.Parse(arrcom[1]);
 			// The order of these tests matters: "==" is tested before "=", and "<=" and ">="
 			// before "<" and ">", because the shorter operator is contained in the longer one.
 			if(texts[text_num].Contains("==")){
-				if(VariableNum[nameNum] == tmpflg){
-					tf=true;
+				if(VariableNum[nameNum] == value){
+					result=true;
 				}
 			}else if(texts[text_num].Contains("<=")){
-				if(VariableNum[nameNum] <= tmpflg){
-					tf=true;
+				if(VariableNum[nameNum] <= value){
+					result=true;
 				}
 			}else if(texts[text_num].Contains("<")){
-				if(VariableNum[nameNum] < tmpflg){
-					tf=true;
+				if(VariableNum[nameNum] < value){
+					result=true;
 				}
 			}else if(texts[text_num].Contains(">=") ){
-				if(VariableNum[nameNum] >= tmpflg){
-					tf=true;
+				if(VariableNum[nameNum] >= value){
+					result=true;
 				}
 			}else if(texts[text_num].Contains(">")){
-				if(VariableNum[nameNum] > tmpflg){
-					tf=true;
+				if(VariableNum[nameNum] > value){
+					result=true;
 				}
 			}else if(texts[text_num].Contains("=")){
-				if(VariableNum[nameNum] == tmpflg){
-					tf=true;
+				if(VariableNum[nameNum] == value){
+					result=true;
 				}
 			}
 		}
 		
-		return tf;
+		return result;
 	}
 
 	static void ResetVariable(){
@@ -772,7 +770,7 @@ public class LoadScenarioScript : MonoBehaviour {
 
 	
 	static void VariableOperate(){
-		int tmpflg=0;
+		int value=0;
 		string[] arrcom;
 		char[]  separator    = new char[] { ' ' , '='};
 		string tempstg = texts[text_num];
@@ -789,27 +787,27 @@ public class LoadScenarioScript : MonoBehaviour {
 	
 		if(texts[text_num].Contains("+=")){
 			if(nameNum < 100){
-				tmpflg = int.Parse(arrcom[1]);
-				VariableNum[nameNum] = VariableNum[nameNum]+tmpflg;
+				value = int.Parse(arrcom[1]);
+				VariableNum[nameNum] = VariableNum[nameNum]+value;
 			}
 		}
 		else if(texts[text_num].Contains("-=")){
 			if(nameNum < 100){
-				tmpflg = int.Parse(arrcom[1]);
-				VariableNum[nameNum] = VariableNum[nameNum]-tmpflg;
+				value = int.Parse(arrcom[1]);
+				VariableNum[nameNum] = VariableNum[nameNum]-value;
 			}
 		}
 		else if(texts[text_num].Contains("=")){
 			if(nameNum != 1000){
 				if(nameNum < 100){
-					tmpflg = int.Parse(arrcom[1]);
-					VariableNum[nameNum] = tmpflg;
+					value = int.Parse(arrcom[1]);
+					VariableNum[nameNum] = value;
 				}else{
 					// A new name is only created by plain "=", which claims the free slot reported
 					// as index + 100.
 					VariableName[nameNum-100] = arrcom[0];
-					tmpflg = int.Parse(arrcom[1]);
-					VariableNum[nameNum-100] = tmpflg;
+					value = int.Parse(arrcom[1]);
+					VariableNum[nameNum-100] = value;
 				}
 			}
 		}
@@ -840,17 +838,16 @@ public class LoadScenarioScript : MonoBehaviour {
 		return 1000;
 	}
 
-	static string mapnum(string name){
-		string tempstgs = name;
+	static string mapnum(string line){
 		char[]  separator    = new char[] { ' ' , '='};
 		string[] arr;
-		tempstgs=tempstgs.Replace("[",string.Empty);
-		tempstgs=tempstgs.Replace("]",string.Empty);
-		tempstgs = tempstgs.Replace('\'',' ');
-		tempstgs = tempstgs.Replace('"',' ');
-		tempstgs = tempstgs.Replace('“',' ');
-		tempstgs = tempstgs.Replace('”',' ');
-		arr = tempstgs.Split(separator,System.StringSplitOptions.RemoveEmptyEntries);
+		line=line.Replace("[",string.Empty);
+		line=line.Replace("]",string.Empty);
+		line = line.Replace('\'',' ');
+		line = line.Replace('"',' ');
+		line = line.Replace('“',' ');
+		line = line.Replace('”',' ');
+		arr = line.Split(separator,System.StringSplitOptions.RemoveEmptyEntries);
 		// The map value is the third token, in the same way as in CheckProgram.
 		return arr[2];
 	}
@@ -859,16 +856,15 @@ public class LoadScenarioScript : MonoBehaviour {
 	/// The leading "[" is kept, so "[wait time=500]" splits into "[wait", "time", "500" and the
 	/// third token is returned.
 	/// </summary>
-	static string WaitTimeCount(string time){
-		string returntime = time;
+	static string WaitTimeCount(string line){
 		char[]  separator    = new char[] { ' ' , '='};
 		string[] arr;
-		returntime=returntime.Replace("]",string.Empty);
-		returntime = returntime.Replace('\'',' ');
-		returntime = returntime.Replace('"',' ');
-		returntime = returntime.Replace('“',' ');
-		returntime = returntime.Replace('”',' ');
-		arr = returntime.Split(separator,System.StringSplitOptions.RemoveEmptyEntries);
+		line=line.Replace("]",string.Empty);
+		line = line.Replace('\'',' ');
+		line = line.Replace('"',' ');
+		line = line.Replace('“',' ');
+		line = line.Replace('”',' ');
+		arr = line.Split(separator,System.StringSplitOptions.RemoveEmptyEntries);
 
 		return arr[2];
 	}

@@ -47,15 +47,15 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 
 	private string[] cl_text;
 	private bool cl_sw;
-	private int cl_num1=0;
-	private int cl_num2=0;
+	private int cl_daycount=0;
+	private int cl_levelnum=0;
 	private Texture2D[] c2d;
 	private Texture2D bgblack;
 	private bool blsw;
 
 	private bool acrossnow=false;//全ての行動で値をTRUEにしときーフェードアウトにかかる時間はフェードの秒数。
 	private float acrosstimer=0.1f;//フェードの時間。使いたいフェードの時間と合わせる。
-	private string lebelname= string.Empty;//セーブ済みのシナリオをロードさせる場合、ここをゲード入れて
+	private string levelname= string.Empty;//セーブ済みのシナリオをロードさせる場合、ここをゲード入れて
 							//上のように修正
 	private bool oldFscreen=false;
 	private int CursorNum=0;
@@ -93,7 +93,7 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 	private static string[] jumpstg=new string[20];
 	private static int speed = 100;
 	public int didc = 0;
-	private int WordaSpeed = 1;
+	private int WordSpeed = 1;
 	private int AutoSpeed = 1;
 	public float waittime = 0f;
 	public float autotime = 0f;
@@ -338,7 +338,7 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 			}
 		}
 		PlayerPrefs.SetString ("base", "GameMain");
-		WordaSpeed = QSaveQLoadScript.instanse.WordSpeed;
+		WordSpeed = QSaveQLoadScript.instanse.WordSpeed;
 		AutoSpeed = QSaveQLoadScript.instanse.AutoSpeed;
 		QSaveQLoadScript.instanse.LoadDidRead ();
 
@@ -474,16 +474,16 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 				if (waittime == 0f && !TutoWait) {//一文字ずつ表示
 					if (show_msg_window && !show_next_text) {
 						int t = (int)(Time.realtimeSinceStartup * 1000);//デフォ3600
-						if (WordaSpeed == 1) {
+						if (WordSpeed == 1) {
 							speed = 120;
 						}
-						if (WordaSpeed == 2) {
+						if (WordSpeed == 2) {
 							speed = 70;
 						}
-						if (WordaSpeed == 3) {
+						if (WordSpeed == 3) {
 							speed = 30;
 						}
-						if (WordaSpeed == 4) {
+						if (WordSpeed == 4) {
 							speed = 1;
 						}
 						if (t - m_curTim >= speed) {//一文字入れ込む
@@ -632,7 +632,7 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 		if (TutoWait) {
 			if (Input.GetMouseButtonDown(0) || Input.GetKeyDown (KeyCode.Return) ) {
 				LoadScenarioScript.ShowTextNumPlus();
-				string a = LoadScenarioScript.GetShowText();
+				LoadScenarioScript.GetShowText();
 				show_next_text=true;
 				clickbutton=false;
 			}
@@ -660,8 +660,8 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 				blsw = true;
 			}
 			acrosstimer -= Time.deltaTime;
-			if (acrosstimer < 0f && lebelname != string.Empty) {
-				Application.LoadLevel (lebelname);
+			if (acrosstimer < 0f && levelname != string.Empty) {
+				Application.LoadLevel (levelname);
 				//アクティブレベルの変更
 				acrosstimer = 1f;
 			}
@@ -785,7 +785,7 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 			acrossnow = true;
 			stopscenario();
 			FadeInOutScript.StartAlphaFade(Color.black, false, 2.0f, 0.0f);
-			lebelname = "GameMain";
+			levelname = "GameMain";
 		}
 		if (Input.GetKeyDown (KeyCode.A)) {//Auto
 			if (!AutoModeSwitch) {
@@ -826,7 +826,7 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 			acrossnow = true;
 			stopscenario();
 			FadeInOutScript.StartAlphaFade(Color.black, false, 2.0f, 0.0f);
-			lebelname = "GameConfig";
+			levelname = "GameConfig";
 		}
 		if (Input.GetKeyDown (KeyCode.S)) {//Save
 			CreateSeScript.instanse.LoadSE("sys_yes");
@@ -837,7 +837,7 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 			acrossnow = true;
 			stopscenario();
 			FadeInOutScript.StartAlphaFade(Color.black, false, 2.0f, 0.0f);
-			lebelname = "SaveScene";
+			levelname = "SaveScene";
 			Resources.UnloadUnusedAssets();
 		}
 		if (Input.GetKeyDown (KeyCode.L)) {//Load
@@ -849,7 +849,7 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 			acrossnow = true;
 			stopscenario();
 			FadeInOutScript.StartAlphaFade(Color.black, false, 2.0f, 0.0f);
-			lebelname = "LoadScene";
+			levelname = "LoadScene";
 			Resources.UnloadUnusedAssets();
 		}
 	}
@@ -880,41 +880,41 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 				CursorNum = 5;
 			}
 		}else if (Input.GetKeyDown (KeyCode.Return)) {
-			string stg = string.Empty;
+			string target = string.Empty;
 			if (CursorNum == 1) {
 				clickbutton = true;
 				wait_select = false;
 				stop_scenario = false;
-				stg = jumpstg [1];
-				LoadScenarioScript.SenarioJump (string.Empty + stg);
+				target = jumpstg [1];
+				LoadScenarioScript.SenarioJump (string.Empty + target);
 				CallClick ();
 			}else if (CursorNum == 2) {
 				clickbutton = true;
 				wait_select = false;
 				stop_scenario = false;
-				stg = jumpstg [3];
-				LoadScenarioScript.SenarioJump (string.Empty + stg);
+				target = jumpstg [3];
+				LoadScenarioScript.SenarioJump (string.Empty + target);
 				CallClick ();
 			}else if (CursorNum == 3) {
 				clickbutton = true;
 				wait_select = false;
 				stop_scenario = false;
-				stg = jumpstg [5];
-				LoadScenarioScript.SenarioJump (string.Empty + stg);
+				target = jumpstg [5];
+				LoadScenarioScript.SenarioJump (string.Empty + target);
 				CallClick ();
 			}else if (CursorNum == 4) {
 				clickbutton = true;
 				wait_select = false;
 				stop_scenario = false;
-				stg = jumpstg [7];
-				LoadScenarioScript.SenarioJump (string.Empty + stg);
+				target = jumpstg [7];
+				LoadScenarioScript.SenarioJump (string.Empty + target);
 				CallClick ();
 			}else if (CursorNum == 5) {
 				clickbutton = true;
 				wait_select = false;
 				stop_scenario = false;
-				stg = jumpstg [9];
-				LoadScenarioScript.SenarioJump (string.Empty + stg);
+				target = jumpstg [9];
+				LoadScenarioScript.SenarioJump (string.Empty + target);
 				CallClick ();
 			}
 		}
@@ -1058,7 +1058,7 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 				if (nowflg [11] != didflg [11]) {
 					didflg [11] = nowflg [11];
 					if (hover == "11") {
-						OCR();
+						SelectHover();
 						selectstyle [0].normal.textColor = Color.cyan;
 					} else {
 						selectstyle [0].normal.textColor = Color.white;
@@ -1067,7 +1067,7 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 				if (nowflg [12] != didflg [12]) {
 					didflg [12] = nowflg [12];
 					if (hover == "12") {
-						OCR();
+						SelectHover();
 						selectstyle [1].normal.textColor = Color.cyan;
 					} else {
 						selectstyle [1].normal.textColor = Color.white;
@@ -1076,7 +1076,7 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 				if (nowflg [13] != didflg [13]) {
 					didflg [13] = nowflg [13];
 					if (hover == "13") {
-						OCR();
+						SelectHover();
 						selectstyle [2].normal.textColor = Color.cyan;
 					} else {
 						selectstyle [2].normal.textColor = Color.white;
@@ -1085,7 +1085,7 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 				if (nowflg [14] != didflg [14]) {
 					didflg [14] = nowflg [14];
 					if (hover == "14") {
-						OCR();
+						SelectHover();
 						selectstyle [3].normal.textColor = Color.cyan;
 					} else {
 						selectstyle [3].normal.textColor = Color.white;
@@ -1182,7 +1182,7 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 			}
 		}
 	}
-	private void OCR(){//選択肢のホバーチェック
+	private void SelectHover(){//選択肢のホバーチェック
 		CreateSeScript.instanse.LoadSE("sys_over");
 		CursorNum = 0;
 		selectstyle[0].normal.textColor = Color.white;
@@ -1239,7 +1239,7 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 						acrossnow = true;
 						stopscenario();
 						FadeInOutScript.StartAlphaFade(Color.black, false, 2.0f, 0.0f);
-						lebelname = "GameConfig";
+						levelname = "GameConfig";
 					}
 				}
 				if (TypeScene) {
@@ -1272,7 +1272,7 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 							acrossnow = true;
 							stopscenario();
 							FadeInOutScript.StartAlphaFade(Color.black, false, 2.0f, 0.0f);
-							lebelname = "GameMain";
+							levelname = "GameMain";
 						}
 					}
 					if (GUI.Button (new Rect (bpos [5].x, bpos [5].y, btn [5].width, btn [5].height), new GUIContent (btn [5], "6"), Buttonstyle)) {//save
@@ -1287,7 +1287,7 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 							acrossnow = true;
 							stopscenario();
 							FadeInOutScript.StartAlphaFade(Color.black, false, 2.0f, 0.0f);
-							lebelname = "SaveScene";
+							levelname = "SaveScene";
 							Resources.UnloadUnusedAssets();
 						}
 					}
@@ -1303,7 +1303,7 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 							acrossnow = true;
 							stopscenario();
 							FadeInOutScript.StartAlphaFade(Color.black, false, 2.0f, 0.0f);
-							lebelname = "LoadScene";
+							levelname = "LoadScene";
 							Resources.UnloadUnusedAssets();
 						}
 					}
@@ -1318,7 +1318,7 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 				GUI.DrawTexture (new Rect (bpos [6].x, bpos [6].y, btn [6].width, btn [6].height), btn [6]);
 			}
 			if (wait_select) {
-				string box = string.Empty;
+				string target = string.Empty;
 				GUI.DrawTexture (new Rect (pos [2].x, pos [2].y, t2d [2].width, t2d [2].height), t2d [2]);
 				//----↓汎用性弱い
 				if (jumpstg [0] == "5") {
@@ -1327,8 +1327,8 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 							clickbutton = true;
 							wait_select = false;
 							stop_scenario = false;
-							box = jumpstg [1];
-							LoadScenarioScript.SenarioJump (string.Empty + box);
+							target = jumpstg [1];
+							LoadScenarioScript.SenarioJump (string.Empty + target);
 							CallClick ();
 						}
 					}
@@ -1337,8 +1337,8 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 							clickbutton = true;
 							wait_select = false;
 							stop_scenario = false;
-							box = jumpstg [3];
-							LoadScenarioScript.SenarioJump (string.Empty + box);
+							target = jumpstg [3];
+							LoadScenarioScript.SenarioJump (string.Empty + target);
 							CallClick ();
 						}
 					}
@@ -1349,8 +1349,8 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 							clickbutton = true;
 							wait_select = false;
 							stop_scenario = false;
-							box = jumpstg [1];
-							LoadScenarioScript.SenarioJump (string.Empty + box);
+							target = jumpstg [1];
+							LoadScenarioScript.SenarioJump (string.Empty + target);
 							CallClick ();
 						}
 					}
@@ -1359,8 +1359,8 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 							clickbutton = true;
 							wait_select = false;
 							stop_scenario = false;
-							box = jumpstg [3];
-							LoadScenarioScript.SenarioJump (string.Empty + box);
+							target = jumpstg [3];
+							LoadScenarioScript.SenarioJump (string.Empty + target);
 							CallClick ();
 						}
 					}
@@ -1369,8 +1369,8 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 							clickbutton = true;
 							wait_select = false;
 							stop_scenario = false;
-							box = jumpstg [5];
-							LoadScenarioScript.SenarioJump (string.Empty + box);
+							target = jumpstg [5];
+							LoadScenarioScript.SenarioJump (string.Empty + target);
 							CallClick ();
 						}
 					}
@@ -1381,8 +1381,8 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 							clickbutton = true;
 							wait_select = false;
 							stop_scenario = false;
-							box = jumpstg [1];
-							LoadScenarioScript.SenarioJump (string.Empty + box);
+							target = jumpstg [1];
+							LoadScenarioScript.SenarioJump (string.Empty + target);
 							CallClick ();
 						}
 					}
@@ -1391,8 +1391,8 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 							clickbutton = true;
 							wait_select = false;
 							stop_scenario = false;
-							box = jumpstg [3];
-							LoadScenarioScript.SenarioJump (string.Empty + box);
+							target = jumpstg [3];
+							LoadScenarioScript.SenarioJump (string.Empty + target);
 							CallClick ();
 						}
 					}
@@ -1401,8 +1401,8 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 							clickbutton = true;
 							wait_select = false;
 							stop_scenario = false;
-							box = jumpstg [5];
-							LoadScenarioScript.SenarioJump (string.Empty + box);
+							target = jumpstg [5];
+							LoadScenarioScript.SenarioJump (string.Empty + target);
 							CallClick ();
 						}
 					}
@@ -1411,15 +1411,15 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 							clickbutton = true;
 							wait_select = false;
 							stop_scenario = false;
-							box = jumpstg [7];
-							LoadScenarioScript.SenarioJump (string.Empty + box);
+							target = jumpstg [7];
+							LoadScenarioScript.SenarioJump (string.Empty + target);
 							CallClick ();
 						}
 					}
 				}
 			}
 		}
-		if (cl_sw && cl_num1 != 0) {//Viewで減った分
+		if (cl_sw && cl_daycount != 0) {//Viewで減った分
 			//30上から
 			GUI.DrawTexture(new Rect(winaspx, winaspy+18, c2d[0].width, c2d[0].height), c2d[0]);
 			GUI.DrawTexture(new Rect(winaspx+1280-460-1, winaspy+18, c2d[1].width, c2d[1].height), c2d[1]);
@@ -1482,22 +1482,22 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 			show_name_window = true;
 			//如何なる理由で空を渡されようが表示はする
 			show_name = name;
-			bool swt = false;
+			bool found = false;
 			if (QSaveQLoadScript.instanse.MessegeColor) {
 				style [1].normal.textColor = Color.white;
 				for (int j = 0; j < CharaName.Length; j++) {
 					if (name == CharaName [j]) {
 						style [0].normal.textColor = NameColor [j];
 						style [1].normal.textColor = NameColor [j];//クラインとか。キャラの口調だし、こっちだよな
-						swt = true;
+						found = true;
 					}
 				}
-				if (!swt) {
+				if (!found) {
 					for (int j = 0; j < CharaName.Length; j++) {
 						if ("その他" == CharaName [j]) {
 							style [0].normal.textColor = NameColor [j];
 							style [1].normal.textColor = NameColor [j];
-							swt = true;
+							found = true;
 						}
 					}
 				}
@@ -1516,12 +1516,12 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 		}
 	}
 
-	public void Upsys(bool switc){//最終日の情報を取得(数、画像。数は今日書き換える)
+	public void Upsys(bool sw){//最終日の情報を取得(数、画像。数は今日書き換える)
 		QSaveQLoadScript.instanse.SaveGameData (99);
-		if (switc) {
+		if (sw) {
 			cl_sw = true;
-			cl_num1 = 0;
-			cl_num2 = 0;
+			cl_daycount = 0;
+			cl_levelnum = 0;
 			#if UNITY_EDITOR
 			FileInfo fi = new FileInfo(Application.dataPath + "/../GameMaterial/SaveData/savedata99d");
 			#else
@@ -1538,9 +1538,9 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 					if(cl_text[j].IndexOf("flag") != -1){
 						subtexts = cl_text[j].Split(splitChars, System.StringSplitOptions.RemoveEmptyEntries);
 						if(subtexts[1] =="day_count"){
-							cl_num1 = int.Parse(subtexts[2]);
+							cl_daycount = int.Parse(subtexts[2]);
 						}else if(subtexts[1] =="levelnum"){
-							cl_num2 = int.Parse(subtexts[2]);
+							cl_levelnum = int.Parse(subtexts[2]);
 						}
 					}
 				}
@@ -1549,11 +1549,11 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 			}
 		} else {
 			cl_sw = false;
-			cl_num1 = 0;
-			cl_num2 = 0;
+			cl_daycount = 0;
+			cl_levelnum = 0;
 		}
-		c2d[0] = FileLoad.LoadTexture2D ("map", "count_" + cl_num1);
-		c2d[1] = FileLoad.LoadTexture2D ("map", "Level_" + cl_num2);
+		c2d[0] = FileLoad.LoadTexture2D ("map", "count_" + cl_daycount);
+		c2d[1] = FileLoad.LoadTexture2D ("map", "Level_" + cl_levelnum);
 	}
 
 	public void LoadScenario(string wind) {//シナリオ読み込み

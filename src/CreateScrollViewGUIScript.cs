@@ -15,7 +15,7 @@ public class CreateScrollViewGUIScript : MonoBehaviour {
 	public GUIContent[] contents;
 	private bool firstupkey = false;
 	GUIStyle logstyle = new GUIStyle();
-	GUIStyle loggstyle = new GUIStyle();
+	GUIStyle buttonstyle = new GUIStyle();
 
 	/// <summary>
 	/// Hover state per log entry, indexed by entry number. Entries at index 110 or above would fall
@@ -224,7 +224,7 @@ public class CreateScrollViewGUIScript : MonoBehaviour {
 					if (nowflg [i] == 0) {
 						// The tooltip carries the entry index so HoverChack can tell which button
 						// is under the mouse.
-						if (GUI.Button (new Rect ((1280 - t2d [1].width) / 2 - t2d [4].width - 20, i * margin + (t2d [1].height - t2d [4].height) / 2, t2d [4].width, t2d [4].height), new GUIContent (t2d [4], ""+ i), loggstyle)) {
+						if (GUI.Button (new Rect ((1280 - t2d [1].width) / 2 - t2d [4].width - 20, i * margin + (t2d [1].height - t2d [4].height) / 2, t2d [4].width, t2d [4].height), new GUIContent (t2d [4], ""+ i), buttonstyle)) {
 							// GUI.Button can also fire on other events, so the voice plays only
 							// when the left mouse button is released.
 							if (Input.GetMouseButtonUp (0)) {
@@ -232,7 +232,7 @@ public class CreateScrollViewGUIScript : MonoBehaviour {
 							}
 						}
 					} else {
-						if (GUI.Button (new Rect ((1280 - t2d [1].width) / 2 - t2d [5].width - 20, i * margin + (t2d [1].height - t2d [5].height) / 2, t2d [5].width, t2d [5].height), new GUIContent (t2d [5], ""+i), loggstyle)) {
+						if (GUI.Button (new Rect ((1280 - t2d [1].width) / 2 - t2d [5].width - 20, i * margin + (t2d [1].height - t2d [5].height) / 2, t2d [5].width, t2d [5].height), new GUIContent (t2d [5], ""+i), buttonstyle)) {
 							if (Input.GetMouseButtonUp (0)) {
 								CreateVoiceScript.instanse.LoadSound (LoadScenarioScript.ShowLogv (i));
 							}
@@ -293,8 +293,8 @@ public class CreateScrollViewGUIScript : MonoBehaviour {
 
 	/// <summary>
 	/// Reads "key = value" lines from the gamewindow file. The speaker line needs two values,
-	/// normal and hover, or ss[2] throws. If the file is missing, system stays null and the loop
-	/// throws.
+	/// normal and hover, or subtexts[2] throws. If the file is missing, system stays null and the
+	/// loop throws.
 	/// </summary>
 	void systemRead () {
 		FileInfo fi = new FileInfo (Application.dataPath + "/../GameMaterial/system/" + "gamewindow");
@@ -311,16 +311,16 @@ public class CreateScrollViewGUIScript : MonoBehaviour {
 			Debug.Log ("ファイルが見つかりません。");
 		}
 
-		string[] ss;
+		string[] subtexts;
 		for (int i = 0; i < system.Length; i++) {
-			ss = system [i].Split (new char[]{ ' ', '=' }, System.StringSplitOptions.RemoveEmptyEntries);
-			if (ss [0] == "bl_bg") {
-				backlog_bg = ss [1];
-			} else if (ss [0] == "bl_mi") {
-				backlog_min = ss [1];
-			} else if (ss [0] == "speaker") {
-				Sys_speaker = ss [1];
-				Sys_speaker_on = ss [2];
+			subtexts = system [i].Split (new char[]{ ' ', '=' }, System.StringSplitOptions.RemoveEmptyEntries);
+			if (subtexts [0] == "bl_bg") {
+				backlog_bg = subtexts [1];
+			} else if (subtexts [0] == "bl_mi") {
+				backlog_min = subtexts [1];
+			} else if (subtexts [0] == "speaker") {
+				Sys_speaker = subtexts [1];
+				Sys_speaker_on = subtexts [2];
 			}
 		}
 	}

@@ -33,10 +33,10 @@ public class QSaveQLoadScript : MonoBehaviour
 	private static  string[] clflgname;
 	private static  string[] readed;
 	private static  string[] backlogtext;
-	private static int bli1;
-	private static  int[] bli2=new int[100];
-	private static  string[] blst=new string[100];
-	private static  string[] blsv=new string[100];
+	private static int bl_num;
+	private static  int[] bl_vs=new int[100];
+	private static  string[] bl_text=new string[100];
+	private static  string[] bl_voice=new string[100];
 	
 	private static  string[] cgtext;
 	private static  string[] scenetext;
@@ -287,22 +287,22 @@ public class QSaveQLoadScript : MonoBehaviour
 	/// must stay identical.
 	/// </summary>
 	public void SaveGameData(int num){//書き込みたいデータ。
-	string filekind = string.Empty;
+	string filename = string.Empty;
 		if(num<10){
-			filekind = "/savedata0" + num + "d";
+			filename = "/savedata0" + num + "d";
 		}
 		else{
-			filekind = "/savedata" + num + "d";
+			filename = "/savedata" + num + "d";
 		}
 		
 		// Blank fields must become "empty" before writing. Otherwise lines like "FGC  " split into
-		// fewer tokens and loaddata's tes[1]/tes[2] reads fail.
+		// fewer tokens and loaddata's subtexts[1]/subtexts[2] reads fail.
 		ChackSaveInit();//保存チャック
 		// Flags are pulled from the scenario script here, so the VariableName array it returns
 		// replaces this class's own.
 		ChackGameFlg();//保存チャック2
 
-		StreamWriter sw = new StreamWriter(Application.dataPath +"/../GameMaterial/SaveData" + filekind, false, Encoding.UTF8);
+		StreamWriter sw = new StreamWriter(Application.dataPath +"/../GameMaterial/SaveData" + filename, false, Encoding.UTF8);
 		
 		text_num = LoadScenarioScript.ReturnTextNum();
 
@@ -379,15 +379,15 @@ public class QSaveQLoadScript : MonoBehaviour
 	}	
 	
 	private void ReadloadFile(int data){
-		string filekind = string.Empty;
+		string filename = string.Empty;
 		if(data<10){
-			filekind = "/savedata0" + data + "d";
+			filename = "/savedata0" + data + "d";
 		}
 		else{
-			filekind = "/savedata" + data + "d";
+			filename = "/savedata" + data + "d";
 		}
 
-		FileInfo f = new FileInfo(Application.dataPath +"/../GameMaterial/SaveData" + filekind);
+		FileInfo f = new FileInfo(Application.dataPath +"/../GameMaterial/SaveData" + filename);
 		try
 		{
 		using (StreamReader sr = new StreamReader(f.OpenRead(), Encoding.UTF8)){
@@ -404,33 +404,33 @@ public class QSaveQLoadScript : MonoBehaviour
 	/// only background/BGM, 2 only sprites, sound and text.
 	/// </summary>
 	private void loaddata(int typenum){
-		string[] tes={};
+		string[] subtexts={};
 			// Splitting on spaces means a stored value holding a space is cut at the first word. A
 			// nowtext with spaces is restored only up to its first word.
 			char[] deli= { ' ','='};
 
-			tes = texts[1].Split(deli, StringSplitOptions.RemoveEmptyEntries);
+			subtexts = texts[1].Split(deli, StringSplitOptions.RemoveEmptyEntries);
 		
-			text_num = int.Parse(tes[1]);		//テキストの番号
+			text_num = int.Parse(subtexts[1]);		//テキストの番号
 			LoadScenarioScript.SendTextNum( text_num);//シナリオスクリプトに送る
 			
 			if(typenum!=2){
 			//背景途中データ
-			tes = texts[2].Split(deli, StringSplitOptions.RemoveEmptyEntries);
-			bgpastname = tes[2];
-			backgroundname = tes[1];
+			subtexts = texts[2].Split(deli, StringSplitOptions.RemoveEmptyEntries);
+			bgpastname = subtexts[2];
+			backgroundname = subtexts[1];
 			didbgano = false;
-			Sprite2DBGImageScript.instanse.ChangeBG(tes[1]);
+			Sprite2DBGImageScript.instanse.ChangeBG(subtexts[1]);
 			Sprite2DBGImageScript.instanse.QChengeBGStart();
 			
 			//BGMの名前が入ったデータ
-			tes = texts[8].Split(deli, StringSplitOptions.RemoveEmptyEntries);
-			bgmname = tes[1];
+			subtexts = texts[8].Split(deli, StringSplitOptions.RemoveEmptyEntries);
+			bgmname = subtexts[1];
 			if(texts[8].Equals("bgm empty")==true){
 			CreateSoundScript.instanse.StopSound();
 			}
 			else{
-			CreateSoundScript.instanse.LoadSound(tes[1]);
+			CreateSoundScript.instanse.LoadSound(subtexts[1]);
 			}
 
 
@@ -443,99 +443,99 @@ public class QSaveQLoadScript : MonoBehaviour
 			}
 			if(typenum!=1){
 			//フォアグラウンドデータ
-			tes = texts[3].Split(deli, StringSplitOptions.RemoveEmptyEntries);	//フォアC
-			standCname = tes[1];
-			standCface = tes[2];
+			subtexts = texts[3].Split(deli, StringSplitOptions.RemoveEmptyEntries);	//フォアC
+			standCname = subtexts[1];
+			standCface = subtexts[2];
 			// The "empty empty" check compares the raw line, so it relies on ChackSaveInit having
 			// written "empty" for blank sprite slots.
 			if(texts[3].Equals("FGC empty empty")==true){
 				Sprite2DTestScript.instanseC.HideFGImage();
 			}
 			else{
-				Sprite2DTestScript.instanseC.ShowFGImage(tes[1], tes[2]);
+				Sprite2DTestScript.instanseC.ShowFGImage(subtexts[1], subtexts[2]);
 			}
-			tes = texts[4].Split(deli, StringSplitOptions.RemoveEmptyEntries);	//フォアLL
-			standLLname = tes[1];
-			standLLface = tes[2];		
+			subtexts = texts[4].Split(deli, StringSplitOptions.RemoveEmptyEntries);	//フォアLL
+			standLLname = subtexts[1];
+			standLLface = subtexts[2];		
 						if(texts[4].Equals("FGLL empty empty")==true){
 				Sprite2DTestScript.instanseLL.HideFGImage();
 			}
 			else{
-				Sprite2DTestScript.instanseLL.ShowFGImage(tes[1], tes[2]);
+				Sprite2DTestScript.instanseLL.ShowFGImage(subtexts[1], subtexts[2]);
 			}
 			
-			tes = texts[5].Split(deli, StringSplitOptions.RemoveEmptyEntries);	//フォアRR
-			standRRname = tes[1];
-			standRRface = tes[2];	
+			subtexts = texts[5].Split(deli, StringSplitOptions.RemoveEmptyEntries);	//フォアRR
+			standRRname = subtexts[1];
+			standRRface = subtexts[2];	
 						if(texts[5].Equals("FGRR empty empty")==true){
 				Sprite2DTestScript.instanseRR.HideFGImage();
 			}
 			else{
 						Debug.Log(texts[5]);
-				Sprite2DTestScript.instanseRR.ShowFGImage(tes[1], tes[2]);
+				Sprite2DTestScript.instanseRR.ShowFGImage(subtexts[1], subtexts[2]);
 			}
 			
 			
-			tes = texts[6].Split(deli, StringSplitOptions.RemoveEmptyEntries);	//フォアL
-			standLname = tes[1];
-			standLface = tes[2];		
+			subtexts = texts[6].Split(deli, StringSplitOptions.RemoveEmptyEntries);	//フォアL
+			standLname = subtexts[1];
+			standLface = subtexts[2];		
 						if(texts[6].Equals("FGL empty empty")==true){
 				Sprite2DTestScript.instanseL.HideFGImage();
 			}
 			else{
-				Sprite2DTestScript.instanseL.ShowFGImage(tes[1], tes[2]);
+				Sprite2DTestScript.instanseL.ShowFGImage(subtexts[1], subtexts[2]);
 			}
 			
-			tes = texts[7].Split(deli, StringSplitOptions.RemoveEmptyEntries);	//フォアR
-			standRname = tes[1];
-			standRface = tes[2];		
+			subtexts = texts[7].Split(deli, StringSplitOptions.RemoveEmptyEntries);	//フォアR
+			standRname = subtexts[1];
+			standRface = subtexts[2];		
 						if(texts[7].Equals("FGR empty empty")==true){
 				Sprite2DTestScript.instanseR.HideFGImage();
 			}
 			else{
-				Sprite2DTestScript.instanseR.ShowFGImage(tes[1], tes[2]);
+				Sprite2DTestScript.instanseR.ShowFGImage(subtexts[1], subtexts[2]);
 			}
 			
 			
 			//効果音データ
-			tes = texts[9].Split(deli, StringSplitOptions.RemoveEmptyEntries);	//効果音ちゅうで
-			sename = tes[1];
+			subtexts = texts[9].Split(deli, StringSplitOptions.RemoveEmptyEntries);	//効果音ちゅうで
+			sename = subtexts[1];
 			
-			tes = texts[10].Split(deli, StringSplitOptions.RemoveEmptyEntries);	//ボイス名
-			voicename = tes[1];
+			subtexts = texts[10].Split(deli, StringSplitOptions.RemoveEmptyEntries);	//ボイス名
+			voicename = subtexts[1];
 			if(texts[10].Equals("voice empty")==true){
 				CreateVoiceScript.instanse.StopVoice();
 			}
 			else{
-				CreateVoiceScript.instanse.LoadSound(tes[1]);
+				CreateVoiceScript.instanse.LoadSound(subtexts[1]);
 			}
 			
 			//キャラ名データ
-			tes = texts[11].Split(deli, StringSplitOptions.RemoveEmptyEntries);	//キャラ名
-			charaname = tes[1];
+			subtexts = texts[11].Split(deli, StringSplitOptions.RemoveEmptyEntries);	//キャラ名
+			charaname = subtexts[1];
 			if(texts[11].Equals("name empty")==true){
 
 			}
 			else{
-				CreateMessageWindowGUIScript.instanse.ShowName(tes[1]);
+				CreateMessageWindowGUIScript.instanse.ShowName(subtexts[1]);
 				
 			}
 
 
 			//ノーテキストデータ
-			tes = texts[12].Split(deli, StringSplitOptions.RemoveEmptyEntries);	//最終文章
-			nowtext = tes[1];
+			subtexts = texts[12].Split(deli, StringSplitOptions.RemoveEmptyEntries);	//最終文章
+			nowtext = subtexts[1];
 			if(texts[12].Equals("nowtext empty")==true){
 			
 			}
 			else{
-				CreateMessageWindowGUIScript.instanse.LoadScenario(tes[1]);
+				CreateMessageWindowGUIScript.instanse.LoadScenario(subtexts[1]);
 			}
 			
 			//とりあえずのフォロー
 				if(texts[13].Equals("from CMap1")==true){
-					tes = texts[14].Split(deli, StringSplitOptions.RemoveEmptyEntries);	//from
-					PlayerPrefs.SetString("map", tes[1]);//マッピング用
+					subtexts = texts[14].Split(deli, StringSplitOptions.RemoveEmptyEntries);	//from
+					PlayerPrefs.SetString("map", subtexts[1]);//マッピング用
 					Application.LoadLevel("ClickableMap");
 				}
 
@@ -554,18 +554,18 @@ public class QSaveQLoadScript : MonoBehaviour
 		// Because slots are filled in ascending j, the later, longer match wins only for its own
 		// index.
 		for(int i = 0 ;i<texts.Length ;i++){
-		tes = texts[i].Split(deli, StringSplitOptions.RemoveEmptyEntries);
+		subtexts = texts[i].Split(deli, StringSplitOptions.RemoveEmptyEntries);
 		for(int j=0; j<100 ;j++){
-			if(tes!=null){
+			if(subtexts!=null){
 			if(j<10){
 			 if(texts[i].IndexOf("flag0"+j)!=-1){
-			VariableName[j]=tes[1];
-			VariableNum[j]=int.Parse(tes[2]);
+			VariableName[j]=subtexts[1];
+			VariableNum[j]=int.Parse(subtexts[2]);
 			 }
 			}else{
 			 if(texts[i].IndexOf("flag"+ j)!=-1){
-			VariableName[j]=tes[1];
-			VariableNum[j]=int.Parse(tes[2]);
+			VariableName[j]=subtexts[1];
+			VariableNum[j]=int.Parse(subtexts[2]);
 			 }
 			}
 			}
@@ -597,9 +597,9 @@ public class QSaveQLoadScript : MonoBehaviour
 	/// file, the whole list is rewritten each time.
 	/// </summary>
 	public void SaveDidCG(string cgname){
-	int arryy = 0;
-	bool ch = false;
-	bool isfile = false;
+	int cgcount = 0;
+	bool found = false;
+	bool nofile = false;
 
 	//1回読み取ってみて配列結合してそっからあたらしくしあげる。
 	FileInfo f = new FileInfo(Application.dataPath +"/../GameMaterial/SaveData/DidCG");
@@ -608,15 +608,15 @@ public class QSaveQLoadScript : MonoBehaviour
 	cgtext = sr.ReadToEnd().Split(new char[] { '\r', '\n' },StringSplitOptions.RemoveEmptyEntries);
 	}
 	}
-	catch (FileNotFoundException){Debug.Log("ファイルが見つかりません。");isfile = true;}
+	catch (FileNotFoundException){Debug.Log("ファイルが見つかりません。");nofile = true;}
 
 	//このCGを見たことがなかったらならcgtext配列に追加する
-	if(isfile == false){
-	arryy = cgtext.Length;
-	if(arryy!=0){
+	if(nofile == false){
+	cgcount = cgtext.Length;
+	if(cgcount!=0){
 	for(int i = 0 ; i < cgtext.Length;i ++){
 	if(cgtext[i]==cgname){//もし存在したなら
-	ch = true;//存在した
+	found = true;//存在した
 	// Setting i to the length ends the search at the first match.
 	i = cgtext.Length;
 	}
@@ -626,8 +626,8 @@ public class QSaveQLoadScript : MonoBehaviour
 
 	StreamWriter sw = new StreamWriter(Application.dataPath +"/../GameMaterial/SaveData/DidCG", false, Encoding.UTF8);
 	
-	if(isfile == false){//セーブファイルが存在した時のみ
-	if(arryy==0){//arrayが0なら、1行目だったら元のファイルに直接加える
+	if(nofile == false){//セーブファイルが存在した時のみ
+	if(cgcount==0){//arrayが0なら、1行目だったら元のファイルに直接加える
 	sw.WriteLine(cgname);
 	}else{
 	//arrayがあれば、今までのデータを取り出し、
@@ -635,7 +635,7 @@ public class QSaveQLoadScript : MonoBehaviour
 	for(int i = 0 ; i < cgtext.Length;i ++){
 	sw.WriteLine(cgtext[i]);
 	}
-	if(ch==false)sw.WriteLine(cgname);
+	if(found==false)sw.WriteLine(cgname);
 	}
 	}else{//セーブファイルが存在しない時のみ
 	sw.WriteLine(cgname);
@@ -647,8 +647,8 @@ public class QSaveQLoadScript : MonoBehaviour
 	}
 
 	public void SaveDidScene(string scenename){
-	bool isfile = false;
-	string[] tes = new string[200];
+	bool nofile = false;
+	string[] subtexts = new string[200];
 	
 	//1回読み取ってみて配列結合してそっからあたらしくしあげる。
 	FileInfo f = new FileInfo(Application.dataPath +"/../GameMaterial/SaveData/DidScene");
@@ -659,32 +659,32 @@ public class QSaveQLoadScript : MonoBehaviour
 		
 	}
 	}
-	catch (FileNotFoundException){Debug.Log("ファイルが見つかりません。");isfile = true;for(int i=0;i<tes.Length;i++){tes[i]=string.Empty;}}
+	catch (FileNotFoundException){Debug.Log("ファイルが見つかりません。");nofile = true;for(int i=0;i<subtexts.Length;i++){subtexts[i]=string.Empty;}}
 
 	// The scene number is the two characters at positions 3-4 of the name, e.g. a 5-character name
 	// ending in "07" marks line 7. Shorter names make Substring throw.
-	string kk = scenename.Substring(3,2);
+	string sceneno = scenename.Substring(3,2);
 
 	StreamWriter sw = new StreamWriter(Application.dataPath +"/../GameMaterial/SaveData/DidScene", false, Encoding.UTF8);
 		
 	// With no file yet, 200 lines are written, all "0" except the one scene set to "1". An
 	// existing file keeps its own length, so a scene number past that length is never recorded.
-	if(isfile==true)
+	if(nofile==true)
 	{
-		for(int i = 0 ; i < tes.Length;i ++){
-			if(i+1==int.Parse(kk)){
+		for(int i = 0 ; i < subtexts.Length;i ++){
+			if(i+1==int.Parse(sceneno)){
 				sw.WriteLine("1");
 			}
-			else if(tes[i] == string.Empty){
+			else if(subtexts[i] == string.Empty){
 				sw.WriteLine("0");
 			}else{
-			sw.WriteLine(tes[i]);
+			sw.WriteLine(subtexts[i]);
 			}
 		}
 	}else
 	{
 		for(int i = 0 ; i < scenetext.Length;i ++){
-			if(i+1==int.Parse(kk)){
+			if(i+1==int.Parse(sceneno)){
 				sw.WriteLine("1");
 			}else
 			if(scenetext[i] == string.Empty){
@@ -735,7 +735,7 @@ public class QSaveQLoadScript : MonoBehaviour
 	/// lines. ChackSaveInit and ChackGameFlg run but their values are not written here.
 	/// </summary>
 	public void SavePageSave(int num,string from){
-	string filekind = string.Empty;
+	string filename = string.Empty;
 		//ポーズしてるデータを読み込む
 		FileInfo f = new FileInfo(Application.dataPath +"/../GameMaterial/SaveData/savedata99d");
 		try
@@ -748,16 +748,16 @@ public class QSaveQLoadScript : MonoBehaviour
 		
 		
 		if(num<10){
-			filekind = "/savedata0" + num + "d";
+			filename = "/savedata0" + num + "d";
 		}
 		else{
-			filekind = "/savedata" + num + "d";
+			filename = "/savedata" + num + "d";
 		}
 
 		ChackSaveInit();//保存チャック
 		ChackGameFlg();//保存チャック2
 
-		StreamWriter sw = new StreamWriter(Application.dataPath +"/../GameMaterial/SaveData" + filekind, false, Encoding.UTF8);
+		StreamWriter sw = new StreamWriter(Application.dataPath +"/../GameMaterial/SaveData" + filename, false, Encoding.UTF8);
 		//データ書き込み
 		//テキスト以外の状態をsave99dから読み込んで張り付ける
 
@@ -785,15 +785,15 @@ public class QSaveQLoadScript : MonoBehaviour
 	/// </summary>
 	public void LoadPageLoad( int num){//読み込んできたセーブデータを99dに張り付ける
 
-	string filekind = string.Empty;
+	string filename = string.Empty;
 		if(num<10){
-			filekind = "/savedata0" + num + "d";
+			filename = "/savedata0" + num + "d";
 		}
 		else{
-			filekind = "/savedata" + num + "d";
+			filename = "/savedata" + num + "d";
 		}
 	
-		FileInfo f = new FileInfo(Application.dataPath +"/../GameMaterial/SaveData" + filekind);
+		FileInfo f = new FileInfo(Application.dataPath +"/../GameMaterial/SaveData" + filename);
 		try
 		{
 		using (StreamReader sr = new StreamReader(f.OpenRead(), Encoding.UTF8)){
@@ -862,17 +862,17 @@ public class QSaveQLoadScript : MonoBehaviour
 		//ファイルについて----
 		StreamWriter sw = new StreamWriter(Application.dataPath +"/../GameMaterial/SaveData/BackLog", false, Encoding.UTF8);
 		string buff = string.Empty;
-		bli1 = LoadScenarioScript.log_num;//ロードシナリオからとってくる
-		bli2 = LoadScenarioScript.logs_vs;//ロードシナリオからとってくる
-		blst = LoadScenarioScript.logs;//ロードシナリオからとってくる
-		blsv = LoadScenarioScript.log_voice;//ロードシナリオからとってくる
+		bl_num = LoadScenarioScript.log_num;//ロードシナリオからとってくる
+		bl_vs = LoadScenarioScript.logs_vs;//ロードシナリオからとってくる
+		bl_text = LoadScenarioScript.logs;//ロードシナリオからとってくる
+		bl_voice = LoadScenarioScript.log_voice;//ロードシナリオからとってくる
 		for(int i=0;i<100;i++){
 		// Each row is "voiceflag text voice", space separated, which LoadBackLog parses back by
 		// position.
-		buff = bli2[i] + " " + blst[i] + " " + blsv[i];//1行書き込み
+		buff = bl_vs[i] + " " + bl_text[i] + " " + bl_voice[i];//1行書き込み
 		sw.WriteLine(buff);
 		}
-		sw.WriteLine(bli1);
+		sw.WriteLine(bl_num);
 		//ファイルについて----
 		
 		//書き込み終了
@@ -895,58 +895,58 @@ public class QSaveQLoadScript : MonoBehaviour
 		
 		// The count is read from line 100, i.e. the 101st line SaveBackLog writes after the 100
 		// log rows. A shorter file throws here.
-		bli1 = int.Parse(backlogtext[100]);
+		bl_num = int.Parse(backlogtext[100]);
 		
-		string[] tes={};
+		string[] subtexts={};
 		char[] deli= { ' ','='};
 		
 		for(int j=0 ;j<100 ;j++){//数値の初期化
-			bli2[j]=0;
-			blst[j]="empty";
-			blsv[j]="empty";
+			bl_vs[j]=0;
+			bl_text[j]="empty";
+			bl_voice[j]="empty";
 		}
 		
 		// Row j equal to the saved count is reset before parsing, but the parse below can still
 		// overwrite it when that row has three or more fields.
 		for(int j=0 ;j<100 ;j++){
-			if(j==bli1){
-			bli2[j]=0;
-			blst[j]="empty";
-			blsv[j]="empty";
+			if(j==bl_num){
+			bl_vs[j]=0;
+			bl_text[j]="empty";
+			bl_voice[j]="empty";
 			}
-			tes = backlogtext[j].Split(deli, StringSplitOptions.RemoveEmptyEntries);
+			subtexts = backlogtext[j].Split(deli, StringSplitOptions.RemoveEmptyEntries);
 			// Rows with fewer than three tokens stay at the 0/"empty"/"empty" defaults, so a log
 			// entry with spaces inside its text loses everything after the first word.
-			if(tes.Length > 2){
-			bli2[j]=int.Parse(tes[0]);
-			blst[j]=tes[1];
-			blsv[j]=tes[2];
+			if(subtexts.Length > 2){
+			bl_vs[j]=int.Parse(subtexts[0]);
+			bl_text[j]=subtexts[1];
+			bl_voice[j]=subtexts[2];
 			}
 		}
 				
 
 		// When the first row is entirely blank, all rows shift up one and the count drops by one.
 		// The last row keeps its old value as a duplicate of row 98.
-		if(bli2[0] == 0){
-		if(blst[0] == string.Empty || blst[0] == "empty"){
-		if(blsv[0] == string.Empty || blsv[0] == "empty"){
+		if(bl_vs[0] == 0){
+		if(bl_text[0] == string.Empty || bl_text[0] == "empty"){
+		if(bl_voice[0] == string.Empty || bl_voice[0] == "empty"){
 		//1行目が何も入ってないときのみ以下の動作
 			for(int j=0 ;j<99 ;j++){//1行＋
-				bli2[j]=bli2[j+1];
-				blst[j]=blst[j+1];
-				blsv[j]=blsv[j+1];
+				bl_vs[j]=bl_vs[j+1];
+				bl_text[j]=bl_text[j+1];
+				bl_voice[j]=bl_voice[j+1];
 			}
 				
-		bli1--;		
+		bl_num--;		
 				
 		}
 		}
 		}
 		
-		LoadScenarioScript.log_num = bli1;				//ロードシナリオに送る
-		LoadScenarioScript.logs_vs = bli2;					//ロードシナリオに送る
-		LoadScenarioScript.logs = blst;						//ロードシナリオに送る
-		LoadScenarioScript.log_voice = blsv;					//ロードシナリオに送る
+		LoadScenarioScript.log_num = bl_num;				//ロードシナリオに送る
+		LoadScenarioScript.logs_vs = bl_vs;					//ロードシナリオに送る
+		LoadScenarioScript.logs = bl_text;						//ロードシナリオに送る
+		LoadScenarioScript.log_voice = bl_voice;					//ロードシナリオに送る
 	}
 
 	/// <summary>
@@ -954,14 +954,14 @@ public class QSaveQLoadScript : MonoBehaviour
 	/// several times. ChackEndingFlg only needs one match.
 	/// </summary>
 	public void EndingFlgSave(string name){
-	string filekind;
-	bool ch2 = false;
-	filekind = Application.dataPath +"/../GameMaterial/SaveData/CLF";
+	string filepath;
+	bool exists = false;
+	filepath = Application.dataPath +"/../GameMaterial/SaveData/CLF";
 	//1回読み取ってみて配列結合してそっからあたらしくしあげる。
 		
-		if(System.IO.File.Exists(filekind)){
-		FileInfo f = new FileInfo(filekind);
-		ch2=true;
+		if(System.IO.File.Exists(filepath)){
+		FileInfo f = new FileInfo(filepath);
+		exists=true;
 		try
 		{
 		using (StreamReader sr = new StreamReader(f.OpenRead(), Encoding.UTF8)){
@@ -973,8 +973,8 @@ public class QSaveQLoadScript : MonoBehaviour
 		}
 		
 		
-		StreamWriter sw = new StreamWriter(filekind, false, Encoding.UTF8);
-		if(ch2){
+		StreamWriter sw = new StreamWriter(filepath, false, Encoding.UTF8);
+		if(exists){
 		for(int i = 0 ;i<clflgname.Length ;i++){
 			sw.WriteLine(clflgname[i]);
 		}
@@ -989,11 +989,11 @@ public class QSaveQLoadScript : MonoBehaviour
 	/// Returns false when the file does not exist.
 	/// </summary>
 	public bool ChackEndingFlg(string name){
-	string filekind;
-	bool ch = false;
-		filekind = Application.dataPath +"/../GameMaterial/SaveData/CLF";
-		if(System.IO.File.Exists(filekind)){//セーブファイルがないならfalseを返して終了
-		FileInfo f = new FileInfo(filekind);
+	string filepath;
+	bool found = false;
+		filepath = Application.dataPath +"/../GameMaterial/SaveData/CLF";
+		if(System.IO.File.Exists(filepath)){//セーブファイルがないならfalseを返して終了
+		FileInfo f = new FileInfo(filepath);
 		try
 		{
 		using (StreamReader sr = new StreamReader(f.OpenRead(), Encoding.UTF8)){
@@ -1003,11 +1003,11 @@ public class QSaveQLoadScript : MonoBehaviour
 		catch (FileNotFoundException){Debug.Log("ファイルが見つかりません。");}
 		for(int i = 0 ;i<clflgname.Length ;i++){
 			if(name==clflgname[i]){
-				ch = true;
+				found = true;
 			}
 		}
 		}
-		return ch;
+		return found;
 	}
 	
 	/// <summary>

@@ -12,8 +12,8 @@ using System.IO;
 public class CaptureCamera : MonoBehaviour {
 	int typenum = 0;
 	int jumpnum = 0;
-	int ncn = 0;
-	int nc2 = 0;
+	int sweep = 0;
+	int sweep2 = 0;
 	float timer = 0;
 	Texture2D bgblack;
 	Texture2D bgwhite;
@@ -33,7 +33,7 @@ public class CaptureCamera : MonoBehaviour {
 	string url=string.Empty;
 	int heroine_num = 0;
 	int selectmapnum;
-	string lebelname=string.Empty;
+	string levelname=string.Empty;
 	int cfwcnt=0;
 	Vector2[] pos = new Vector2[30];
 	float feedcnt = 0;
@@ -140,8 +140,8 @@ public class CaptureCamera : MonoBehaviour {
 					countnum=1.0f;
 					// Neither sweep branch handles 2, so the finder freezes where the photo was
 					// taken.
-					ncn=2;
-					nc2=2;
+					sweep=2;
+					sweep2=2;
 					// These failure zones must match the ones in OnGUI that hide the "chance"
 					// image.
 					if(mapnum==1){
@@ -178,7 +178,7 @@ public class CaptureCamera : MonoBehaviour {
 			typenum=7;	
 		}
 		if(typenum==7){
-			lebelname="GameMain";
+			levelname="GameMain";
 			PlayerPrefs.SetString("from","LoadScene");
 			PlayerPrefs.SetString("base","GameMain");
 			SaveSystem();
@@ -193,73 +193,73 @@ public class CaptureCamera : MonoBehaviour {
 			// LoadLevel from being called every frame while the level switches.
 			acrosstimer-=Time.deltaTime;
 			if(acrosstimer<0){
-				if(lebelname!=string.Empty){
-					Debug.Log("lebelname = "+lebelname);
-					Application.LoadLevel(lebelname);
+				if(levelname!=string.Empty){
+					Debug.Log("lebelname = "+levelname);
+					Application.LoadLevel(levelname);
 					acrosstimer=1;
 				}
 			}
 		}
 		if(mapnum==1){
-			if(ncn==0){
+			if(sweep==0){
 				// Moves 5 units per frame, so the sweep speed depends on frame rate. X bounces
 				// between 0 and -655 and Y between 0 and -365.
 				cursol.x+=5;
 				if(cursol.x>0){
-					ncn=1;
+					sweep=1;
 					cursol.x=0;
 				}
 			}
-			else if(ncn==1){
+			else if(sweep==1){
 				cursol.x-=5;
 				if(cursol.x<-655){
-					ncn=0;
+					sweep=0;
 					cursol.x=-655;
 				}
 			}
 		}
 		else if(mapnum==2){
-			if(ncn==0){
+			if(sweep==0){
 				cursol.y+=5;
 				if(cursol.y>0){
-					ncn=1;
+					sweep=1;
 					cursol.y=0;
 				}
 			}
-			else if(ncn==1){
+			else if(sweep==1){
 				cursol.y-=5;
 				if(cursol.y<-365){
-					ncn=0;
+					sweep=0;
 					cursol.y=-365;
 				}
 			}
 		}
 		else{
-			if(ncn==0){
+			if(sweep==0){
 				cursol.x+=5;
 				if(cursol.x>0){
-					ncn=1;
+					sweep=1;
 					cursol.x=0;
 				}
 			}
-			else if(ncn==1){
+			else if(sweep==1){
 				cursol.x-=5;
 				if(cursol.x<-655){
-					ncn=0;
+					sweep=0;
 					cursol.x=-655;
 				}
 			}
-			if(nc2==0){
+			if(sweep2==0){
 				cursol.y+=5;
 				if(cursol.y>0){
-					nc2=1;
+					sweep2=1;
 					cursol.y=0;
 				}
 			}
-			else if(nc2==1){
+			else if(sweep2==1){
 				cursol.y-=5;
 				if(cursol.y<-365){
-					nc2=0;
+					sweep2=0;
 					cursol.y=-365;
 				}
 			}
@@ -361,36 +361,36 @@ public class CaptureCamera : MonoBehaviour {
 	
 	void getjump(){
 		int num=0;
-		string stg=string.Empty;
+		string label=string.Empty;
 		Debug.Log("mapnum = "+mapnum);
 		if(sucsess){//成功
 			if(mapnum==1){
-				stg="*Return001";
+				label="*Return001";
 			}
 			if(mapnum==2){
-				stg="*Return002";
+				label="*Return002";
 			}
 			if(mapnum==3){
-				stg="*Return003";
+				label="*Return003";
 			}
 		}
 		else{//失敗
 			if(mapnum==1){
-				stg="*Return004";
+				label="*Return004";
 			}
 			if(mapnum==2){
-				stg="*Return005";
+				label="*Return005";
 			}
 			if(mapnum==3){
-				stg="*Return006";
+				label="*Return006";
 			}
 		}
-		Debug.Log("stg= "+stg);
-		// texts must contain stg. If it does not, num runs past the end and throws
-		// IndexOutOfRangeException. That includes a mapnum outside 1 to 3, since stg stays empty
+		Debug.Log("stg= "+label);
+		// texts must contain label. If it does not, num runs past the end and throws
+		// IndexOutOfRangeException. That includes a mapnum outside 1 to 3, since label stays empty
 		// and blank lines were removed.
 		while(true){
-			if(texts[num].Equals(stg)){
+			if(texts[num].Equals(label)){
 				// This is the index into texts with blank lines removed. It is written to the save
 				// as "text_num".
 				text_num=num;
@@ -407,10 +407,10 @@ public class CaptureCamera : MonoBehaviour {
 			FileInfo datafile = new FileInfo(strFullPath);
 			try{
 				using(StreamReader sr = new StreamReader(datafile.OpenRead(), System.Text.Encoding.UTF8)){
-					char[] ma={'\r','\n'};
+					char[] splitter={'\r','\n'};
 					// Blank lines are dropped, so indices count non-empty lines only. Any reader
 					// of text_num must split the file the same way.
-					texts = sr.ReadToEnd().Split(ma,StringSplitOptions.RemoveEmptyEntries);
+					texts = sr.ReadToEnd().Split(splitter,StringSplitOptions.RemoveEmptyEntries);
 				}
 			}
 			catch (FileNotFoundException) {
@@ -425,9 +425,9 @@ public class CaptureCamera : MonoBehaviour {
 			textdata.Close();
 			
 			//デコードする
-			String reg = DecryptString(encryptText, "pass");
-			char[] ma={'\r','\n'};
-			texts = reg.Split(ma,StringSplitOptions.RemoveEmptyEntries);
+			String decryptText = DecryptString(encryptText, "pass");
+			char[] splitter={'\r','\n'};
+			texts = decryptText.Split(splitter,StringSplitOptions.RemoveEmptyEntries);
 		}
 	}
 	
@@ -435,10 +435,10 @@ public class CaptureCamera : MonoBehaviour {
 		FileInfo datafile = new FileInfo(Application.dataPath + "/../GameMaterial/SaveData/savedata99d");
 		try{
 			using(StreamReader sr = new StreamReader(datafile.OpenRead(), System.Text.Encoding.UTF8)){
-				char[] ma={'\r','\n'};
+				char[] splitter={'\r','\n'};
 				// SaveSystem rewrites this same file line by line. Lines 1, 2, 11, 12 and 13 have
 				// fixed meanings by position.
-				text = sr.ReadToEnd().Split(ma,StringSplitOptions.RemoveEmptyEntries);
+				text = sr.ReadToEnd().Split(splitter,StringSplitOptions.RemoveEmptyEntries);
 			}
 		}
 		catch (FileNotFoundException) {
@@ -451,7 +451,7 @@ public class CaptureCamera : MonoBehaviour {
 		// Overwrites the save with every line of text, replacing some by index. Needs LoadText to
 		// have filled text.
 		StreamWriter sw = new StreamWriter( Application.dataPath + "/../GameMaterial/SaveData/savedata99d", false, System.Text.Encoding.UTF8 );
-		string tx="nowtext 写真を１枚撮った。";
+		string nowtext="nowtext 写真を１枚撮った。";
 		string bg=string.Empty;
 		if(mapnum==1){
 			// Only map 1 replaces the background line. The other maps keep line 2 as it was
@@ -474,7 +474,7 @@ public class CaptureCamera : MonoBehaviour {
 				sw.WriteLine("name empty");
 			}
 			else if(i==12) {
-				sw.WriteLine(tx);
+				sw.WriteLine(nowtext);
 			}
 			else if(i==13) {
 				sw.WriteLine("from GameMain");
@@ -557,21 +557,21 @@ public class CaptureCamera : MonoBehaviour {
 		reader.Close();
 		// Undoes a +100 offset on the first byte only; the byte cast wraps, so 30 becomes 186. The
 		// rest of the file is plain image data.
-		img_byte[0]=(byte)(((int)img_byte[0])-100);
+		img_byte[0]=(byte)(img_byte[0]-100);
 		return img_byte;
 	} 
 	
 	Texture2D LoadTexture2D(string folder_name,string file_name){
-		Texture2D tmp_t2d = new Texture2D(0, 0);
+		Texture2D tex = new Texture2D(0, 0);
 		url = Application.dataPath + "/../GameMaterial/" + folder_name + "/"+file_name+".png";
 		// A plain .png wins over the offset .psm with the same name.
 		if(File.Exists(url)){
-			tmp_t2d.LoadImage(LoadBytes(url));
+			tex.LoadImage(LoadBytes(url));
 		}
 		else{
 			url = Application.dataPath + "/../GameMaterial/" + folder_name + "/"+file_name+".psm";
-			tmp_t2d.LoadImage(LoadBytesDec(url));
+			tex.LoadImage(LoadBytesDec(url));
 		}
-		return tmp_t2d;
+		return tex;
 	}
 }

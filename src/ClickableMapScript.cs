@@ -10,7 +10,7 @@ public class ClickableMapScript : MonoBehaviour
     int jumpnum = 0;
     int size = 80;
     int colornum = 1;
-    int ncn;
+    int hovernum;
 
     Texture2D[] t2d;
     Texture2D bgblack;
@@ -28,7 +28,7 @@ public class ClickableMapScript : MonoBehaviour
     int levelnum;
     int[] map_flag_num = new int[46];
 
-    string lebelname = string.Empty;
+    string levelname = string.Empty;
 
     Vector2[] pos = new Vector2[30];
     int heroine_num;
@@ -333,14 +333,14 @@ public class ClickableMapScript : MonoBehaviour
                 timecnt = 0.1f;
                 nowcolorreturn1();
 
-                if (ncn != hoverold)
+                if (hovernum != hoverold)
                 {
-                    hoverold = ncn;
-                    if (ncn != -1)
+                    hoverold = hovernum;
+                    if (hovernum != -1)
                     {
                         // Indices above 11 always play the sound because they have no flag gating
                         // them.
-                        if (map_flag_sw[ncn] == true || ncn > 11)
+                        if (map_flag_sw[hovernum] == true || hovernum > 11)
                         {
                             CreateSeScript.instanse.LoadSE("sys_over");
                         }
@@ -364,16 +364,16 @@ public class ClickableMapScript : MonoBehaviour
                 timecnt = 0.1f;
                 nowcolorreturn2();
 
-                if (ncn != hoverold)
+                if (hovernum != hoverold)
                 {
-                    if (ncn == 14)
+                    if (hovernum == 14)
                     {
-                        hoverold = ncn;
+                        hoverold = hovernum;
                         CreateSeScript.instanse.LoadSE("sys_over");
                     }
                     else
                     {
-                        hoverold = ncn;
+                        hoverold = hovernum;
                         CreateSeScript.instanse.LoadSE("sys_over");
                     }
                 }
@@ -412,10 +412,10 @@ public class ClickableMapScript : MonoBehaviour
             acrosstimer -= Time.deltaTime;
             // The scene loads only once a target is set. Resetting acrosstimer to 1 s keeps
             // LoadLevel from being called every frame while the load is pending.
-            if (acrosstimer < 0f && lebelname != string.Empty)
+            if (acrosstimer < 0f && levelname != string.Empty)
             {
-                Debug.Log("lebelname = " + lebelname);
-                Application.LoadLevel(lebelname);
+                Debug.Log("lebelname = " + levelname);
+                Application.LoadLevel(levelname);
                 acrosstimer = 1.0f;
             }
         }
@@ -457,9 +457,9 @@ public class ClickableMapScript : MonoBehaviour
                 blsw = true;
             }
             acrosstimer -= Time.deltaTime;
-            if (acrosstimer < 0f && lebelname != string.Empty)
+            if (acrosstimer < 0f && levelname != string.Empty)
             {
-                Application.LoadLevel(lebelname);
+                Application.LoadLevel(levelname);
                 acrosstimer = 1.0f;
             }
         }
@@ -619,7 +619,7 @@ public class ClickableMapScript : MonoBehaviour
 
     void nowcolorreturn1()                           //今現在の色をとる
     {
-        ncn = -1;
+        hovernum = -1;
         // The pixel is read at the mouse position with the offset removed. Input.mousePosition and
         // GetPixel both count y from the bottom, so no flip is needed.
         nowcolor = t2d[2].GetPixel((int)nowpos.x, (int)nowpos.y);
@@ -630,9 +630,9 @@ public class ClickableMapScript : MonoBehaviour
                 // Index 0 holds the background colour and never counts as a hotspot.
                 if (j != 0)
                 {
-                    ncn = j;
+                    hovernum = j;
                     // Pushing j past the end stops the loop at the first match. Unlike
-                    // nowcolorreturn2, ncn is reset to -1 when nothing matches.
+                    // nowcolorreturn2, hovernum is reset to -1 when nothing matches.
                     j = colorval.Length + 1;
                 }
             }
@@ -640,7 +640,7 @@ public class ClickableMapScript : MonoBehaviour
     }
     void nowcolorreturn2()                           //今現在の色をとる
     {
-        // ncn is not reset here, so the last hotspot index stays set while the mouse is over a
+        // hovernum is not reset here, so the last hotspot index stays set while the mouse is over a
         // colour with no match.
         nowcolor = t2d[5].GetPixel((int)nowpos.x, (int)nowpos.y);
         for (int j = 0; j < colorval.Length; j++)
@@ -649,7 +649,7 @@ public class ClickableMapScript : MonoBehaviour
             {
                 if (j != 0)
                 {
-                    ncn = j;
+                    hovernum = j;
                 }
             }
         }
@@ -699,7 +699,7 @@ public class ClickableMapScript : MonoBehaviour
             {
                 if (map_flag_sw[jumpnum] == true)
                 {
-                    Debug.Log("jump " + ncn);
+                    Debug.Log("jump " + hovernum);
                     bsw = true;
                 }
             }
@@ -707,7 +707,7 @@ public class ClickableMapScript : MonoBehaviour
             {
                 Screenshotcap();
                 typenum = 10;
-                lebelname = "SaveScene";
+                levelname = "SaveScene";
 
                 CreateSeScript.instanse.LoadSE("sys_yes");
             }
@@ -715,7 +715,7 @@ public class ClickableMapScript : MonoBehaviour
             {
                 Screenshotcap();
                 typenum = 10;
-                lebelname = "LoadScene";
+                levelname = "LoadScene";
 
                 CreateSeScript.instanse.LoadSE("sys_yes");
             }
@@ -728,7 +728,7 @@ public class ClickableMapScript : MonoBehaviour
             else if (jumpnum == 9)  //qload
             {
                 typenum = 6;
-                lebelname = "GameMain";
+                levelname = "GameMain";
                 // Quick load moves to state 6, which loads GameMain after acrosstimer runs out.
                 QSaveQLoadScript.instanse.LoadPageLoad(0);
                 PlayerPrefs.SetString("from", "GameMap");
@@ -740,7 +740,7 @@ public class ClickableMapScript : MonoBehaviour
             {
                 Screenshotcap();
                 typenum = 10;
-                lebelname = "GameConfig";
+                levelname = "GameConfig";
 
                 CreateSeScript.instanse.LoadSE("sys_yes");
             }
@@ -750,7 +750,7 @@ public class ClickableMapScript : MonoBehaviour
             {
                 CreateSeScript.instanse.LoadSE("sys_start");
                 typenum = 6;
-                lebelname = "GameMain";
+                levelname = "GameMain";
                 PlayerPrefs.SetString("from", "LoadScene");
                 PlayerPrefs.SetString("base", "GameMain");
 
@@ -796,9 +796,9 @@ public class ClickableMapScript : MonoBehaviour
                     GUI.DrawTexture(new Rect(pos[11].x, pos[11].y, t2d[21].width, t2d[21].height), t2d[21]);
                     // When the keep button is hovered, the kept character's portrait is drawn in
                     // the portrait slot.
-                    if(ncn == 11)
+                    if(hovernum == 11)
                         GUI.DrawTexture(new Rect(pos[8].x, pos[8].y, t2d[63].width, t2d[63].height), t2d[63]);
-                    if (ncn == 11)
+                    if (hovernum == 11)
                         GUI.DrawTexture(new Rect(pos[9].x, pos[9].y, t2d[30].width, t2d[30].height), t2d[30]);
                     else
                         GUI.DrawTexture(new Rect(pos[9].x, pos[9].y, t2d[31].width, t2d[31].height), t2d[31]);
@@ -814,9 +814,9 @@ public class ClickableMapScript : MonoBehaviour
                 if (map_flag_sw[2] == true)
                 {
                     GUI.DrawTexture(new Rect(pos[12].x, pos[12].y, t2d[23].width, t2d[23].height), t2d[23]);
-                    if (ncn == 11)
+                    if (hovernum == 11)
                         GUI.DrawTexture(new Rect(pos[8].x, pos[8].y, t2d[64].width, t2d[64].height), t2d[64]);
-                    if (ncn == 11)
+                    if (hovernum == 11)
                         GUI.DrawTexture(new Rect(pos[9].x, pos[9].y, t2d[32].width, t2d[32].height), t2d[32]);
                     else
                         GUI.DrawTexture(new Rect(pos[9].x, pos[9].y, t2d[33].width, t2d[33].height), t2d[33]);
@@ -837,9 +837,9 @@ public class ClickableMapScript : MonoBehaviour
                 if (map_flag_sw[4] == true)
                 {
                     GUI.DrawTexture(new Rect(pos[14].x, pos[14].y, t2d[27].width, t2d[27].height), t2d[27]);
-                    if (ncn == 11)
+                    if (hovernum == 11)
                         GUI.DrawTexture(new Rect(pos[8].x, pos[8].y, t2d[66].width, t2d[66].height), t2d[66]);
-                    if (ncn == 11)
+                    if (hovernum == 11)
                         GUI.DrawTexture(new Rect(pos[9].x, pos[9].y, t2d[36].width, t2d[36].height), t2d[36]);
                     else
                         GUI.DrawTexture(new Rect(pos[9].x, pos[9].y, t2d[37].width, t2d[37].height), t2d[37]);
@@ -858,28 +858,28 @@ public class ClickableMapScript : MonoBehaviour
 
             // A character portrait is shown on hover only for an enabled area that is not the kept
             // one, because the kept one is shown through the keep button.
-            if (map_flag_sw[1] == true && keepnum != 1 && ncn == 1)
+            if (map_flag_sw[1] == true && keepnum != 1 && hovernum == 1)
             {
                 GUI.DrawTexture(new Rect(pos[8].x, pos[8].y, t2d[15].width, t2d[15].height), t2d[15]);
             }
-            if (map_flag_sw[2] == true && keepnum != 2 && ncn == 2)
+            if (map_flag_sw[2] == true && keepnum != 2 && hovernum == 2)
             {
                 GUI.DrawTexture(new Rect(pos[8].x, pos[8].y, t2d[16].width, t2d[16].height), t2d[16]);
             }
-            if (map_flag_sw[3] == true && keepnum != 3 && ncn == 3)
+            if (map_flag_sw[3] == true && keepnum != 3 && hovernum == 3)
             {
                 GUI.DrawTexture(new Rect(pos[8].x, pos[8].y, t2d[17].width, t2d[17].height), t2d[17]);
             }
-            if (map_flag_sw[4] == true && keepnum != 4 && ncn == 4)
+            if (map_flag_sw[4] == true && keepnum != 4 && hovernum == 4)
             {
                 GUI.DrawTexture(new Rect(pos[8].x, pos[8].y, t2d[18].width, t2d[18].height), t2d[18]);
             }
-            if (map_flag_sw[5] == true && keepnum != 5 && ncn == 5)
+            if (map_flag_sw[5] == true && keepnum != 5 && hovernum == 5)
             {
                 GUI.DrawTexture(new Rect(pos[8].x, pos[8].y, t2d[19].width, t2d[19].height), t2d[19]);
             }
 
-            if (ncn == 6)
+            if (hovernum == 6)
             {
                 GUI.DrawTexture(new Rect(pos[3].x, pos[3].y, t2d[5].width, t2d[5].height), t2d[5]);
             }
@@ -887,7 +887,7 @@ public class ClickableMapScript : MonoBehaviour
             {
                 GUI.DrawTexture(new Rect(pos[3].x, pos[3].y, t2d[4].width, t2d[4].height), t2d[4]);
             }
-            if (ncn == 7)
+            if (hovernum == 7)
             {
                 GUI.DrawTexture(new Rect(pos[4].x, pos[4].y, t2d[7].width, t2d[7].height), t2d[7]);
             }
@@ -895,7 +895,7 @@ public class ClickableMapScript : MonoBehaviour
             {
                 GUI.DrawTexture(new Rect(pos[4].x, pos[4].y, t2d[6].width, t2d[6].height), t2d[6]);
             }
-            if (ncn == 8)
+            if (hovernum == 8)
             {
                 GUI.DrawTexture(new Rect(pos[5].x, pos[5].y, t2d[9].width, t2d[9].height), t2d[9]);
             }
@@ -903,7 +903,7 @@ public class ClickableMapScript : MonoBehaviour
             {
                 GUI.DrawTexture(new Rect(pos[5].x, pos[5].y, t2d[8].width, t2d[8].height), t2d[8]);
             }
-            if (ncn == 9)
+            if (hovernum == 9)
             {
                 GUI.DrawTexture(new Rect(pos[6].x, pos[6].y, t2d[11].width, t2d[11].height), t2d[11]);
             }
@@ -911,7 +911,7 @@ public class ClickableMapScript : MonoBehaviour
             {
                 GUI.DrawTexture(new Rect(pos[6].x, pos[6].y, t2d[10].width, t2d[10].height), t2d[10]);
             }
-            if (ncn == 10)
+            if (hovernum == 10)
             {
                 GUI.DrawTexture(new Rect(pos[7].x, pos[7].y, t2d[13].width, t2d[13].height), t2d[13]);
             }
@@ -929,7 +929,7 @@ public class ClickableMapScript : MonoBehaviour
 
             if (map_flag_sw[2] == true)
             {
-                if (ncn == 2)
+                if (hovernum == 2)
                 {
                     GUI.DrawTexture(new Rect(pos[10].x, pos[10].y, t2d[16].width, t2d[16].height), t2d[16]);
                 }
@@ -943,7 +943,7 @@ public class ClickableMapScript : MonoBehaviour
                 GUI.DrawTexture(new Rect(pos[10].x, pos[10].y, t2d[17].width, t2d[17].height), t2d[17]);
             }
 
-            if (ncn == 18)
+            if (hovernum == 18)
             {
                 GUI.DrawTexture(new Rect(pos[22].x, pos[22].y, t2d[8].width, t2d[8].height), t2d[8]);
             }
@@ -963,58 +963,58 @@ public class ClickableMapScript : MonoBehaviour
     void getjump()
     {
         int i = 0;
-        string chattext = string.Empty;
+        string label = string.Empty;
         // Each area maps to a scenario label. Selecting the keep button resolves to the label of
         // the kept area.
         if (jumpnum == 1)           //霧矢
         {
-            chattext += "*b_hachi";
+            label += "*b_hachi";
         }
         else if (jumpnum == 2)           //舞衣
         {
-            chattext += "*b_akiba";
+            label += "*b_akiba";
         }
         else if (jumpnum == 3)           //楓
         {
-            chattext += "*b_tyuou";
+            label += "*b_tyuou";
         }
         else if (jumpnum == 4)           //穂乃
         {
-            chattext += "*b_ikebu";
+            label += "*b_ikebu";
         }
         else if (jumpnum == 5)           //美奈
         {
-            chattext += "*b_sinzy";
+            label += "*b_sinzy";
         }
         else if (jumpnum == 11)         //キープ番号から自動取得
         {
             if (keepnum == 1)           //霧矢
             {
-                chattext += "*b_hachi";
+                label += "*b_hachi";
             }
             else if (keepnum == 2)           //舞衣
             {
-                chattext += "*b_akiba";
+                label += "*b_akiba";
             }
             else if (keepnum == 3)           //楓
             {
-                chattext += "*b_tyuou";
+                label += "*b_tyuou";
             }
             else if (keepnum == 4)           //穂乃
             {
-                chattext += "*b_ikebu";
+                label += "*b_ikebu";
             }
             else if (keepnum == 5)           //美奈
             {
-                chattext += "*b_sinzy";
+                label += "*b_sinzy";
             }
         }
-        Debug.Log("stg= " + chattext);
+        Debug.Log("stg= " + label);
         // The scan has no bound. If the label is missing from the scenario, or keepnum is outside
         // 1–5 and leaves the label empty, indexing runs past the end and throws.
         while (true)
         {
-            if (texts[i].Equals(chattext))
+            if (texts[i].Equals(label))
             {
                 text_num = i;                   //テキスト初期位置をセットする
                 break;
@@ -1030,7 +1030,7 @@ public class ClickableMapScript : MonoBehaviour
     /// </summary>
     void SaveChange()
     {
-        StreamWriter swFileOld = new StreamWriter(Application.dataPath + "/../GameMaterial/SaveData/" + "savedata" + "99" + "d"
+        StreamWriter sw = new StreamWriter(Application.dataPath + "/../GameMaterial/SaveData/" + "savedata" + "99" + "d"
                                        , false
                                        , System.Text.Encoding.UTF8);
         // Line indices refer to the non-empty lines read by LoadText, because empty lines were
@@ -1039,27 +1039,27 @@ public class ClickableMapScript : MonoBehaviour
         {
             if(i == 13)
             {
-                swFileOld.WriteLine("from " + "CMap1");
+                sw.WriteLine("from " + "CMap1");
             }
             else
             {
-                swFileOld.WriteLine(text[i]);
+                sw.WriteLine(text[i]);
             }
         }
-        swFileOld.Flush();
-        swFileOld.Close();
+        sw.Flush();
+        sw.Close();
     }
 
     void SaveSystem()
     {
         getjump();
-        StreamWriter swFileOld = new StreamWriter(Application.dataPath + "/../GameMaterial/SaveData/" + "savedata" + "99" + "d"
+        StreamWriter sw = new StreamWriter(Application.dataPath + "/../GameMaterial/SaveData/" + "savedata" + "99" + "d"
                                ,false
                                , System.Text.Encoding.UTF8);
 
-        string nametxt = "nowtext 仕掛ける場所は・・・。";
+        string nowtext = "nowtext 仕掛ける場所は・・・。";
         // The first assignment is overwritten, so only this text is written.
-        nametxt = "nowtext ターゲットは…。";
+        nowtext = "nowtext ターゲットは…。";
 
         // Lines 1 and 10–13 are replaced so GameMain resumes at the chosen label with no voice or
         // name and a fixed narration line. Every other line is copied as it is.
@@ -1067,41 +1067,41 @@ public class ClickableMapScript : MonoBehaviour
         {
             if (i == 1)
             {
-                swFileOld.WriteLine("text_num " + text_num.ToString());
+                sw.WriteLine("text_num " + text_num.ToString());
             }
             else if (i == 10)
             {
-                swFileOld.WriteLine("voice empty");
+                sw.WriteLine("voice empty");
             }
             else if (i == 11)
             {
-                swFileOld.WriteLine("name empty");
+                sw.WriteLine("name empty");
             }
             else if (i == 12)
             {
-                swFileOld.WriteLine(nametxt);
+                sw.WriteLine(nowtext);
             }
             else if(i == 13)
             {
-                swFileOld.WriteLine("from " + "GameMain");
+                sw.WriteLine("from " + "GameMain");
             }
             else
             {
-                swFileOld.WriteLine(text[i]);
+                sw.WriteLine(text[i]);
             }
         }
-        swFileOld.Flush();
-        swFileOld.Close();
+        sw.Flush();
+        sw.Close();
     }
 
     void LoadScenario()
     {
-        var fileInfo = Application.dataPath + "/../GameMaterial/data.txt";
+        var path = Application.dataPath + "/../GameMaterial/data.txt";
         // The plain-text scenario is used when it exists. Otherwise the encrypted data.dsm is read
         // and decrypted.
-        if (System.IO.File.Exists(fileInfo) == true)
+        if (System.IO.File.Exists(path) == true)
         {
-            var file = new System.IO.FileInfo(fileInfo);
+            var file = new System.IO.FileInfo(path);
             try
             {
                 using (var sr = new System.IO.StreamReader(file.OpenRead(), System.Text.Encoding.UTF8))
@@ -1118,13 +1118,13 @@ public class ClickableMapScript : MonoBehaviour
         }
         else
         {
-            fileInfo = Application.dataPath + "/../GameMaterial/data.dsm";
-            StreamReader sr = new StreamReader(fileInfo);
-            string streptxt = sr.ReadToEnd();
+            path = Application.dataPath + "/../GameMaterial/data.dsm";
+            StreamReader sr = new StreamReader(path);
+            string encrypted = sr.ReadToEnd();
             sr.Close();
-            string deta = DecryptString(streptxt, "pass");
+            string decrypted = DecryptString(encrypted, "pass");
             var splitter = new char[] { '\r', '\n' };
-            texts = deta.Split(splitter, System.StringSplitOptions.RemoveEmptyEntries);
+            texts = decrypted.Split(splitter, System.StringSplitOptions.RemoveEmptyEntries);
         }
     }
 
@@ -1179,60 +1179,60 @@ public class ClickableMapScript : MonoBehaviour
         {
             Debug.Log("シナリオファイルが見つかりません。");
         }
-        string[] str;
+        string[] subtexts;
         char[] splitter2 = { ' ', '=' };
         // If the save file is missing, text stays null and this loop throws.
         for (int i = 0; i < text.Length; i++)
         {
-            // A flag line is split on spaces and '=', so "flag keep_num = 2" gives str[1] as the
-            // name and str[2] as the value. Any line containing "flag" with fewer than three
-            // tokens throws here.
+            // A flag line is split on spaces and '=', so "flag keep_num = 2" gives subtexts[1] as
+            // the name and subtexts[2] as the value. Any line containing "flag" with fewer than
+            // three tokens throws here.
             if (text[i].IndexOf("flag") != -1)
             {
-                str = text[i].Split(splitter2, System.StringSplitOptions.RemoveEmptyEntries);
-                if (str[1] == "keep_num")
+                subtexts = text[i].Split(splitter2, System.StringSplitOptions.RemoveEmptyEntries);
+                if (subtexts[1] == "keep_num")
                 {
-                    map_flag_num[1] = int.Parse(str[2]);
+                    map_flag_num[1] = int.Parse(subtexts[2]);
                 }
-                else if (str[1] == "day_count")
+                else if (subtexts[1] == "day_count")
                 {
-                    map_flag_num[2] = int.Parse(str[2]);
+                    map_flag_num[2] = int.Parse(subtexts[2]);
                 }
-                else if (str[1] == "fieldnum")
+                else if (subtexts[1] == "fieldnum")
                 {
-                    map_flag_num[3] = int.Parse(str[2]);
+                    map_flag_num[3] = int.Parse(subtexts[2]);
                 }
-                else if (str[1] == "levelnum")
+                else if (subtexts[1] == "levelnum")
                 {
-                    map_flag_num[4] = int.Parse(str[2]);
+                    map_flag_num[4] = int.Parse(subtexts[2]);
                 }
-                else if (str[1] == "yuzu_hachi")
+                else if (subtexts[1] == "yuzu_hachi")
                 {
-                    map_flag_num[5] = int.Parse(str[2]);
+                    map_flag_num[5] = int.Parse(subtexts[2]);
                 }
-                else if (str[1] == "maih_akiba")
+                else if (subtexts[1] == "maih_akiba")
                 {
-                    map_flag_num[6] = int.Parse(str[2]);
+                    map_flag_num[6] = int.Parse(subtexts[2]);
                 }
-                else if (str[1] == "kaed_tyuou")
+                else if (subtexts[1] == "kaed_tyuou")
                 {
-                    map_flag_num[7] = int.Parse(str[2]);
+                    map_flag_num[7] = int.Parse(subtexts[2]);
                 }
-                else if (str[1] == "hono_ikebu")
+                else if (subtexts[1] == "hono_ikebu")
                 {
-                    map_flag_num[8] = int.Parse(str[2]);
+                    map_flag_num[8] = int.Parse(subtexts[2]);
                 }
-                else if (str[1] == "mina_sinzy")
+                else if (subtexts[1] == "mina_sinzy")
                 {
-                    map_flag_num[9] = int.Parse(str[2]);
+                    map_flag_num[9] = int.Parse(subtexts[2]);
                 }
-                else if (str[1] == "f.Get10")
+                else if (subtexts[1] == "f.Get10")
                 {
-                    map_flag_num[10] = int.Parse(str[2]);
+                    map_flag_num[10] = int.Parse(subtexts[2]);
                 }
-                else if (str[1] == "f.Get11")
+                else if (subtexts[1] == "f.Get11")
                 {
-                    map_flag_num[11] = int.Parse(str[2]);
+                    map_flag_num[11] = int.Parse(subtexts[2]);
                 }
             }
         }
@@ -1250,9 +1250,9 @@ public class ClickableMapScript : MonoBehaviour
     public Texture2D LoadTexture2D(string folder_name, string file_name)
     {
         // Texture2D(0,0) is a placeholder. LoadImage resizes it to match the PNG.
-        Texture2D t2d = new Texture2D(0, 0);
-        t2d.LoadImage(LoadBytes(Application.dataPath + "/../GameMaterial/" + folder_name + "/" + file_name + ".png"));
+        Texture2D tex = new Texture2D(0, 0);
+        tex.LoadImage(LoadBytes(Application.dataPath + "/../GameMaterial/" + folder_name + "/" + file_name + ".png"));
 
-        return t2d;
+        return tex;
     }
 }

@@ -189,12 +189,12 @@ public class Sprite2DTestScript : MonoBehaviour
 		
 		
 		on_load = true;
-		string str1 = fileName + "_a";
-		string str2 = str1 + "_"+ faceNum;
+		string bodyname = fileName + "_a";
+		string facefolder = bodyname + "_"+ faceNum;
 		
 		// 0.asd holds the face x and y on its first two non-empty lines; when the file is missing,
 		// face_pos keeps its previous value.
-		FileInfo fi = new FileInfo (Application.dataPath + "/../GameMaterial/fgimage/" + str2 + "/0.asd");
+		FileInfo fi = new FileInfo (Application.dataPath + "/../GameMaterial/fgimage/" + facefolder + "/0.asd");
 		
 		try {
 			
@@ -216,10 +216,10 @@ public class Sprite2DTestScript : MonoBehaviour
 		}
 		
 		
-		t2d [0] = FileLoad.LoadTexture2D ("fgimage", (str1));
-		t2d [1] = FileLoad.LoadTexture2D ("fgimage", (str2 + "/" + 1));
-		t2d [2] = FileLoad.LoadTexture2D ("fgimage", (str2 + "/" + 2));
-		t2d [3] = FileLoad.LoadTexture2D ("fgimage", (str2 + "/" + 3));
+		t2d [0] = FileLoad.LoadTexture2D ("fgimage", bodyname);
+		t2d [1] = FileLoad.LoadTexture2D ("fgimage", facefolder + "/" + 1);
+		t2d [2] = FileLoad.LoadTexture2D ("fgimage", facefolder + "/" + 2);
+		t2d [3] = FileLoad.LoadTexture2D ("fgimage", facefolder + "/" + 3);
 		
 		
 		//サイズ

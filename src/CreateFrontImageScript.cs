@@ -105,24 +105,24 @@ public class CreateFrontImageScript : MonoBehaviour
 	}
 
 
-	public void ShowFGImage (string file_pass, string face_name)
+	public void ShowFGImage (string file_path, string face_name)
 	{
 	
 		on_load = true;
 	
-		string str = string.Empty;
+		string charaname = string.Empty;
 		// The name found in the path picks the body file and eye offset; a path with none of them
 		// loads 体.png and keeps the previous eye offset.
-		if (file_pass.IndexOf ("千佳") != -1) {
-			str = "千佳";
-		} else if (file_pass.IndexOf ("姫子") != -1) {
-			str = "姫子";
-		} else if (file_pass.IndexOf ("響") != -1) {
-			str = "響";
+		if (file_path.IndexOf ("千佳") != -1) {
+			charaname = "千佳";
+		} else if (file_path.IndexOf ("姫子") != -1) {
+			charaname = "姫子";
+		} else if (file_path.IndexOf ("響") != -1) {
+			charaname = "響";
 		}
 		
-		t2d [0].LoadImage (LoadBytes (Application.dataPath + "/../GameMaterial/fgimage/" + file_pass + "/" + str + "体.png"));
-		t2d [1].LoadImage (LoadBytes (Application.dataPath + "/../GameMaterial/fgimage/" + file_pass + "/" + face_name + ".png"));
+		t2d [0].LoadImage (LoadBytes (Application.dataPath + "/../GameMaterial/fgimage/" + file_path + "/" + charaname + "体.png"));
+		t2d [1].LoadImage (LoadBytes (Application.dataPath + "/../GameMaterial/fgimage/" + file_path + "/" + face_name + ".png"));
 	
 	
 		//サイズ
@@ -140,11 +140,11 @@ public class CreateFrontImageScript : MonoBehaviour
 		}
 		
 	
-		if (file_pass.IndexOf ("千佳") != -1) {
+		if (file_path.IndexOf ("千佳") != -1) {
 			eye_pos = new Vector2 (73, 72);
-		} else if (file_pass.IndexOf ("姫子") != -1) {
+		} else if (file_path.IndexOf ("姫子") != -1) {
 			eye_pos = new Vector2 (157, 75);
-		} else if (file_pass.IndexOf ("響") != -1) {
+		} else if (file_path.IndexOf ("響") != -1) {
 			eye_pos = new Vector2 (256, 139);
 		}
 	}

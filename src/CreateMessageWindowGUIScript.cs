@@ -360,7 +360,7 @@ public class CreateMessageWindowGUIScript : MonoBehaviour {
 		bpos[4] = new Vector2(682, 698);
 		bpos[5] = new Vector2(778, 698);
 		bpos[6] = new Vector2(874, 698);
-		for (int j = 0; j < 7; j++) {
+		for (int j = 0; j < buttonsize; j++) {
 			bpos[j].x += winaspx;
 			bpos[j].y += winaspy;
 		}

@@ -89,20 +89,18 @@ public class CGModeScript : MonoBehaviour {
 		if (Screen.fullScreen) {
 			oldFscreen = Screen.fullScreen;
 			// Checks whether the screen is taller than 16:9 without dividing (h*16 > w*9). For
-			// 1280x1024, cwb = 1280*1024/1280 = 1024, so winaspy = (1024-720)/2 = 152 and the
+			// 1280x1024, h = 1280*1024/1280 = 1024, so winaspy = (1024-720)/2 = 152 and the
 			// 1280x720 layout is centred vertically.
 			if ((Screen.currentResolution.height * 16) > (Screen.currentResolution.width * 9)) {
-				float cwa = 1280 * Screen.currentResolution.height;
-				float cwb = cwa / Screen.currentResolution.width;
-				winaspy = (cwb - 720) / 2;
+				float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
+				winaspy = (h - 720) / 2;
 			}
 			else{
 				//横長
-				float cwa = 720 * Screen.currentResolution.width;
-				// On a wider screen the offset goes on x instead. For 2560x1080, cwb =
+				// On a wider screen the offset goes on x instead. For 2560x1080, w =
 				// 720*2560/1080 ≈ 1706.7, so winaspx ≈ 213.3.
-				float cwb = cwa / Screen.currentResolution.height;
-				winaspx = (cwb - 1280) / 2;
+				float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
+				winaspx = (w - 1280) / 2;
 			}
 		}
 	}
@@ -534,18 +532,16 @@ public class CGModeScript : MonoBehaviour {
 				if (prj_size == 1) {
 					if ((Screen.currentResolution.height * 16) > (Screen.currentResolution.width * 9)) {
 						//縦長
-						float cwa = 1280 * Screen.currentResolution.height;
-						float cwb = cwa / Screen.currentResolution.width;
-						Screen.SetResolution (1280, (int)cwb, true);
-						winaspy = (cwb - 720) / 2;
+						float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
+						Screen.SetResolution (1280, (int)h, true);
+						winaspy = (h - 720) / 2;
 					}else {
 						//横長
-						float cwa = 720 * Screen.currentResolution.width;
-						float cwb = cwa / Screen.currentResolution.height;
+						float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
 						// Wide screens get a width that keeps 720 rows. For 2560x1080, that is
 						// (int)1706.67 = 1706 by 720.
-						Screen.SetResolution ((int)cwb, 720, true);
-						winaspx = (cwb - 1280) / 2;
+						Screen.SetResolution ((int)w, 720, true);
+						winaspx = (w - 1280) / 2;
 					}
 				} else if (prj_size == 2) {
 					winaspx = 0;
@@ -581,16 +577,14 @@ public class CGModeScript : MonoBehaviour {
 				if (prj_size == 1) {
 					if ((Screen.currentResolution.height * 16) > (Screen.currentResolution.width * 9)) {
 						//縦長
-						float cwa = 1280 * Screen.currentResolution.height;
-						float cwb = cwa / Screen.currentResolution.width;
-						Screen.SetResolution (1280, (int)cwb, true);
-						winaspy = (cwb - 720) / 2;
+						float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
+						Screen.SetResolution (1280, (int)h, true);
+						winaspy = (h - 720) / 2;
 					}else {
 						//横長
-						float cwa = 720 * Screen.currentResolution.width;
-						float cwb = cwa / Screen.currentResolution.height;
-						Screen.SetResolution ((int)cwb, 720, true);
-						winaspx = (cwb - 1280) / 2;
+						float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
+						Screen.SetResolution ((int)w, 720, true);
+						winaspx = (w - 1280) / 2;
 					}
 				} else if (prj_size == 2) {
 					winaspx = 0;
@@ -617,36 +611,32 @@ public class CGModeScript : MonoBehaviour {
 				if (prj_size == 1) {
 					if ((Screen.currentResolution.height * 16) > (Screen.currentResolution.width * 9)) {
 						//縦長
-						float cwa = 1280 * Screen.currentResolution.height;
-						float cwb = cwa / Screen.currentResolution.width;
+						float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
 						// Switches to windowed before asking for the fullscreen size, the same way
 						// the staged version does.
 						Screen.SetResolution (1280, 720, false);
-						Screen.SetResolution (1280, (int)cwb, true);
-						winaspy = (cwb - 720) / 2;
+						Screen.SetResolution (1280, (int)h, true);
+						winaspy = (h - 720) / 2;
 					}else {
 						//横長
-						float cwa = 720 * Screen.currentResolution.width;
-						float cwb = cwa / Screen.currentResolution.height;
+						float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
 						Screen.SetResolution (1280, 720, false);
-						Screen.SetResolution ((int)cwb, 720, true);
-						winaspx = (cwb - 1280) / 2;
+						Screen.SetResolution ((int)w, 720, true);
+						winaspx = (w - 1280) / 2;
 					}
 				} else if (prj_size == 2) {
 					if ((Screen.currentResolution.height * 4) > (Screen.currentResolution.width * 3)) {
 						//縦長
-						float cwa = 1280 * Screen.currentResolution.height;
-						float cwb = cwa / Screen.currentResolution.width;
+						float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
 						Screen.SetResolution (1280, 720, false);
-						Screen.SetResolution (1280, (int)cwb, true);
-						winaspy = (cwb - 720) / 2;
+						Screen.SetResolution (1280, (int)h, true);
+						winaspy = (h - 720) / 2;
 					}else {
 						//横長
-						float cwa = 720 * Screen.currentResolution.width;
-						float cwb = cwa / Screen.currentResolution.height;
+						float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
 						Screen.SetResolution (1280, 720, false);
-						Screen.SetResolution ((int)cwb, 720, true);
-						winaspx = (cwb - 1280) / 2;
+						Screen.SetResolution ((int)w, 720, true);
+						winaspx = (w - 1280) / 2;
 					}
 				}
 				SetPos ();

@@ -53,19 +53,17 @@ public class EndingScript : MonoBehaviour
             if (Screen.currentResolution.height * 16 >
                 Screen.currentResolution.width * 9)
             {
-                float fl1 = 1280 * Screen.currentResolution.height;
-                float fl2 = fl1 / Screen.currentResolution.width;
-                // Example: 1280x1024 gives fl2 = 1280*1024/1280 = 1024, so winaspy = (1024-720)/2
+                float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
+                // Example: 1280x1024 gives h = 1280*1024/1280 = 1024, so winaspy = (1024-720)/2
                 // = 152 pixels of top offset.
-                winaspy = (float)((fl2 - 720) / 2);
+                winaspy = (h - 720) / 2;
             }
             else
             {
-                float fl1 = 720 * Screen.currentResolution.width;
-                float fl2 = fl1 / Screen.currentResolution.height;
-                // Example: 2560x1080 gives fl2 = 720*2560/1080 ≈ 1706.7, so winaspx ≈ 213.3 pixels
+                float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
+                // Example: 2560x1080 gives w = 720*2560/1080 ≈ 1706.7, so winaspx ≈ 213.3 pixels
                 // of left offset.
-                winaspx = (float)((fl2 - 1280) / 2);
+                winaspx = (w - 1280) / 2;
             }
         }
     }
@@ -310,19 +308,17 @@ public class EndingScript : MonoBehaviour
                 if (Screen.currentResolution.height * 16 >
                     Screen.currentResolution.width * 9)
                 {
-                    float fl1 = 1280 * Screen.currentResolution.height;
-                    float fl2 = fl1 / Screen.currentResolution.width;
+                    float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
                     //宣言した横サイズ、宣言した縦サイズ、フルスクリーンフラグ
-                    Screen.SetResolution(1280, (int)fl2, true);
-                    winaspy = (float)((fl2 - 720) / 2);
+                    Screen.SetResolution(1280, (int)h, true);
+                    winaspy = (h - 720) / 2;
                 }
                 else
                 {
-                    float fl1 = 720 * Screen.currentResolution.width;
-                    float fl2 = fl1 / Screen.currentResolution.height;
+                    float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
                     //宣言した横サイズ、宣言した縦サイズ、フルスクリーンフラグ
-                    Screen.SetResolution((int)fl2, 720, true);
-                    winaspx = (float)((fl2 - 1280) / 2);
+                    Screen.SetResolution((int)w, 720, true);
+                    winaspx = (w - 1280) / 2;
                 }
             }
             else
@@ -370,17 +366,15 @@ public class EndingScript : MonoBehaviour
             else if (Screen.currentResolution.height * 16 >
                     Screen.currentResolution.width * 9)
             {
-                float fl1 = 1280 * Screen.currentResolution.height;
-                float fl2 = fl1 / Screen.currentResolution.width;
-                Screen.SetResolution(1280, (int)fl2, true);
-                winaspy = (float)((fl2 - 720) / 2);
+                float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
+                Screen.SetResolution(1280, (int)h, true);
+                winaspy = (h - 720) / 2;
             }
             else
             {
-                float fl1 = 720 * Screen.currentResolution.width;
-                float fl2 = fl1 / Screen.currentResolution.height;
-                Screen.SetResolution((int)fl2, 720, true);
-                winaspx = (float)((fl2 - 1280) / 2);
+                float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
+                Screen.SetResolution((int)w, 720, true);
+                winaspx = (w - 1280) / 2;
             }
         }
     }
@@ -399,21 +393,19 @@ public class EndingScript : MonoBehaviour
                 if (Screen.currentResolution.height * 16 >
                     Screen.currentResolution.width * 9)
                 {
-                    float fl1 = 1280 * Screen.currentResolution.height;
-                    float fl2 = fl1 / Screen.currentResolution.width;
+                    float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
                     //宣言した横サイズ、宣言した縦サイズ、フルスクリーンフラグ
                     Screen.SetResolution(1280, 720, false);
-                    Screen.SetResolution(1280, (int)fl2, true);
-                    winaspy = (float)((fl2 - 720) / 2);
+                    Screen.SetResolution(1280, (int)h, true);
+                    winaspy = (h - 720) / 2;
                 }
                 else
                 {
-                    float fl1 = 720 * Screen.currentResolution.width;
-                    float fl2 = fl1 / Screen.currentResolution.height;
+                    float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
                     //宣言した横サイズ、宣言した縦サイズ、フルスクリーンフラグ
                     Screen.SetResolution(1280, 720, false);
-                    Screen.SetResolution((int)fl2, 720, true);
-                    winaspx = (float)((fl2 - 1280) / 2);
+                    Screen.SetResolution((int)w, 720, true);
+                    winaspx = (w - 1280) / 2;
                 }
             }
             else

@@ -69,13 +69,11 @@ public class FirstScript : MonoBehaviour
 			// 1920x1200 monitor gives 1280x800; a 2560x1080 monitor gives 1706x720 after
 			// truncation.
 			if (Screen.currentResolution.height * 16 > Screen.currentResolution.width * 9) {//フルスクリーン時の解像度はは縦サイズの為、1.7777に
-				float scfw2 = 1280 * Screen.currentResolution.height;
-				float scfh2 = scfw2 / Screen.currentResolution.width;
-				Screen.SetResolution (1280, (int)scfh2, true);//Yを少し……つまりスクロールが発生している解像度をオーバースペックにして切る
+				float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
+				Screen.SetResolution (1280, (int)h, true);//Yを少し……つまりスクロールが発生している解像度をオーバースペックにして切る
 			} else {
-				float scfh2 = 720 * Screen.currentResolution.width;
-				float scfw2 = scfh2 / Screen.currentResolution.height;
-				Screen.SetResolution ((int)scfw2, 720, true);//Xを少し……つまりスクロールが発生している解像度をオーバースペックにして切る
+				float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
+				Screen.SetResolution ((int)w, 720, true);//Xを少し……つまりスクロールが発生している解像度をオーバースペックにして切る
 			}
 		}
 	}

@@ -118,22 +118,20 @@ public class LoadScript : MonoBehaviour
 		if(Screen.fullScreen)
 	    {
 			// Screens taller than 16:9 keep the width at 1280 and get a vertical offset. For
-			// 1920x1200, 1200*16 = 19200 > 1920*9 = 17280, so y = 1280*1200/1920 = 800 and winaspy
+			// 1920x1200, 1200*16 = 19200 > 1920*9 = 17280, so h = 1280*1200/1920 = 800 and winaspy
 			// = (800-720)/2 = 40.
 			if(Screen.currentResolution.height * 16 > Screen.currentResolution.width * 9)
 			{
-				float h = 1280 * Screen.currentResolution.height;
-				float y = h / Screen.currentResolution.width;
-				winaspy = (y - 720) / 2;
+				float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
+				winaspy = (h - 720) / 2;
 			}
 			else
 			{
 			    // Screens wider than 16:9 keep the height at 720 and get a horizontal offset. For
-			    // 2560x1080, x = 720*2560/1080 ≈ 1706.7, so winaspx ≈ 213.3, which centres the
+			    // 2560x1080, w = 720*2560/1080 ≈ 1706.7, so winaspx ≈ 213.3, which centres the
 			    // 1280 layout.
-			    float w = 720 * Screen.currentResolution.width;
-				float x = w / Screen.currentResolution.height;
-				winaspx = (x - 1280) / 2;
+			    float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
+				winaspx = (w - 1280) / 2;
 			}
 		}
 	}
@@ -672,19 +670,17 @@ public class LoadScript : MonoBehaviour
 			{
 				if(Screen.currentResolution.height * 16 > Screen.currentResolution.width * 9)
 				{
-					float h = 1280 * Screen.currentResolution.height;
-					float y = h / Screen.currentResolution.width;
+					float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
 					// The fullscreen height is truncated to an int for SetResolution, but the
 					// offset keeps the fraction, so the centring can differ by up to half a pixel.
-					Screen.SetResolution(1280, (int)y, true);
-					winaspy = (y - 720) / 2;
+					Screen.SetResolution(1280, (int)h, true);
+					winaspy = (h - 720) / 2;
 				}
 				else
 				{
-				    float w = 720 * Screen.currentResolution.width;
-					float x = w / Screen.currentResolution.height;
-					Screen.SetResolution((int)x, 720, true);
-					winaspx = (x - 1280) / 2;
+				    float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
+					Screen.SetResolution((int)w, 720, true);
+					winaspx = (w - 1280) / 2;
 				}
 				SetPos();
 			}
@@ -732,17 +728,15 @@ public class LoadScript : MonoBehaviour
 			{
 				if(Screen.currentResolution.height * 16 > Screen.currentResolution.width * 9)
 				{
-					float h = 1280 * Screen.currentResolution.height;
-					float y = h / Screen.currentResolution.width;
-					Screen.SetResolution(1280, (int)y, true);
-					winaspy = (y - 720) / 2;
+					float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
+					Screen.SetResolution(1280, (int)h, true);
+					winaspy = (h - 720) / 2;
 				}
 				else
 				{
-				    float w = 720 * Screen.currentResolution.width;
-					float x = w / Screen.currentResolution.height;
-					Screen.SetResolution((int)x, 720, true);
-					winaspx = (x - 1280) / 2;
+				    float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
+					Screen.SetResolution((int)w, 720, true);
+					winaspx = (w - 1280) / 2;
 				}
 			}
 		}
@@ -758,21 +752,19 @@ public class LoadScript : MonoBehaviour
 			{
 				if(Screen.currentResolution.height * 16 > Screen.currentResolution.width * 9)
 				{
-					float h = 1280 * Screen.currentResolution.height;
-					float y = h / Screen.currentResolution.width;
+					float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
 					// Going through windowed 1280x720 first, then the fullscreen size, follows the
 					// same order the staged path uses in steps 2 and 3.
 					Screen.SetResolution(1280, 720, false);
-					Screen.SetResolution(1280, (int)y, true);
-					winaspy = (y - 720) / 2;
+					Screen.SetResolution(1280, (int)h, true);
+					winaspy = (h - 720) / 2;
 				}
 				else
 				{
-				    float w = 720 * Screen.currentResolution.width;
-					float x = w / Screen.currentResolution.height;
+				    float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
 					Screen.SetResolution(1280, 720, false);
-					Screen.SetResolution((int)x, 720, true);
-					winaspx = (x - 1280) / 2;
+					Screen.SetResolution((int)w, 720, true);
+					winaspx = (w - 1280) / 2;
 				}
 				SetPos();
 			}

@@ -76,15 +76,13 @@ public class SceneModeScript : MonoBehaviour
 			// buttonpos is shifted by these offsets.
 			if(Screen.currentResolution.height * 16 > Screen.currentResolution.width * 9)
 			{
-				float hight = 1280 * Screen.currentResolution.height;
-				float width = hight / Screen.currentResolution.width;
-				winaspy = (width - 720)/2;
+				float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
+				winaspy = (h - 720)/2;
 			}
 			else
 			{
-				float width = 720 * Screen.currentResolution.width;
-				float hight = width / Screen.currentResolution.height;
-				winaspx = (hight - 1280)/2;
+				float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
+				winaspx = (w - 1280)/2;
 			}
 		}
 	}
@@ -457,17 +455,15 @@ public class SceneModeScript : MonoBehaviour
 			{
 				if(Screen.currentResolution.height * 16 > Screen.currentResolution.width * 9)
 				{
-					float hight = 1280 * Screen.currentResolution.height;
-					float width = hight / Screen.currentResolution.width;
-					Screen.SetResolution(1280, (int)width, true);
-					winaspy = (width - 720)/2;
+					float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
+					Screen.SetResolution(1280, (int)h, true);
+					winaspy = (h - 720)/2;
 				}
 				else
 				{
-					float width = 720 * Screen.currentResolution.width;
-					float hight = width / Screen.currentResolution.height;
-					Screen.SetResolution((int)hight, 720, true);
-					winaspx = (hight - 1280)/2;
+					float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
+					Screen.SetResolution((int)w, 720, true);
+					winaspx = (w - 1280)/2;
 				}
 				SetPos();
 			}
@@ -504,17 +500,15 @@ public class SceneModeScript : MonoBehaviour
 			{
 				if(Screen.currentResolution.height * 16 > Screen.currentResolution.width * 9)
 				{
-					float hight = 1280 * Screen.currentResolution.height;
-					float width = hight / Screen.currentResolution.width;
-					Screen.SetResolution(1280, (int)width, true);
-					winaspy = (width - 720)/2;
+					float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
+					Screen.SetResolution(1280, (int)h, true);
+					winaspy = (h - 720)/2;
 				}
 				else
 				{
-					float width = 720 * Screen.currentResolution.width;
-					float hight = width / Screen.currentResolution.height;
-					Screen.SetResolution((int)hight, 720, true);
-					winaspx = (hight - 1280)/2;
+					float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
+					Screen.SetResolution((int)w, 720, true);
+					winaspx = (w - 1280)/2;
 				}
 			}
 		}
@@ -528,19 +522,17 @@ public class SceneModeScript : MonoBehaviour
 			{
 				if(Screen.currentResolution.height * 16 > Screen.currentResolution.width * 9)
 				{
-					float hight = 1280 * Screen.currentResolution.height;
-					float width = hight / Screen.currentResolution.width;
+					float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
 					Screen.SetResolution(1280, 720, false);
-					Screen.SetResolution(1280, (int)width, true);
-					winaspy = (width - 720)/2;
+					Screen.SetResolution(1280, (int)h, true);
+					winaspy = (h - 720)/2;
 				}
 				else
 				{
-					float width = 720 * Screen.currentResolution.width;
-					float hight = width / Screen.currentResolution.height;
+					float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
 					Screen.SetResolution(1280, 720, false);
-					Screen.SetResolution((int)hight, 720, true);
-					winaspx = (hight - 1280)/2;
+					Screen.SetResolution((int)w, 720, true);
+					winaspx = (w - 1280)/2;
 				}
 				SetPos();
 			}

@@ -96,17 +96,15 @@ public class SoundModeScript : MonoBehaviour
 		if (Screen.fullScreen == true) {
 			// Letterbox offset in a 1280x720 design space. If the screen is taller than 16:9,
 			// width is pinned at 1280 and the extra height is split top and bottom; e.g. 1280x1024
-			// gives temp2 = 1280*1024/1280 = 1024, so winaspy = (1024-720)/2 = 152.
+			// gives h = 1280*1024/1280 = 1024, so winaspy = (1024-720)/2 = 152.
 			if (Screen.currentResolution.height * 16 > Screen.currentResolution.width * 9) {		// 高さが16:9より上
-				float temp1 = 1280 * Screen.currentResolution.height;
-				float temp2 = temp1 / Screen.currentResolution.width;
+				float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
 
-				winaspy = (temp2 - 720) / 2;
+				winaspy = (h - 720) / 2;
 			} else {																				// 幅が16:9より上
-				float temp1 = 720 * Screen.currentResolution.width;
-				float temp2 = temp1 / Screen.currentResolution.height;
+				float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
 
-				winaspx = (temp2 - 1280) / 2;
+				winaspx = (w - 1280) / 2;
 			}
 		}
 	}
@@ -326,17 +324,15 @@ public class SoundModeScript : MonoBehaviour
 		} else if (cfwcnt == 3) {
 			if (oldFscreen == true) {
 				if (Screen.currentResolution.height * 16 > Screen.currentResolution.width * 9) {		// 高さが16:9より上
-					float temp1 = 1280 * Screen.currentResolution.height;
-					float temp2 = temp1 / Screen.currentResolution.width;
+					float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
 
-					Screen.SetResolution(1280, (int)temp2, true);
-					winaspy = (temp2 - 720) / 2;
+					Screen.SetResolution(1280, (int)h, true);
+					winaspy = (h - 720) / 2;
 				} else {																				// 幅が16:9より上
-					float temp1 = 720 * Screen.currentResolution.width;
-					float temp2 = temp1 / Screen.currentResolution.height;
+					float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
 
-					Screen.SetResolution((int)temp2, 720, true);
-					winaspx = (temp2 - 1280) / 2;
+					Screen.SetResolution((int)w, 720, true);
+					winaspx = (w - 1280) / 2;
 				}
 				// Button positions carry the letterbox offset, so SetPos must run again every time
 				// winaspx or winaspy changes.
@@ -367,17 +363,15 @@ public class SoundModeScript : MonoBehaviour
 				Screen.SetResolution(1280, 720, false);
 			} else {
 				if (Screen.currentResolution.height * 16 > Screen.currentResolution.width * 9) {		// 高さが16:9より上
-					float temp1 = 1280 * Screen.currentResolution.height;
-					float temp2 = temp1 / Screen.currentResolution.width;
+					float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
 
-					Screen.SetResolution(1280, (int)temp2, true);
-					winaspy = (temp2 - 720) / 2;
+					Screen.SetResolution(1280, (int)h, true);
+					winaspy = (h - 720) / 2;
 				} else {																				// 幅が16:9より上
-					float temp1 = 720 * Screen.currentResolution.width;
-					float temp2 = temp1 / Screen.currentResolution.height;
+					float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
 
-					Screen.SetResolution((int)temp2, 720, true);
-					winaspx = (temp2 - 1280) / 2;
+					Screen.SetResolution((int)w, 720, true);
+					winaspx = (w - 1280) / 2;
 				}
 			}
 		}
@@ -389,21 +383,19 @@ public class SoundModeScript : MonoBehaviour
 			oldFscreen = Screen.fullScreen;
 			if (Screen.fullScreen == true) {
 				if (Screen.currentResolution.height * 16 > Screen.currentResolution.width * 9) {		// 高さが16:9より上
-					float temp1 = 1280 * Screen.currentResolution.height;
-					float temp2 = temp1 / Screen.currentResolution.width;
+					float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
 
 					// Drops to a window before going fullscreen, the same ordering ChackFullScWin
 					// uses, but both calls happen in one frame.
 					Screen.SetResolution(1280, 720, false);
-					Screen.SetResolution(1280, (int)temp2, true);
-					winaspy = (temp2 - 720) / 2;
+					Screen.SetResolution(1280, (int)h, true);
+					winaspy = (h - 720) / 2;
 				} else {																				// 幅が16:9より上
-					float temp1 = 720 * Screen.currentResolution.width;
-					float temp2 = temp1 / Screen.currentResolution.height;
+					float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
 
 					Screen.SetResolution(1280, 720, false);
-					Screen.SetResolution((int)temp2, 720, true);
-					winaspx = (temp2 - 1280) / 2;
+					Screen.SetResolution((int)w, 720, true);
+					winaspx = (w - 1280) / 2;
 				}
 				SetPos();
 			} else {

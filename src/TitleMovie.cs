@@ -46,13 +46,11 @@ public class TitleMovie : MonoBehaviour
 
 		if (Screen.fullScreen) {//感動元フォームがフルスクリーン設定なら
 			if (Screen.currentResolution.height * 16 > Screen.currentResolution.width * 9) {//フルスクリーン時の解像度はは縦サイズの為、1.7777に
-				float scfw2 = 1280 * Screen.currentResolution.height;
-				float scfh2 = scfw2 / Screen.currentResolution.width;
-				winaspy = (scfh2 - 720) / 2f;
+				float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
+				winaspy = (h - 720) / 2f;
 			} else {
-				float scfh2 = 720 * Screen.currentResolution.width;
-				float scfw2 = scfh2 / Screen.currentResolution.height;
-				winaspx = (scfw2 - 1280) / 2f;//Xを少し……つまりスクロールが発生している解像度をオーバースペックにして切る
+				float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
+				winaspx = (w - 1280) / 2f;//Xを少し……つまりスクロールが発生している解像度をオーバースペックにして切る
 			}
 			
 		}
@@ -128,13 +126,11 @@ public class TitleMovie : MonoBehaviour
 			oldFscreen = Screen.fullScreen;
 			if (Screen.fullScreen) {
 				if (Screen.currentResolution.height * 16 > Screen.currentResolution.width * 9) {//フルスクリーン時の解像度はは縦サイズの為、1.7777に
-					float scfw2 = 1280 * Screen.currentResolution.height;
-					float scfh2 = scfw2 / Screen.currentResolution.width;
-					winaspy = (scfh2 - 720) / 2f;
+					float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
+					winaspy = (h - 720) / 2f;
 				} else {
-					float scfh2 = 720 * Screen.currentResolution.width;
-					float scfw2 = scfh2 / Screen.currentResolution.height;
-					winaspx = (scfw2 - 1280) / 2f;//Xを少し……つまりスクロールが発生している解像度をオーバースペックにして切る
+					float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
+					winaspx = (w - 1280) / 2f;//Xを少し……つまりスクロールが発生している解像度をオーバースペックにして切る
 				}
 			} else {
 				winaspx = 0;

@@ -77,15 +77,13 @@ public class TitleScript : MonoBehaviour
 			// gives 1280*1024/1280 = 1024, so winaspy = (1024-720)/2 = 152.
 			if (Screen.currentResolution.height*16 > Screen.currentResolution.width*9) {
 				//縦-黒画面
-				float calc = 1280*Screen.currentResolution.height;
-				float aftercalc = calc/Screen.currentResolution.width;
-				winaspy=(aftercalc-720)/2;
+				float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
+				winaspy=(h-720)/2;
 			} else {
 				// Wider than 16:9: height is held at 720 and the width grows, e.g. 2560x1080 gives
 				// 720*2560/1080 = 1706.67, so winaspx = (1706.67-1280)/2 = 213.33.
-				float calc = 720*Screen.currentResolution.width;
-				float aftercalc = calc/Screen.currentResolution.height;
-				winaspx=(aftercalc-1280)/2;
+				float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
+				winaspx=(w-1280)/2;
 			}
 		}
 	}
@@ -537,15 +535,13 @@ public class TitleScript : MonoBehaviour
 			if (oldFscreen) {
 				if (Screen.currentResolution.height*16 > Screen.currentResolution.width*9) {
 					//縦-黒画面
-					float calc = 1280*Screen.currentResolution.height;
-					float aftercalc = calc/Screen.currentResolution.width;
-					Screen.SetResolution(1280, (int)aftercalc, true);
-					winaspy=(aftercalc-720)/2;
+					float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
+					Screen.SetResolution(1280, (int)h, true);
+					winaspy=(h-720)/2;
 				} else {
-					float calc = 720*Screen.currentResolution.width;
-					float aftercalc = calc/Screen.currentResolution.height;
-					Screen.SetResolution((int)aftercalc, 720, true);
-					winaspx=(aftercalc-1280)/2;
+					float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
+					Screen.SetResolution((int)w, 720, true);
+					winaspx=(w-1280)/2;
 				}
 				SetPos();
 			} else {
@@ -581,15 +577,13 @@ public class TitleScript : MonoBehaviour
 			}else {
 				if (Screen.currentResolution.height*16 > Screen.currentResolution.width*9) {
 					//縦-黒画面
-					float calc = 1280*Screen.currentResolution.height;
-					float aftercalc = calc/Screen.currentResolution.width;
-					Screen.SetResolution(1280, (int)aftercalc, true);
-					winaspy=(aftercalc-720)/2;
+					float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
+					Screen.SetResolution(1280, (int)h, true);
+					winaspy=(h-720)/2;
 				} else {
-					float calc = 720*Screen.currentResolution.width;
-					float aftercalc = calc/Screen.currentResolution.height;
-					Screen.SetResolution((int)aftercalc, 720, true);
-					winaspx=(aftercalc-1280)/2;
+					float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
+					Screen.SetResolution((int)w, 720, true);
+					winaspx=(w-1280)/2;
 				}
 			}
 		}
@@ -623,16 +617,14 @@ public class TitleScript : MonoBehaviour
 				// window -> フルスクリーンに
 				if (Screen.currentResolution.height*16 > Screen.currentResolution.width*9) {
 					//縦-黒画面
-					float calc = 1280*Screen.currentResolution.height;
-					float aftercalc = calc/Screen.currentResolution.width;
-					Screen.SetResolution(1280, (int)aftercalc, true);
-					winaspy=(aftercalc-720)/2;
+					float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
+					Screen.SetResolution(1280, (int)h, true);
+					winaspy=(h-720)/2;
 				} else {
-					float calc = 720*Screen.currentResolution.width;
-					float aftercalc = calc/Screen.currentResolution.height;
+					float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
 					Screen.SetResolution(1280,720, false);
-					Screen.SetResolution((int)aftercalc, 720, true);
-					winaspx=(aftercalc-1280)/2;
+					Screen.SetResolution((int)w, 720, true);
+					winaspx=(w-1280)/2;
 				}
 				SetPos();
 			}else{

@@ -120,10 +120,10 @@ public class FirstScript : MonoBehaviour
 			if (texts != null && texts.Length > 0) {
 				if (texts [0] == "True" || texts [0] == "true") {
 					ChackEditStart = true;
-					StreamWriter wft = new StreamWriter (url, false, System.Text.Encoding.UTF8);//書き込むファイルを開く
-					wft.WriteLine ("false");
-					wft.Flush ();
-					wft.Close ();
+					StreamWriter sw = new StreamWriter (url, false, System.Text.Encoding.UTF8);//書き込むファイルを開く
+					sw.WriteLine ("false");
+					sw.Flush ();
+					sw.Close ();
 				}
 			}
 
@@ -141,10 +141,10 @@ public class FirstScript : MonoBehaviour
 		if (!File.Exists (url)) {
 			DirectoryInfo di = new DirectoryInfo (url); //フォルダの作成
 			di.Create ();
-			StreamWriter airlog = new StreamWriter (Application.dataPath + "/../GameMaterial/SaveData/BackLog", false,	System.Text.Encoding.UTF8);//書き込むファイルを開く
-			airlog.WriteLine (string.Empty);
-			airlog.Flush ();
-			airlog.Close ();//ファイルを閉じる
+			StreamWriter sw = new StreamWriter (Application.dataPath + "/../GameMaterial/SaveData/BackLog", false,	System.Text.Encoding.UTF8);//書き込むファイルを開く
+			sw.WriteLine (string.Empty);
+			sw.Flush ();
+			sw.Close ();//ファイルを閉じる
 		}
 	}
 		
@@ -172,19 +172,19 @@ public class FirstScript : MonoBehaviour
 		}
 		catch (FileNotFoundException) {
 			Debug.Log ("シナリオファイルが見つかりません。");
-			StreamWriter wft = new StreamWriter (Application.dataPath + "/../GameMaterial/SaveData/SystemData", false, System.Text.Encoding.UTF8);//書き込むファイルを開く
-			wft.WriteLine ("True");//テキスト表示をAuto
-			wft.WriteLine ("True");//選択肢スキップをAuto
-			wft.WriteLine ("2");//未読スキップを許可
-			wft.WriteLine ("2");//CGモードスキップを許可
-			wft.WriteLine ("True");//ウインドウ（true＝有効、false＝無効）
-			wft.WriteLine ("False");//テキスト背景３（True＝有効、false＝無効）
-			wft.WriteLine ("True");//次回起動はこのコンフィグから（true＝有効、false＝無効）
-			wft.WriteLine ("0.7");//BGMボリューム
-			wft.WriteLine ("1");//SEボリューム
-			wft.WriteLine ("1");//ボイスボリューム
-			wft.Flush ();
-			wft.Close ();//ファイルを閉じる
+			StreamWriter sw = new StreamWriter (Application.dataPath + "/../GameMaterial/SaveData/SystemData", false, System.Text.Encoding.UTF8);//書き込むファイルを開く
+			sw.WriteLine ("True");//テキスト表示をAuto
+			sw.WriteLine ("True");//選択肢スキップをAuto
+			sw.WriteLine ("2");//未読スキップを許可
+			sw.WriteLine ("2");//CGモードスキップを許可
+			sw.WriteLine ("True");//ウインドウ（true＝有効、false＝無効）
+			sw.WriteLine ("False");//テキスト背景３（True＝有効、false＝無効）
+			sw.WriteLine ("True");//次回起動はこのコンフィグから（true＝有効、false＝無効）
+			sw.WriteLine ("0.7");//BGMボリューム
+			sw.WriteLine ("1");//SEボリューム
+			sw.WriteLine ("1");//ボイスボリューム
+			sw.Flush ();
+			sw.Close ();//ファイルを閉じる
 		}
 	}
 		
@@ -193,10 +193,10 @@ public class FirstScript : MonoBehaviour
 	{
 		url = Application.dataPath + "/../GameMaterial/SaveData/Didread";
 		if (!File.Exists (url)) {
-			StreamWriter airlog2 = new StreamWriter (Application.dataPath + "/../GameMaterial/SaveData/BackLog", false, System.Text.Encoding.UTF8);//書き込むファイルを開く
-			airlog2.WriteLine (string.Empty);
-			airlog2.Flush ();
-			airlog2.Close ();//ファイルを閉じる
+			StreamWriter sw = new StreamWriter (Application.dataPath + "/../GameMaterial/SaveData/BackLog", false, System.Text.Encoding.UTF8);//書き込むファイルを開く
+			sw.WriteLine (string.Empty);
+			sw.Flush ();
+			sw.Close ();//ファイルを閉じる
 		}
 	}
 	
@@ -205,10 +205,10 @@ public class FirstScript : MonoBehaviour
 	{
 		url = Application.dataPath + "/../GameMaterial/SaveData/DidCG";
 		if (!File.Exists (url)) {
-			StreamWriter boolch = new StreamWriter (Application.dataPath + "/../GameMaterial/SaveData/DidCG", false,	System.Text.Encoding.UTF8);//書き込むファイルを開く
-			boolch.WriteLine (string.Empty);
-			boolch.Flush ();
-			boolch.Close ();//ファイルを閉じる
+			StreamWriter sw = new StreamWriter (Application.dataPath + "/../GameMaterial/SaveData/DidCG", false,	System.Text.Encoding.UTF8);//書き込むファイルを開く
+			sw.WriteLine (string.Empty);
+			sw.Flush ();
+			sw.Close ();//ファイルを閉じる
 		}
 	}
 		
@@ -217,26 +217,26 @@ public class FirstScript : MonoBehaviour
 	{
 		url = Application.dataPath + "/../GameMaterial/SaveData/DidScene";
 		if (!File.Exists (url)) {
-			StreamWriter boolch = new StreamWriter (Application.dataPath + "/../GameMaterial/SaveData/DidScene", false,	System.Text.Encoding.UTF8);//書き込むファイルを開く
+			StreamWriter sw = new StreamWriter (Application.dataPath + "/../GameMaterial/SaveData/DidScene", false,	System.Text.Encoding.UTF8);//書き込むファイルを開く
 			for (int i = 0; i < 200; i++) {
-				boolch.WriteLine ("0");
+				sw.WriteLine ("0");
 			}
-			boolch.Flush ();
-			boolch.Close ();//ファイルを閉じる
+			sw.Flush ();
+			sw.Close ();//ファイルを閉じる
 		}
 	}
 	
 	private void CreateBackLog ()
 	{		
-		StreamWriter boolch = new StreamWriter (Application.dataPath + "/../GameMaterial/SaveData/BackLog", false,	System.Text.Encoding.UTF8);//書き込むファイルを開いて元々のログを消す
+		StreamWriter sw = new StreamWriter (Application.dataPath + "/../GameMaterial/SaveData/BackLog", false,	System.Text.Encoding.UTF8);//書き込むファイルを開いて元々のログを消す
 		// 100 empty slots of the form "0 empty empty", followed by a final line "1".
 		for (int i = 0; i < 100; i++) {
-			boolch.WriteLine ("0 empty empty");
+			sw.WriteLine ("0 empty empty");
 		}
-		boolch.WriteLine ("1");
+		sw.WriteLine ("1");
 
-		boolch.Flush ();
-		boolch.Close ();//ファイルを閉じる
+		sw.Flush ();
+		sw.Close ();//ファイルを閉じる
 	}
 
 }

@@ -18,7 +18,7 @@ public class CGModeScript : MonoBehaviour {
 
 	private int[] nowflg = new int[55];
 	private int[] didflg = new int[55];
-	private static int[] ar0num = new int[200];
+	private static int[] cgid = new int[200];
 	private static string[,] cgfname = new string[200,100];
 	private static int[] cgfcnt = new int[200];
 	private static int[] countofcg = new int[200];
@@ -33,7 +33,7 @@ public class CGModeScript : MonoBehaviour {
 	private static int CGstate = 0;
 	public  static int typenum = 0;
 	
-	private string lebelname = string.Empty;
+	private string levelname = string.Empty;
 	private int pagenum = 1;
 	int size =30;
 	string hover = string.Empty;
@@ -82,8 +82,8 @@ public class CGModeScript : MonoBehaviour {
 	private int cgbuttonset;
 	private float winaspx;
 	private float winaspy;
-	public static int asn = 0;
-	private static int ass = 0;
+	public static int acrossnum = 0;
+	private static int acrosssw = 0;
 
 	void Awake(){
 		if (Screen.fullScreen) {
@@ -337,71 +337,71 @@ public class CGModeScript : MonoBehaviour {
 	}
 	/// <summary>
 	/// Parses CGset lines of the form "id name" (space or '=' separated). It records each line's
-	/// entry id in ar0num and marks an entry as unlocked when its name appears in DidCG. Unlocked
+	/// entry id in cgid and marks an entry as unlocked when its name appears in DidCG. Unlocked
 	/// names are collected per id, in CGset order, into cgfname. Throws if either file failed to
 	/// load or a line has fewer than two tokens.
 	/// </summary>
 	static void ChackSet(){
-		string comchangestr = " ";
-		string[] chworkstr ;
+		string line = " ";
+		string[] subtexts ;
 		char[] splitWord = new char[]{' ','='};
 		int hitcount = 0;
 		MaxCgNum = texts.Length;
 		AllDidNum = figtexts.Length;
 
-		// ar0num is sized to the longer of the two lists. Any slots past MaxCgNum stay 0 and are
+		// cgid is sized to the longer of the two lists. Any slots past MaxCgNum stay 0 and are
 		// counted under id 0 below.
 		if (MaxCgNum < AllDidNum) {
-			ar0num = new int[AllDidNum];
+			cgid = new int[AllDidNum];
 		}else {
-			ar0num = new int[MaxCgNum];
+			cgid = new int[MaxCgNum];
 		}
 
 		//各CGページの値を入れる。
 		for (int ci=0;ci<MaxCgNum;ci++){
-			ar0num[ci] = 0;
+			cgid[ci] = 0;
 		}
 		for (int ci=0;ci<MaxCgNum;ci++){
-			comchangestr = texts[ci];
-			chworkstr = comchangestr.Split(splitWord, StringSplitOptions.RemoveEmptyEntries);
+			line = texts[ci];
+			subtexts = line.Split(splitWord, StringSplitOptions.RemoveEmptyEntries);
 			// The first token is the entry id, which is also the 1-based slot across pages. Ids
 			// must stay below 200 to index the static tables.
-			ar0num[ci] = int.Parse(chworkstr[0]);
-			if(MaxPageNum < ar0num[ci]){
-				MaxPageNum = ar0num[ci];
+			cgid[ci] = int.Parse(subtexts[0]);
+			if(MaxPageNum < cgid[ci]){
+				MaxPageNum = cgid[ci];
 			}
 		}
 
 		//texts,figtextsを比べて取得状態をチャック
 		for (int ci=0;ci<MaxCgNum;ci++){
-			comchangestr = texts[ci];
-			chworkstr = comchangestr.Split(splitWord, StringSplitOptions.RemoveEmptyEntries);
+			line = texts[ci];
+			subtexts = line.Split(splitWord, StringSplitOptions.RemoveEmptyEntries);
 			for(int cci=0;cci<AllDidNum;cci++){
 				// Every matching pair counts. If a name appears twice in DidCG, it raises hitcount
 				// twice and adds two slideshow pictures.
-				if(chworkstr[1]== figtexts[cci]){
+				if(subtexts[1]== figtexts[cci]){
 					hitcount++;
-					cgsamnesw[ar0num[ci]] = 1;
-					int cw1 = int.Parse(chworkstr[0]);
-					cgfname[cw1,cgfcnt[cw1]] = figtexts[cci];
-					cgfcnt[cw1]++;
+					cgsamnesw[cgid[ci]] = 1;
+					int id = int.Parse(subtexts[0]);
+					cgfname[id,cgfcnt[id]] = figtexts[cci];
+					cgfcnt[id]++;
 				}
 			}
 		}
 
 		// countofcg[id] is how many CGset lines share that id. A nonzero value is what makes a
 		// thumbnail clickable, and the value is the total shown in the "n / total" counter.
-		for (int ci=0;ci<ar0num.Length;ci++){
-			countofcg[ar0num[ci]]++;
+		for (int ci=0;ci<cgid.Length;ci++){
+			countofcg[cgid[ci]]++;
 		}
 		//数確認
 		CGnumCount = 0;
 		for (int ci=0;ci<24;ci++){
-			for (int cci=0;cci<ar0num.Length;cci++){
-				if (MaxPageNum < ar0num[cci]){
-					MaxPageNum = ar0num[cci];
+			for (int cci=0;cci<cgid.Length;cci++){
+				if (MaxPageNum < cgid[cci]){
+					MaxPageNum = cgid[cci];
 				}
-				if (ar0num[cci] == ci){
+				if (cgid[cci] == ci){
 					CGnumCount++;
 					ci++;
 				}
@@ -448,16 +448,16 @@ public class CGModeScript : MonoBehaviour {
 				t2d [25] = LoadTexture2D ("bgimage", "black");
 				countnum = 0;
 				typenum = 3;
-				// Resets ass so the next switch to state 10 calls AcrossScene once again.
-				ass=0;
+				// Resets acrosssw so the next switch to state 10 calls AcrossScene once again.
+				acrosssw=0;
 			}
 		}
 		if (typenum == 10) {
 			// The first frame in state 10 starts the fade-out and picks the target scene. Later
 			// frames wait for acrosstimer to run out.
-			if (ass == 0) {
+			if (acrosssw == 0) {
 				AcrossScene();
-				ass = 1;
+				acrosssw = 1;
 			} else {
 				if (Input.GetMouseButtonDown (0) || Input.anyKeyDown) {
 					blsw = true;
@@ -465,8 +465,8 @@ public class CGModeScript : MonoBehaviour {
 				acrosstimer -= Time.deltaTime;
 				// Loads only once a target name is set. The timer is then set back to 1 so
 				// LoadLevel is not called again on every following frame.
-				if (acrosstimer < 0 && lebelname != string.Empty) {
-					Application.LoadLevel (lebelname);
+				if (acrosstimer < 0 && levelname != string.Empty) {
+					Application.LoadLevel (levelname);
 					acrosstimer = 1;
 				}
 			}
@@ -720,20 +720,20 @@ public class CGModeScript : MonoBehaviour {
 	}
 	//シーン移動
 	private void AcrossScene(){
-		// asn is set by the button that was pressed, or by PushEsc. Any other value leaves
-		// lebelname empty, so Update never loads a scene.
-		if (asn == 1) {
+		// acrossnum is set by the button that was pressed, or by PushEsc. Any other value leaves
+		// levelname empty, so Update never loads a scene.
+		if (acrossnum == 1) {
 			FadeInOutScript.StartAlphaFade(Color.black, false, 1.0f, 0);//終了時、フェードアウト
-			lebelname = "CGMode";
-		} else if (asn == 2) {
+			levelname = "CGMode";
+		} else if (acrossnum == 2) {
 			FadeInOutScript.StartAlphaFade(Color.black, false, 1.0f, 0);//終了時、フェードアウト
-			lebelname = "SceneMode";
-		} else if (asn == 3) {
+			levelname = "SceneMode";
+		} else if (acrossnum == 3) {
 			FadeInOutScript.StartAlphaFade(Color.black, false, 1.0f, 0);//終了時、フェードアウト
-			lebelname = "SoundMode";
-		} else if (asn == 4) {
+			levelname = "SoundMode";
+		} else if (acrossnum == 4) {
 			FadeInOutScript.StartAlphaFade(Color.black, false, 1.0f, 0);//終了時、フェードアウト
-			lebelname = "GameTitle";
+			levelname = "GameTitle";
 		}
 	}
 	
@@ -973,14 +973,14 @@ public class CGModeScript : MonoBehaviour {
 			GUI.DrawTexture (new Rect(pos [1].x, pos [1].y, t2d [1].width, t2d [1].height), t2d [1]);
 
 			if (GUI.Button (new Rect (pos [2].x, pos [2].y, t2d [2].width, t2d [2].height), new GUIContent (t2d [2], "2"), Buttonstyle) && Input.GetMouseButtonUp (0)) {
-				asn = 2;
+				acrossnum = 2;
 				typenum = 10;
 				Debug.Log ("Load");
 				t2d [2] = LoadTexture2D("recallimage", Mode_Scene_on);
 				CreateSeScript.instanse.LoadSE ("sys_yes");
 			}
 			if (GUI.Button (new Rect (pos [3].x, pos [3].y, t2d [3].width, t2d [3].height), new GUIContent (t2d [3], "3"), Buttonstyle) && Input.GetMouseButtonUp (0)) {
-				asn = 3;
+				acrossnum = 3;
 				typenum = 10;
 				Debug.Log ("config");
 				t2d [3] = LoadTexture2D("recallimage", Mode_Sound_on);
@@ -988,7 +988,7 @@ public class CGModeScript : MonoBehaviour {
 
 			}
 			if (GUI.Button (new Rect (pos [4].x, pos [4].y, t2d [4].width, t2d [4].height), new GUIContent (t2d [4], "4"), Buttonstyle) && Input.GetMouseButtonUp (0)) {
-				asn = 4;
+				acrossnum = 4;
 				typenum = 10;
 				Debug.Log ("gyaraly");
 				t2d [4] = LoadTexture2D("recallimage", Mode_Back_on);
@@ -1426,7 +1426,7 @@ public class CGModeScript : MonoBehaviour {
 	/// </summary>
 	public void PushEsc(){
 		typenum = 10; 
-		asn = 4;
+		acrossnum = 4;
 		blsw = true;
 		acrosstimer = 0;
 	}
@@ -1457,7 +1457,7 @@ public class CGModeScript : MonoBehaviour {
 		byte[] bytes = br.ReadBytes((int)br.BaseStream.Length);
 		br.Close();
 		//100引く
-		bytes[0] = (byte)(((int)bytes[0] - 100));
+		bytes[0] = (byte)(bytes[0] - 100);
 		return bytes;
 	}
 	/// <summary>

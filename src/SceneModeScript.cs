@@ -13,7 +13,7 @@ public class SceneModeScript : MonoBehaviour
 	string[] soundname;
 	string bgmname;
 	
-	private string lebelname = string.Empty;
+	private string levelname = string.Empty;
     private int pagenum = 1;
 	private int size = 27;
 	private float timecount= 0f;
@@ -56,8 +56,8 @@ public class SceneModeScript : MonoBehaviour
 	string 		Mode_Back				= string.Empty;
 	string 		Mode_Back_on			= string.Empty;
 	string		sen_hide				= string.Empty;
-	public  int asn		    			= 0;
-	int			ass			 	        = 0;
+	public  int acrossnum		    			= 0;
+	int			acrosssw			 	        = 0;
 	string		GameFrom;
 	
 	private	float winaspx;
@@ -114,7 +114,7 @@ public class SceneModeScript : MonoBehaviour
 		countnum    = 1;
 		typenum    	= 1;
 		count    	= 0;
-		ass			= 0;
+		acrosssw			= 0;
 		
 		systemRead();
 			
@@ -267,30 +267,30 @@ public class SceneModeScript : MonoBehaviour
 	{
 		MaxSceneNum = (texts.Length);
 		AllDidNum = (figtexts.Length);
-		string getStr=string.Empty;
-		string[] splitStr;
+		string line=string.Empty;
+		string[] subtexts;
 		char[] delimiter = { ' ', '=' };
-		int num_1 = 0;
-		int num_2 = 0;
+		int slot = 0;
+		int flag = 0;
 		
 		// Each SceneSet line is "slot flagIndex thumbnail", split on spaces or '='. The slot is
 		// the grid position, 1 to 60 over three pages. The flagIndex is 1-based into the DidScene
 		// lines.
 		for(int i = 0; i < texts.Length; i++){
 			Debug.Log("texts=" + texts);
-			getStr=texts[i];
-			splitStr = getStr.Split(delimiter, System.StringSplitOptions.RemoveEmptyEntries);
-			num_1 = int.Parse(splitStr[0]);
-			num_2 = int.Parse(splitStr[1]);
+			line=texts[i];
+			subtexts = line.Split(delimiter, System.StringSplitOptions.RemoveEmptyEntries);
+			slot = int.Parse(subtexts[0]);
+			flag = int.Parse(subtexts[1]);
 			// Slots of 250 or more would run past Scenesamnesw and Thumbnail, so they are skipped.
 			// They still count in MaxSceneNum.
-			if(num_1<250){
-				Thumbnail[num_1]=splitStr[2];
-				Scenesamnesw[num_1] = 0;
+			if(slot<250){
+				Thumbnail[slot]=subtexts[2];
+				Scenesamnesw[slot] = 0;
 				// A slot becomes replayable only when DidScene line flagIndex reads "1". Its value
 				// then becomes the flag index itself, which later builds the jump label.
-				if(num_2 < figtexts.Length+1 && figtexts[num_2-1] == "1"){
-					Scenesamnesw[num_1] = int.Parse(splitStr[1]);
+				if(flag < figtexts.Length+1 && figtexts[flag-1] == "1"){
+					Scenesamnesw[slot] = int.Parse(subtexts[1]);
 					count++;
 				}
 			}
@@ -303,7 +303,6 @@ public class SceneModeScript : MonoBehaviour
 		
 	}
 	void ReadThumbnail() {
-		string shotloadName=string.Empty;
 		for(int i=1;i<21;i++) {
 			// Grid slot i on page p is scene index i + (p - 1) * 20. Page 2, slot 1 is index 21.
 			// Thumbnails fill t2d[5..24]. Both unlisted (-1) and unseen (0) slots load the hidden
@@ -350,9 +349,9 @@ public class SceneModeScript : MonoBehaviour
 		}
 		if(typenum==10){
 			// (func) モード切り替え
-			if(ass == 0){
+			if(acrosssw == 0){
 				AcrossScene();
-				ass=1;
+				acrosssw=1;
 			}
 			else{
 				if(Input.GetMouseButtonDown(0) || Input.anyKeyDown)
@@ -360,10 +359,10 @@ public class SceneModeScript : MonoBehaviour
 					blsw = true;
 				}
 				acrosstimer-=Time.deltaTime;	
-				// lebelname stays empty until AcrossScene or the replay branch sets it. Resetting
+				// levelname stays empty until AcrossScene or the replay branch sets it. Resetting
 				// the timer to 1 stops LoadLevel from being called on every following frame.
-				if(acrosstimer < 0 && lebelname!=string.Empty) {
-					Application.LoadLevel(lebelname);
+				if(acrosstimer < 0 && levelname!=string.Empty) {
+					Application.LoadLevel(levelname);
 					acrosstimer = 1f;
 				}
 			}
@@ -374,26 +373,26 @@ public class SceneModeScript : MonoBehaviour
 			}
 		}
 		if(typenum==11){
-			if(ass == 0){
-				string shotloadName=string.Empty;
+			if(acrosssw == 0){
+				string label=string.Empty;
 				// The label is built from the stored flag index with two digits. 7 gives
 				// "*Scene07" and 42 gives "*Scene42". An index of 100 or more leaves the label
 				// empty.
 				if(Scenesamnesw[callScene] < 10){
-					shotloadName ="*Scene0" + Scenesamnesw[callScene];
+					label ="*Scene0" + Scenesamnesw[callScene];
 				}
 				else if(Scenesamnesw[callScene] < 100){
-					shotloadName ="*Scene" + Scenesamnesw[callScene];
+					label ="*Scene" + Scenesamnesw[callScene];
 				}
-				Debug.Log(shotloadName);
-				PlayerPrefs.SetString("jumptarget", shotloadName);
+				Debug.Log(label);
+				PlayerPrefs.SetString("jumptarget", label);
 				// The page is saved so that returning from GameMain reopens the same page, as read
 				// in Start.
 				PlayerPrefs.SetInt("ScenePage",pagenum);
 				Debug.Log(Scenesamnesw[callScene] + " =call ");
 				FadeInOutScript.StartAlphaFade(Color.black, false, 1.0f, 0.0f);
-				lebelname = "GameMain";
-				ass=1;
+				levelname = "GameMain";
+				acrosssw=1;
 			}
 			else{
 				if(Input.GetMouseButtonDown(0) || Input.anyKeyDown)
@@ -401,8 +400,8 @@ public class SceneModeScript : MonoBehaviour
 					blsw = true;
 				}
 				acrosstimer-=Time.deltaTime;	
-				if(acrosstimer < 0 && lebelname!=string.Empty) {
-					Application.LoadLevel(lebelname);
+				if(acrosstimer < 0 && levelname!=string.Empty) {
+					Application.LoadLevel(levelname);
 					acrosstimer = 1f;
 				}
 			}
@@ -597,21 +596,21 @@ public class SceneModeScript : MonoBehaviour
 		}
 	}
 	void AcrossScene() {
-		if(asn == 1){
+		if(acrossnum == 1){
 			FadeInOutScript.StartAlphaFade(Color.black, false, 1.0f, 0.0f);	
-			lebelname = "CGMode";
+			levelname = "CGMode";
 		}
-		else if(asn == 2){
+		else if(acrossnum == 2){
 			FadeInOutScript.StartAlphaFade(Color.black, false, 1.0f, 0.0f);	
-			lebelname = "SceneMode";
+			levelname = "SceneMode";
 		}
-		else if(asn == 3){
+		else if(acrossnum == 3){
 			FadeInOutScript.StartAlphaFade(Color.black, false, 1.0f, 0.0f);	
-			lebelname = "SoundMode";
+			levelname = "SoundMode";
 		}
-		else if(asn == 4){
+		else if(acrossnum == 4){
 			FadeInOutScript.StartAlphaFade(Color.black, false, 1.0f, 0.0f);	
-			lebelname = "GameTitle";
+			levelname = "GameTitle";
 		}
 	}
 	//　　　　　　　　　　　　　　　　　　　　　　　　　　　　　　　　　　　　　　　　　　　　/⌒★OnGUI処理
@@ -694,7 +693,7 @@ public class SceneModeScript : MonoBehaviour
 			//メニュー
 			if(GUI.Button (new Rect (pos[1].x,pos[1].y,t2d[1].width,t2d[1].height),new GUIContent(t2d[1], "1"), Buttonstyle) ){
 				if(Input.GetMouseButtonUp(0)){
-					asn 	= 1;
+					acrossnum 	= 1;
 					typenum = 10;
 					Debug.Log ("CGmode");
 					t2d[1]=LoadTexture2D("recallimage",Mode_CG_on);
@@ -704,7 +703,7 @@ public class SceneModeScript : MonoBehaviour
 			GUI.DrawTexture (new Rect (pos[2].x, pos[2].y, t2d[2].width, t2d[2].height), t2d[2]);
 			if(GUI.Button (new Rect (pos[3].x,pos[3].y,t2d[3].width,t2d[3].height),new GUIContent(t2d[3], "3"), Buttonstyle) ){
 				if(Input.GetMouseButtonUp(0)){
-					asn 	= 3;
+					acrossnum 	= 3;
 					typenum = 10;
 					Debug.Log ("config");
 					t2d[3]=LoadTexture2D("recallimage",Mode_Sound_on);
@@ -713,7 +712,7 @@ public class SceneModeScript : MonoBehaviour
 			}
 			if(GUI.Button (new Rect (pos[4].x,pos[4].y,t2d[4].width,t2d[4].height),new GUIContent(t2d[4], "4"), Buttonstyle) ){
 				if(Input.GetMouseButtonUp(0)){
-					asn 	= 4;
+					acrossnum 	= 4;
 					typenum = 10;
 					Debug.Log ("gyaraly");
 					t2d[4]=LoadTexture2D("recallimage",Mode_Back_on);
@@ -932,7 +931,7 @@ public class SceneModeScript : MonoBehaviour
 		// Escape leads to the title screen through the same leaving state as the Back button, and
 		// covers the screen at once.
 		typenum = 10;
-		asn 	= 4;
+		acrossnum 	= 4;
 		blsw = true;
 	}
 	public void InfoReset()
@@ -958,28 +957,28 @@ public class SceneModeScript : MonoBehaviour
 			Debug.Log("ファイルが見つかりません。");
 		}
 		
-		string[] splitStr;
+		string[] subtexts;
 		char[] delimiter2 = { ' ', '=' };
 		for(int i = 0; i < system.Length; i++){
-			splitStr = system[i].Split(delimiter2, System.StringSplitOptions.RemoveEmptyEntries);
+			subtexts = system[i].Split(delimiter2, System.StringSplitOptions.RemoveEmptyEntries);
 			if(i==0){
-				cenbuttonset = int.Parse(splitStr[0]);
+				cenbuttonset = int.Parse(subtexts[0]);
 			}else if(i==1){
-				Scenepage = splitStr[0];
+				Scenepage = subtexts[0];
 			}else if(i==2){
-				Mode_CG = splitStr[0];
-				Mode_CG_on=splitStr[1];
+				Mode_CG = subtexts[0];
+				Mode_CG_on=subtexts[1];
 			}else if(i==3){
-				Mode_Scene = splitStr[0];
-				Mode_Scene_on=splitStr[1];
+				Mode_Scene = subtexts[0];
+				Mode_Scene_on=subtexts[1];
 			}else if(i==4){
-				Mode_Sound = splitStr[0];
-				Mode_Sound_on=splitStr[1];
+				Mode_Sound = subtexts[0];
+				Mode_Sound_on=subtexts[1];
 			}else if(i==5){
-				Mode_Back = splitStr[0];
-				Mode_Back_on=splitStr[1];
-			}else if(splitStr[0] == "sen_hide"){
-				sen_hide = splitStr[1];
+				Mode_Back = subtexts[0];
+				Mode_Back_on=subtexts[1];
+			}else if(subtexts[0] == "sen_hide"){
+				sen_hide = subtexts[1];
 			}
 		}
 	}
@@ -1041,11 +1040,11 @@ public class SceneModeScript : MonoBehaviour
 		catch(System.IO.FileNotFoundException) {
 			Debug.Log("ファイルが見つかりません。");
 		}
-		string[] splitStr;
+		string[] subtexts;
 		char[] delimiter2 = { ' ', '=' };
 		// The second line of the bgm file is "key=name". The part after the separator is the track
 		// played on entry. The file must have at least two non-empty lines.
-		splitStr = soundname[1].Split(delimiter2, System.StringSplitOptions.RemoveEmptyEntries);
-		bgmname = splitStr[1];
+		subtexts = soundname[1].Split(delimiter2, System.StringSplitOptions.RemoveEmptyEntries);
+		bgmname = subtexts[1];
 	}
 }

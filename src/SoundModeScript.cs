@@ -11,7 +11,7 @@ public class SoundModeScript : MonoBehaviour
 	// Static
 	public static SoundModeScript instanse = null;
 	public static int typenum;
-	public static int asn; // モードチェンジ用
+	public static int acrossnum; // モードチェンジ用
 	private static string[] recalldata;
 
 	// Texture2D
@@ -27,9 +27,9 @@ public class SoundModeScript : MonoBehaviour
 	private int[] nowflg = new int[20];
 	private int[] didflg = new int[20];
 	private int CursorNum = 0;
-	private int playspund;
+	private int playsound;
 	private int cfwcnt;
-	private int ass;
+	private int acrosssw;
 	private int MemoryResetCount;
 
 	// float
@@ -44,7 +44,7 @@ public class SoundModeScript : MonoBehaviour
 	private bool oldFscreen;
 
 	// string
-	private string lebelname = string.Empty;
+	private string levelname = string.Empty;
 	private string[] soundname;
 	private string[] system;
 	private int soundbuttonset;
@@ -270,9 +270,9 @@ public class SoundModeScript : MonoBehaviour
 		// On the first frame in state 10, AcrossScene picks the target scene and starts the
 		// fade-out. After that, acrosstimer counts down and the scene loads once it drops below 0.
 		if (typenum == 10) {
-			if (ass == 0) {
+			if (acrosssw == 0) {
 				AcrossScene();
-				ass = 1;
+				acrosssw = 1;
 			} else {
 				// Any click or key press during the exit shows the black overlay.
 				if (Input.GetMouseButtonDown(0) || Input.anyKeyDown) {			//アクロスシーン黒べた
@@ -280,7 +280,7 @@ public class SoundModeScript : MonoBehaviour
 				}
 				acrosstimer -= Time.deltaTime;
 				if (acrosstimer < 0) {
-					Application.LoadLevel(lebelname);
+					Application.LoadLevel(levelname);
 					// Resetting the timer stops LoadLevel from being called again every frame
 					// while the load is in progress.
 					acrosstimer = 1;
@@ -458,20 +458,20 @@ public class SoundModeScript : MonoBehaviour
 	//どのシーンへワープするか決める
 	void AcrossScene()
 	{
-		// asn picks the target: 1 = CGMode, 2 = SceneMode, 3 = SoundMode, 4 = GameTitle. Any other
-		// value leaves lebelname empty.
-		if (asn == 1) {
+		// acrossnum picks the target: 1 = CGMode, 2 = SceneMode, 3 = SoundMode, 4 = GameTitle. Any other
+		// value leaves levelname empty.
+		if (acrossnum == 1) {
 			FadeInOutScript.StartAlphaFade(Color.black, false, 1, 0.0f);
-			lebelname = "CGMode";
-		} else if (asn == 2) {
+			levelname = "CGMode";
+		} else if (acrossnum == 2) {
 			FadeInOutScript.StartAlphaFade(Color.black, false, 1, 0.0f);
-			lebelname = "SceneMode";
-		} else if (asn == 3) {
+			levelname = "SceneMode";
+		} else if (acrossnum == 3) {
 			FadeInOutScript.StartAlphaFade(Color.black, false, 1, 0.0f);
-			lebelname = "SoundMode";
-		} else if (asn == 4) {
+			levelname = "SoundMode";
+		} else if (acrossnum == 4) {
 			FadeInOutScript.StartAlphaFade(Color.black, false, 1, 0.0f);
-			lebelname = "GameTitle";
+			levelname = "GameTitle";
 		}
 	}
 
@@ -481,7 +481,7 @@ public class SoundModeScript : MonoBehaviour
 		// Repeated LoadTexture2D calls allocate new textures every time. Unused ones are released
 		// here and again on every sixth call.
 		Resources.UnloadUnusedAssets();
-		playspund = num;
+		playsound = num;
 		//全部のサウンドボタン画像を通常に戻す
 		t2d[6] = LoadTexture2D("recallimage", Sound_01);
 		t2d[7] = LoadTexture2D("recallimage", Sound_02);
@@ -498,62 +498,62 @@ public class SoundModeScript : MonoBehaviour
 
 		// The tracks are numbered 1 to 12 and read soundname[num-1]. The sound file must list at
 		// least as many lines as the highest track used.
-		if (playspund == 1) {
+		if (playsound == 1) {
 			t2d[6] = LoadTexture2D("recallimage", Sound_01_on);
 			CreateSoundScript.instanse.LoadSound(soundname[0]);
 		}
 
-		if (playspund == 2) {
+		if (playsound == 2) {
 			t2d[7] = LoadTexture2D("recallimage", Sound_02_on);
 			CreateSoundScript.instanse.LoadSound(soundname[1]);
 		}
 
-		if (playspund == 3) {
+		if (playsound == 3) {
 			t2d[8] = LoadTexture2D("recallimage", Sound_03_on);
 			CreateSoundScript.instanse.LoadSound(soundname[2]);
 		}
 
-		if (playspund == 4) {
+		if (playsound == 4) {
 			t2d[9] = LoadTexture2D("recallimage", Sound_04_on);
 			CreateSoundScript.instanse.LoadSound(soundname[3]);
 		}
 
-		if (playspund == 5) {
+		if (playsound == 5) {
 			t2d[10] = LoadTexture2D("recallimage", Sound_05_on);
 			CreateSoundScript.instanse.LoadSound(soundname[4]);
 		}
 
-		if (playspund == 6) {
+		if (playsound == 6) {
 			t2d[11] = LoadTexture2D("recallimage", Sound_06_on);
 			CreateSoundScript.instanse.LoadSound(soundname[5]);
 		}
 
-		if (playspund == 7) {
+		if (playsound == 7) {
 			t2d[12] = LoadTexture2D("recallimage", Sound_07_on);
 			CreateSoundScript.instanse.LoadSound(soundname[6]);
 		}
 
-		if (playspund == 8) {
+		if (playsound == 8) {
 			t2d[13] = LoadTexture2D("recallimage", Sound_08_on);
 			CreateSoundScript.instanse.LoadSound(soundname[7]);
 		}
 
-		if (playspund == 9) {
+		if (playsound == 9) {
 			t2d[14] = LoadTexture2D("recallimage", Sound_09_on);
 			CreateSoundScript.instanse.LoadSound(soundname[8]);
 		}
 
-		if (playspund == 10) {
+		if (playsound == 10) {
 			t2d[15] = LoadTexture2D("recallimage", Sound_10_on);
 			CreateSoundScript.instanse.LoadSound(soundname[9]);
 		}
 
-		if (playspund == 11) {
+		if (playsound == 11) {
 			t2d[16] = LoadTexture2D("recallimage", Sound_11_on);
 			CreateSoundScript.instanse.LoadSound(soundname[10]);
 		}
 
-		if (playspund == 12) {
+		if (playsound == 12) {
 			t2d[17] = LoadTexture2D("recallimage", Sound_12_on);
 			CreateSoundScript.instanse.LoadSound(soundname[11]);
 		}
@@ -578,62 +578,62 @@ public class SoundModeScript : MonoBehaviour
 		// The playing track is drawn as a plain image rather than a button, so it cannot be
 		// clicked again and its lit image stays on.
 		if (typenum == 3) {
-			if (playspund == 1) {
+			if (playsound == 1) {
 				GUI.DrawTexture(new Rect(pos[6].x, pos[6].y, t2d[6].width, t2d[6].height), t2d[6]);
 			} else if (GUI.Button(new Rect(pos[6].x, pos[6].y, t2d[6].width, t2d[6].height), new GUIContent(t2d[6], "6"), Buttonstyle) && Input.GetMouseButtonUp(0)) {
 				ResetSound(1);
 			}
-			if (playspund == 2) {
+			if (playsound == 2) {
 				GUI.DrawTexture(new Rect(pos[7].x, pos[7].y, t2d[7].width, t2d[7].height), t2d[7]);
 			} else if (GUI.Button(new Rect(pos[7].x, pos[7].y, t2d[7].width, t2d[7].height), new GUIContent(t2d[7], "7"), Buttonstyle) && Input.GetMouseButtonUp(0)) {
 				ResetSound(2);
 			}
-			if (playspund == 3) {
+			if (playsound == 3) {
 				GUI.DrawTexture(new Rect(pos[8].x, pos[8].y, t2d[8].width, t2d[8].height), t2d[8]);
 			} else if (GUI.Button(new Rect(pos[8].x, pos[8].y, t2d[8].width, t2d[8].height), new GUIContent(t2d[8], "8"), Buttonstyle) && Input.GetMouseButtonUp(0)) {
 				ResetSound(3);
 			}
-			if (playspund == 4) {
+			if (playsound == 4) {
 				GUI.DrawTexture(new Rect(pos[9].x, pos[9].y, t2d[9].width, t2d[9].height), t2d[9]);
 			} else if (GUI.Button(new Rect(pos[9].x, pos[9].y, t2d[9].width, t2d[9].height), new GUIContent(t2d[9], "9"), Buttonstyle) && Input.GetMouseButtonUp(0)) {
 				ResetSound(4);
 			}
-			if (playspund == 5) {
+			if (playsound == 5) {
 				GUI.DrawTexture(new Rect(pos[10].x, pos[10].y, t2d[10].width, t2d[10].height), t2d[10]);
 			} else if (GUI.Button(new Rect(pos[10].x, pos[10].y, t2d[10].width, t2d[10].height), new GUIContent(t2d[10], "10"), Buttonstyle) && Input.GetMouseButtonUp(0)) {
 				ResetSound(5);
 			}
-			if (playspund == 6) {
+			if (playsound == 6) {
 				GUI.DrawTexture(new Rect(pos[11].x, pos[11].y, t2d[11].width, t2d[11].height), t2d[11]);
 			} else if (GUI.Button(new Rect(pos[11].x, pos[11].y, t2d[11].width, t2d[11].height), new GUIContent(t2d[11], "11"), Buttonstyle) && Input.GetMouseButtonUp(0)) {
 				ResetSound(6);
 			}
-			if (playspund == 7) {
+			if (playsound == 7) {
 				GUI.DrawTexture(new Rect(pos[12].x, pos[12].y, t2d[12].width, t2d[12].height), t2d[12]);
 			} else if (GUI.Button(new Rect(pos[12].x, pos[12].y, t2d[12].width, t2d[12].height), new GUIContent(t2d[12], "12"), Buttonstyle) && Input.GetMouseButtonUp(0)) {
 				ResetSound(7);
 			}
-			if (playspund == 8) {
+			if (playsound == 8) {
 				GUI.DrawTexture(new Rect(pos[13].x, pos[13].y, t2d[13].width, t2d[13].height), t2d[13]);
 			} else if (GUI.Button(new Rect(pos[13].x, pos[13].y, t2d[13].width, t2d[13].height), new GUIContent(t2d[13], "13"), Buttonstyle) && Input.GetMouseButtonUp(0)) {
 				ResetSound(8);
 			}
-			if (playspund == 9) {
+			if (playsound == 9) {
 				GUI.DrawTexture(new Rect(pos[14].x, pos[14].y, t2d[14].width, t2d[14].height), t2d[14]);
 			} else if (GUI.Button(new Rect(pos[14].x, pos[14].y, t2d[14].width, t2d[14].height), new GUIContent(t2d[14], "14"), Buttonstyle) && Input.GetMouseButtonUp(0)) {
 				ResetSound(9);
 			}
-			if (playspund == 10) {
+			if (playsound == 10) {
 				GUI.DrawTexture(new Rect(pos[15].x, pos[15].y, t2d[15].width, t2d[15].height), t2d[15]);
 			} else if (GUI.Button(new Rect(pos[15].x, pos[15].y, t2d[15].width, t2d[15].height), new GUIContent(t2d[15], "15"), Buttonstyle) && Input.GetMouseButtonUp(0)) {
 				ResetSound(10);
 			}
-			if (playspund == 11) {
+			if (playsound == 11) {
 				GUI.DrawTexture(new Rect(pos[16].x, pos[16].y, t2d[16].width, t2d[16].height), t2d[16]);
 			} else if (GUI.Button(new Rect(pos[16].x, pos[16].y, t2d[16].width, t2d[16].height), new GUIContent(t2d[16], "16"), Buttonstyle) && Input.GetMouseButtonUp(0)) {
 				ResetSound(11);
 			}
-			if (playspund == 12) {
+			if (playsound == 12) {
 				GUI.DrawTexture(new Rect(pos[17].x, pos[17].y, t2d[17].width, t2d[17].height), t2d[17]);
 			} else if (GUI.Button(new Rect(pos[17].x, pos[17].y, t2d[17].width, t2d[17].height), new GUIContent(t2d[17], "17"), Buttonstyle) && Input.GetMouseButtonUp(0)) {
 				ResetSound(12);
@@ -644,7 +644,7 @@ public class SoundModeScript : MonoBehaviour
 		//モード切替・タイトルへ戻るボタン
 		if (typenum == 3) {
 			if (GUI.Button(new Rect(pos[1].x, pos[1].y, t2d[1].width, t2d[1].height), new GUIContent(t2d[1], "1"), Buttonstyle) && Input.GetMouseButtonUp(0)) {
-				asn = 1;
+				acrossnum = 1;
 				typenum = 10;
 				Debug.Log("CGmode");
 				t2d[1] = LoadTexture2D("recallimage", Mode_CG_on);
@@ -652,7 +652,7 @@ public class SoundModeScript : MonoBehaviour
 			}
 
 			if (GUI.Button(new Rect(pos[2].x, pos[2].y, t2d[2].width, t2d[2].height), new GUIContent(t2d[2], "2"), Buttonstyle) && Input.GetMouseButtonUp(0)) {
-				asn = 2;
+				acrossnum = 2;
 				typenum = 10;
 				Debug.Log("Load");
 				t2d[2] = LoadTexture2D("recallimage", Mode_Scene_on);
@@ -664,7 +664,7 @@ public class SoundModeScript : MonoBehaviour
 			GUI.DrawTexture(new Rect(pos[3].x, pos[3].y, t2d[3].width, t2d[3].height), t2d[3]);
 
 			if (GUI.Button(new Rect(pos[4].x, pos[4].y, t2d[4].width, t2d[4].height), new GUIContent(t2d[4], "4"), Buttonstyle) && Input.GetMouseButtonUp(0)) {
-				asn = 4;
+				acrossnum = 4;
 				typenum = 10;
 				t2d[4] = LoadTexture2D("recallimage", Mode_Back_on);
 				CreateSeScript.instanse.LoadSE("sys_yes");
@@ -772,7 +772,7 @@ public class SoundModeScript : MonoBehaviour
 					}
 				}
 				/////////////////////////////////////////
-				if (nowflg[6] != didflg[6] && playspund != 1) {
+				if (nowflg[6] != didflg[6] && playsound != 1) {
 					didflg[6] = nowflg[6];
 					if (name == "6") {
 						playvoice = 1;
@@ -782,7 +782,7 @@ public class SoundModeScript : MonoBehaviour
 					}
 				}
 
-				if (nowflg[7] != didflg[7] && playspund != 2) {
+				if (nowflg[7] != didflg[7] && playsound != 2) {
 					didflg[7] = nowflg[7];
 					if (name == "7") {
 						playvoice = 1;
@@ -792,7 +792,7 @@ public class SoundModeScript : MonoBehaviour
 					}
 				}
 
-				if (nowflg[8] != didflg[8] && playspund != 3) {
+				if (nowflg[8] != didflg[8] && playsound != 3) {
 					didflg[8] = nowflg[8];
 					if (name == "8") {
 						playvoice = 1;
@@ -802,7 +802,7 @@ public class SoundModeScript : MonoBehaviour
 					}
 				}
 
-				if (nowflg[9] != didflg[9] && playspund != 4) {
+				if (nowflg[9] != didflg[9] && playsound != 4) {
 					didflg[9] = nowflg[9];
 					if (name == "9") {
 						playvoice = 1;
@@ -812,7 +812,7 @@ public class SoundModeScript : MonoBehaviour
 					}
 				}
 
-				if (nowflg[10] != didflg[10] && playspund != 5) {
+				if (nowflg[10] != didflg[10] && playsound != 5) {
 					didflg[10] = nowflg[10];
 					if (name == "10") {
 						playvoice = 1;
@@ -822,7 +822,7 @@ public class SoundModeScript : MonoBehaviour
 					}
 				}
 
-				if (nowflg[11] != didflg[11] && playspund != 6) {
+				if (nowflg[11] != didflg[11] && playsound != 6) {
 					didflg[11] = nowflg[11];
 					if (name == "11") {
 						playvoice = 1;
@@ -832,7 +832,7 @@ public class SoundModeScript : MonoBehaviour
 					}
 				}
 
-				if (nowflg[12] != didflg[12] && playspund != 7) {
+				if (nowflg[12] != didflg[12] && playsound != 7) {
 					didflg[12] = nowflg[12];
 					if (name == "12") {
 						playvoice = 1;
@@ -842,7 +842,7 @@ public class SoundModeScript : MonoBehaviour
 					}
 				}
 
-				if (nowflg[13] != didflg[13] && playspund != 8) {
+				if (nowflg[13] != didflg[13] && playsound != 8) {
 					didflg[13] = nowflg[13];
 					if (name == "13") {
 						playvoice = 1;
@@ -852,7 +852,7 @@ public class SoundModeScript : MonoBehaviour
 					}
 				}
 
-				if (nowflg[14] != didflg[14] && playspund != 9) {
+				if (nowflg[14] != didflg[14] && playsound != 9) {
 					didflg[14] = nowflg[14];
 					if (name == "14") {
 						playvoice = 1;
@@ -862,7 +862,7 @@ public class SoundModeScript : MonoBehaviour
 					}
 				}
 
-				if (nowflg[15] != didflg[15] && playspund != 10) {
+				if (nowflg[15] != didflg[15] && playsound != 10) {
 					didflg[15] = nowflg[15];
 					if (name == "15") {
 						playvoice = 1;
@@ -872,7 +872,7 @@ public class SoundModeScript : MonoBehaviour
 					}
 				}
 
-				if (nowflg[16] != didflg[16] && playspund != 11) {
+				if (nowflg[16] != didflg[16] && playsound != 11) {
 					didflg[16] = nowflg[16];
 					if (name == "16") {
 						playvoice = 1;
@@ -882,7 +882,7 @@ public class SoundModeScript : MonoBehaviour
 					}
 				}
 
-				if (nowflg[17] != didflg[17] && playspund != 12) {
+				if (nowflg[17] != didflg[17] && playsound != 12) {
 					didflg[17] = nowflg[17];
 					if (name == "17") {
 						playvoice = 1;
@@ -923,73 +923,73 @@ public class SoundModeScript : MonoBehaviour
 					t2d[4] = LoadTexture2D("recallimage", Mode_Back);
 				}
 
-				if (didflg[6] == 1 && playspund != 1) {
+				if (didflg[6] == 1 && playsound != 1) {
 					nowflg[6] = 0;
 					didflg[6] = 0;
 					t2d[6] = LoadTexture2D("recallimage", Sound_01);
 				}
 
-				if (didflg[7] == 1 && playspund != 2) {
+				if (didflg[7] == 1 && playsound != 2) {
 					nowflg[7] = 0;
 					didflg[7] = 0;
 					t2d[7] = LoadTexture2D("recallimage", Sound_02);
 				}
 
-				if (didflg[8] == 1 && playspund != 3) {
+				if (didflg[8] == 1 && playsound != 3) {
 					nowflg[8] = 0;
 					didflg[8] = 0;
 					t2d[8] = LoadTexture2D("recallimage", Sound_03);
 				}
 
-				if (didflg[9] == 1 && playspund != 4) {
+				if (didflg[9] == 1 && playsound != 4) {
 					nowflg[9] = 0;
 					didflg[9] = 0;
 					t2d[9] = LoadTexture2D("recallimage", Sound_04);
 				}
 
-				if (didflg[10] == 1 && playspund != 5) {
+				if (didflg[10] == 1 && playsound != 5) {
 					nowflg[10] = 0;
 					didflg[10] = 0;
 					t2d[10] = LoadTexture2D("recallimage", Sound_05);
 				}
 
-				if (didflg[11] == 1 && playspund != 6) {
+				if (didflg[11] == 1 && playsound != 6) {
 					nowflg[11] = 0;
 					didflg[11] = 0;
 					t2d[11] = LoadTexture2D("recallimage", Sound_06);
 				}
 
-				if (didflg[12] == 1 && playspund != 7) {
+				if (didflg[12] == 1 && playsound != 7) {
 					nowflg[12] = 0;
 					didflg[12] = 0;
 					t2d[12] = LoadTexture2D("recallimage", Sound_07);
 				}
 
-				if (didflg[13] == 1 && playspund != 8) {
+				if (didflg[13] == 1 && playsound != 8) {
 					nowflg[13] = 0;
 					didflg[13] = 0;
 					t2d[13] = LoadTexture2D("recallimage", Sound_08);
 				}
 
-				if (didflg[14] == 1 && playspund != 9) {
+				if (didflg[14] == 1 && playsound != 9) {
 					nowflg[14] = 0;
 					didflg[14] = 0;
 					t2d[14] = LoadTexture2D("recallimage", Sound_09);
 				}
 
-				if (didflg[15] == 1 && playspund != 10) {
+				if (didflg[15] == 1 && playsound != 10) {
 					nowflg[15] = 0;
 					didflg[15] = 0;
 					t2d[15] = LoadTexture2D("recallimage", Sound_10);
 				}
 
-				if (didflg[16] == 1 && playspund != 11) {
+				if (didflg[16] == 1 && playsound != 11) {
 					nowflg[16] = 0;
 					didflg[16] = 0;
 					t2d[16] = LoadTexture2D("recallimage", Sound_11);
 				}
 
-				if (didflg[17] == 1 && playspund != 12) {
+				if (didflg[17] == 1 && playsound != 12) {
 					nowflg[17] = 0;
 					didflg[17] = 0;
 					t2d[17] = LoadTexture2D("recallimage", Sound_12);
@@ -1004,7 +1004,7 @@ public class SoundModeScript : MonoBehaviour
 	public void PushEsc()
 	{
 		typenum = 10;
-		asn = 4;
+		acrossnum = 4;
 		blsw = true;
 	}
 

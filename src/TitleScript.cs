@@ -20,7 +20,7 @@ public class TitleScript : MonoBehaviour
 	float timecount, titlecount;
 	Texture2D bgblack;
 	public bool blsw; // for infomation
-	string lebelname = string.Empty;
+	string levelname = string.Empty;
 	int CursorNum;
 	float acrosstimer = 0.5f,tmcount;
 	string bgmname;
@@ -37,7 +37,7 @@ public class TitleScript : MonoBehaviour
 	string[] titlesystem;
 	
 	Texture2D[] t2d; // タイトル文字一覧用
-	Texture2D cc2d;
+	Texture2D cursorbox;
 	
 	// アトラスに関する記述
 	public SpriteRenderer[] sr; //アトラススプライト取得用
@@ -45,7 +45,7 @@ public class TitleScript : MonoBehaviour
 	GUIStyle[] style = new GUIStyle[11];
 	Vector2[] pos = new Vector2[11];
 	
-	int asn,ass;
+	int acrossnum,acrosssw;
 	
 	// titleに関する記述。
 	int titletype; //0 1は初期画面 20起動 1 OP
@@ -201,9 +201,9 @@ public class TitleScript : MonoBehaviour
 		float g = buttonbg[1];
 		float b = buttonbg[2];
 		float a = buttonbg[3];
-		cc2d = new Texture2D(1,1);
-		cc2d.SetPixel(0,0, new Color(r/255,g/255,b/255,a/255));
-		cc2d.Apply();
+		cursorbox = new Texture2D(1,1);
+		cursorbox.SetPixel(0,0, new Color(r/255,g/255,b/255,a/255));
+		cursorbox.Apply();
 		
 		// pos[0]はゲーム画像
 		pos[0] = new Vector2(0,0);
@@ -398,11 +398,11 @@ public class TitleScript : MonoBehaviour
 		
 		if (titletype == 10 || titletype == 11) {
 			
-			// ass latches AcrossScene and the start sound to one call per selection; InfoReset
-			// clears it so a later selection can run again.
-			if (ass == 0) {
+			// acrosssw latches AcrossScene and the start sound to one call per selection;
+			// InfoReset clears it so a later selection can run again.
+			if (acrosssw == 0) {
 				AcrossScene();
-				ass = 1;
+				acrosssw = 1;
 				CreateSeScript.instanse.LoadSE ("sys_start");
 			}
 			else if(acrossnow){
@@ -412,11 +412,11 @@ public class TitleScript : MonoBehaviour
 				}
 				
 				acrosstimer -= Time.deltaTime;
-				// lebelname must be non-empty before loading; acrosstimer starts at 0.5 so the
+				// levelname must be non-empty before loading; acrosstimer starts at 0.5 so the
 				// load comes about half a second after AcrossScene, and it is set to 1 so a second
 				// load does not fire on the next frame.
-				if( acrosstimer < 0 && lebelname != string.Empty){
-					Application.LoadLevel(lebelname);
+				if( acrosstimer < 0 && levelname != string.Empty){
+					Application.LoadLevel(levelname);
 					acrosstimer = 1;
 				}
 			}
@@ -738,19 +738,19 @@ public class TitleScript : MonoBehaviour
 			
 			if (titletype == 3) {
 				if(CursorNum == 1) {
-					asn = 1;
+					acrossnum = 1;
 					titletype = 10;
 					blsw = true;
 					t2d[1] = LoadTexture2D("titleimage",title_start_on);
 				} else {
 					if (CursorNum == 2) {
-						asn = 2;
+						acrossnum = 2;
 						titletype = 10;
 						blsw = true;
 						t2d[2] = LoadTexture2D("titleimage",title_load_on);
 					} else {
 						if (CursorNum == 3) {
-							asn = 3;
+							acrossnum = 3;
 							titletype = 10;
 							blsw = true;
 							t2d[3] = LoadTexture2D("titleimage",title_config_on);
@@ -762,7 +762,7 @@ public class TitleScript : MonoBehaviour
 								changeswitch = true;
 							} else {
 								if (CursorNum == 5) {
-									asn = 4;
+									acrossnum = 4;
 									titletype = 10;
 									t2d[5] = LoadTexture2D("titleimage",title_exit_on);
 								}
@@ -774,19 +774,19 @@ public class TitleScript : MonoBehaviour
 			
 			if (titletype == 5) {
 				if (CursorNum == 2) {
-					asn = 1;
+					acrossnum = 1;
 					titletype = 11;
 					blsw = true;
 					t2d[7] = LoadTexture2D("titleimage",title_cg_on);
 				} else {
 					if (CursorNum == 3) {
-						asn = 2;
+						acrossnum = 2;
 						titletype = 11;
 						blsw = true;
 						t2d[8] = LoadTexture2D("titleimage",title_scene_on);
 					} else {
 						if (CursorNum == 4) {
-							asn = 3;
+							acrossnum = 3;
 							titletype = 11;
 							blsw = true;
 							t2d[9] = LoadTexture2D("titleimage",title_sound_on);
@@ -1043,29 +1043,29 @@ public class TitleScript : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Starts the scene change chosen by asn for titletype 10 (main menu) or 11 (gallery menu);
-	/// only asn 1 to 3 set lebelname and acrossnow, so Update loads nothing for exit (asn 4) and
-	/// the fade stays with InformationScript.
+	/// Starts the scene change chosen by acrossnum for titletype 10 (main menu) or 11 (gallery
+	/// menu); only acrossnum 1 to 3 set levelname and acrossnow, so Update loads nothing for exit
+	/// (acrossnum 4) and the fade stays with InformationScript.
 	/// </summary>
 	void AcrossScene () {
 		PlayerPrefs.SetString("base","GameTitle");
 		if (titletype == 10) {
-			if (asn == 1) {
+			if (acrossnum == 1) {
 				FadeInOutScript.StartAlphaFade(Color.black, false,1.0f,0.0f);
-				lebelname = "GameMain";
+				levelname = "GameMain";
 				acrossnow = true;
 			} else {
-				if (asn == 2) {
+				if (acrossnum == 2) {
 					FadeInOutScript.StartAlphaFade(Color.black, false,1.0f,0.0f);
-					lebelname = "LoadScene";
+					levelname = "LoadScene";
 					acrossnow =true;
 				} else {
-					if (asn == 3) {
+					if (acrossnum == 3) {
 						FadeInOutScript.StartAlphaFade(Color.black, false,1.0f,0.0f);
-						lebelname = "GameConfig";
+						levelname = "GameConfig";
 						acrossnow = true;
 					} else {
-						if (asn == 4) {
+						if (acrossnum == 4) {
 							InformationScript.instanse.LogEndGame();
 						}
 					}
@@ -1074,19 +1074,19 @@ public class TitleScript : MonoBehaviour
 		}
 		
 		if (titletype == 11) {
-			if (asn == 1) {
+			if (acrossnum == 1) {
 				FadeInOutScript.StartAlphaFade(Color.black, false,1.0f,0.0f);
-				lebelname = "CGMode";
+				levelname = "CGMode";
 				acrossnow = true;
 			} else {
-				if (asn == 2) {
+				if (acrossnum == 2) {
 					FadeInOutScript.StartAlphaFade(Color.black, false,1.0f,0.0f);
-					lebelname = "SceneMode";
+					levelname = "SceneMode";
 					acrossnow =true;
 				} else {
-					if (asn == 3) {
+					if (acrossnum == 3) {
 						FadeInOutScript.StartAlphaFade(Color.black, false,1.0f,0.0f);
-						lebelname = "SoundMode";
+						levelname = "SoundMode";
 						acrossnow = true;
 					}
 				}
@@ -1105,7 +1105,7 @@ public class TitleScript : MonoBehaviour
 		// 1 px on each side. On the gallery menu this uses indices 2 to 5, not the gallery button
 		// indices 7 to 10.
 		if (0 < CursorNum && CursorNum < 10) {
-			GUI.DrawTexture (new Rect(pos[CursorNum].x-1, pos[CursorNum].y-1, t2d[CursorNum].width+2, t2d[CursorNum].height+2), cc2d);
+			GUI.DrawTexture (new Rect(pos[CursorNum].x-1, pos[CursorNum].y-1, t2d[CursorNum].width+2, t2d[CursorNum].height+2), cursorbox);
 		}
 		
 		if (titletype == 3) {
@@ -1113,7 +1113,7 @@ public class TitleScript : MonoBehaviour
 			// act on a real click.
 			if(GUI.Button(new Rect(pos[1].x+tmcount,pos[1].y,t2d[1].width,t2d[1].height),new GUIContent(t2d[1],"1"),style[1])){
 				if (Input.GetMouseButtonUp(0)) {
-					asn = 1;
+					acrossnum = 1;
 					titletype = 10;
 					t2d[1] = LoadTexture2D("titleimage",title_start_on);
 				}
@@ -1121,7 +1121,7 @@ public class TitleScript : MonoBehaviour
 			
 			if(GUI.Button(new Rect(pos[2].x+tmcount,pos[2].y,t2d[2].width,t2d[2].height),new GUIContent(t2d[2],"2"),style[2])){
 				if (Input.GetMouseButtonUp(0)) {
-					asn = 2;
+					acrossnum = 2;
 					titletype = 10;
 					t2d[2] = LoadTexture2D("titleimage",title_load_on);
 				}
@@ -1129,7 +1129,7 @@ public class TitleScript : MonoBehaviour
 			
 			if(GUI.Button(new Rect(pos[3].x+tmcount,pos[3].y,t2d[3].width,t2d[3].height),new GUIContent(t2d[3],"3"),style[3])){
 				if (Input.GetMouseButtonUp(0)) {
-					asn = 3;
+					acrossnum = 3;
 					titletype = 10;
 					t2d[3] = LoadTexture2D("titleimage",title_config_on);
 				}
@@ -1145,7 +1145,7 @@ public class TitleScript : MonoBehaviour
 			
 			if(GUI.Button(new Rect(pos[5].x+tmcount,pos[5].y,t2d[5].width,t2d[5].height),new GUIContent(t2d[5],"5"),style[5])){
 				if (Input.GetMouseButtonUp(0)) {
-					asn = 4;
+					acrossnum = 4;
 					titletype = 10;
 					t2d[5] = LoadTexture2D("titleimage",title_exit_on);
 				}
@@ -1163,7 +1163,7 @@ public class TitleScript : MonoBehaviour
 					if(GUI.Button(new Rect(pos[7].x+tmcount,pos[7].y,t2d[7].width,t2d[7].height),new GUIContent(t2d[7],"7"),style[7])){
 						if (Input.GetMouseButtonUp(0)) {
 							
-							asn = 1;
+							acrossnum = 1;
 							titletype = 11;
 							Debug.Log ("CGmode");
 							t2d[7] = LoadTexture2D("titleimage",title_cg_on);
@@ -1172,7 +1172,7 @@ public class TitleScript : MonoBehaviour
 					
 					if(GUI.Button(new Rect(pos[8].x+tmcount,pos[8].y,t2d[8].width,t2d[8].height),new GUIContent(t2d[8],"8"),style[8])){
 						if (Input.GetMouseButtonUp(0)) {
-							asn = 2;
+							acrossnum = 2;
 							titletype = 11;
 							Debug.Log ("scene");
 							t2d[8] = LoadTexture2D("titleimage",title_scene_on);
@@ -1181,7 +1181,7 @@ public class TitleScript : MonoBehaviour
 					
 					if(GUI.Button(new Rect(pos[9].x+tmcount,pos[9].y,t2d[9].width,t2d[9].height),new GUIContent(t2d[9],"9"),style[9])){
 						if (Input.GetMouseButtonUp(0)) {
-							asn = 3;
+							acrossnum = 3;
 							titletype = 11;
 							Debug.Log ("sound");
 							t2d[9] = LoadTexture2D("titleimage",title_sound_on);
@@ -1221,7 +1221,7 @@ public class TitleScript : MonoBehaviour
 	
 	// タイトルでジャンルを戻したい時などに。
 	public void InfoReset () {
-		ass = 0;
+		acrosssw = 0;
 		titletype = 3;
 		t2d[5] = LoadTexture2D("titleimage",title_exit);
 	}
@@ -1272,50 +1272,50 @@ public class TitleScript : MonoBehaviour
             Debug.Log("ファイルが見つかりません。");
         }
 		
-		string[] tmp;
+		string[] subtexts;
 		for (int i=0; i<titlesystem.Length; i++) {
-			tmp = titlesystem[i].Split(new[] { ' ', '=' }, System.StringSplitOptions.RemoveEmptyEntries);
+			subtexts = titlesystem[i].Split(new[] { ' ', '=' }, System.StringSplitOptions.RemoveEmptyEntries);
 			if (i == 0) {
-				buttonbg[0] = float.Parse(tmp[0]);
-				buttonbg[1] = float.Parse(tmp[1]);
-				buttonbg[2] = float.Parse(tmp[2]);
-				buttonbg[3] = float.Parse(tmp[3]);
+				buttonbg[0] = float.Parse(subtexts[0]);
+				buttonbg[1] = float.Parse(subtexts[1]);
+				buttonbg[2] = float.Parse(subtexts[2]);
+				buttonbg[3] = float.Parse(subtexts[3]);
 			}else if (i == 1) {
-				titlebuttonset = int.Parse(tmp[0]);
+				titlebuttonset = int.Parse(subtexts[0]);
 			}else if (i == 2) {
-				title_bg = tmp[0];
-				logo_num = int.Parse(tmp[1]);
+				title_bg = subtexts[0];
+				logo_num = int.Parse(subtexts[1]);
 			} else {
-				if (tmp[0] == "start") {
-					title_start = tmp[1];
-					title_start_on = tmp[2];
-				} else if(tmp[0] == "load") {
-					title_load = tmp[1];
-					title_load_on = tmp[2];
-				} else if(tmp[0] == "config") {
-					title_config = tmp[1];
-					title_config_on = tmp[2];
-				} else if(tmp[0] == "gallery") {
-					title_gallery = tmp[1];
-					title_gallery_on = tmp[2];
-				} else if(tmp[0] == "exit") {
-					title_exit = tmp[1];
-					title_exit_on = tmp[2];
-				} else if(tmp[0] == "gallery2") {
-					title_gallery2 = tmp[1];
-					title_gallery2_on = tmp[2];
-				}else if(tmp[0] == "cg") {
-					title_cg = tmp[1];
-					title_cg_on = tmp[2];
-				}else if(tmp[0] == "scene"){
-					title_scene = tmp[1];
-					title_scene_on = tmp[2];
-				}else if(tmp[0] == "sound"){
-					title_sound = tmp[1];
-					title_sound_on = tmp[2];
-				}else if(tmp[0] == "back"){
-					title_back = tmp[1];
-					title_back_on = tmp[2];
+				if (subtexts[0] == "start") {
+					title_start = subtexts[1];
+					title_start_on = subtexts[2];
+				} else if(subtexts[0] == "load") {
+					title_load = subtexts[1];
+					title_load_on = subtexts[2];
+				} else if(subtexts[0] == "config") {
+					title_config = subtexts[1];
+					title_config_on = subtexts[2];
+				} else if(subtexts[0] == "gallery") {
+					title_gallery = subtexts[1];
+					title_gallery_on = subtexts[2];
+				} else if(subtexts[0] == "exit") {
+					title_exit = subtexts[1];
+					title_exit_on = subtexts[2];
+				} else if(subtexts[0] == "gallery2") {
+					title_gallery2 = subtexts[1];
+					title_gallery2_on = subtexts[2];
+				}else if(subtexts[0] == "cg") {
+					title_cg = subtexts[1];
+					title_cg_on = subtexts[2];
+				}else if(subtexts[0] == "scene"){
+					title_scene = subtexts[1];
+					title_scene_on = subtexts[2];
+				}else if(subtexts[0] == "sound"){
+					title_sound = subtexts[1];
+					title_sound_on = subtexts[2];
+				}else if(subtexts[0] == "back"){
+					title_back = subtexts[1];
+					title_back_on = subtexts[2];
 				}
 			}
 		}
@@ -1330,9 +1330,9 @@ public class TitleScript : MonoBehaviour
         } catch (FileNotFoundException) {
             Debug.Log("ファイルが見つかりません。");
         }
-		string[] tmp;
-		tmp = soundname[0].Split(new[] { ' ', '=' }, System.StringSplitOptions.RemoveEmptyEntries);
-		bgmname = tmp[1];
+		string[] subtexts;
+		subtexts = soundname[0].Split(new[] { ' ', '=' }, System.StringSplitOptions.RemoveEmptyEntries);
+		bgmname = subtexts[1];
 	}
 	
 	void LoadSystem (){

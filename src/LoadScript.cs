@@ -4,8 +4,6 @@ using System.Linq;
 using System;
 using System.IO;
 
-//++++++++講座③_2++++++++
-//++++++++講座④_3++++++++
 public class LoadScript : MonoBehaviour
 {
 		
@@ -27,7 +25,7 @@ public class LoadScript : MonoBehaviour
 	float acrosstimer;
 	public static int typenum;                 //処理行為を区分け
 	public static int acmv;
-	int thouchbox;                              //枠選択
+	int touchbox;                              //枠選択
 	int pagenum = 1;                //現在のページ
 	int ButtonChack;                //ボタン押したかチェック
 	
@@ -93,7 +91,7 @@ public class LoadScript : MonoBehaviour
 	private Texture2D[] buttonnum = new Texture2D[10];
 	
 	//読み込んであるシーン数
-	private string lebelname = string.Empty;
+	private string levelname = string.Empty;
 	
 	//次回読み込む数
 	private int will_loadnum;
@@ -429,7 +427,7 @@ public class LoadScript : MonoBehaviour
 				{
 				    acmv = 10;
 			        FadeInOutScript.StartAlphaFade(Color.black, false, 1.0f, 0);
-				    lebelname = "GameTitle";
+				    levelname = "GameTitle";
 				    resetswitch = true;
 				}
 			}
@@ -437,7 +435,7 @@ public class LoadScript : MonoBehaviour
 			{
 				acmv = 10;
 		        FadeInOutScript.StartAlphaFade(Color.black, false, 1.0f, 0);
-				lebelname = "SaveScene";
+				levelname = "SaveScene";
 				if(GameFrom.Equals("CMap1"))
 				{
 					// The "from" value that Start set a moment ago is put back to CMap1, so the
@@ -453,11 +451,11 @@ public class LoadScript : MonoBehaviour
 		        FadeInOutScript.StartAlphaFade(Color.black, false, 1.0f, 0);
 				if(GameFrom.Equals("CMap1"))
 				{
-					lebelname = "ClickableMap";
+					levelname = "ClickableMap";
 				}
 				else
 				{
-				    lebelname = "GameMain";
+				    levelname = "GameMain";
 				}
 				resetswitch = true;
 			}
@@ -466,7 +464,7 @@ public class LoadScript : MonoBehaviour
 				//タイトルへ
 				acmv = 10;
 		        FadeInOutScript.StartAlphaFade(Color.black, false, 1.0f, 0);
-				lebelname = "GameTitle";
+				levelname = "GameTitle";
 				resetswitch = true;
 			}
 			else if(acmv == 10)
@@ -474,11 +472,11 @@ public class LoadScript : MonoBehaviour
 				//ちょっと待機（空ロード終了）
                 acrosstimer -= Time.deltaTime;
                 // acrosstimer starts at 0, so the scene load fires on the first frame after
-                // lebelname is set. Setting it back to 1 keeps LoadLevel from being called every
+                // levelname is set. Setting it back to 1 keeps LoadLevel from being called every
                 // frame while the level switches.
-                if (acrosstimer < 0 && lebelname != string.Empty)
+                if (acrosstimer < 0 && levelname != string.Empty)
                 {
-                    Application.LoadLevel(lebelname);
+                    Application.LoadLevel(levelname);
                     acrosstimer = 1;
                 }
 			}
@@ -503,7 +501,7 @@ public class LoadScript : MonoBehaviour
 		}
 		
 		//ここから枠番号が押されたとき
-		if(thouchbox != 0)
+		if(touchbox != 0)
 		{
 			bool loadchk = false;
 			
@@ -514,7 +512,7 @@ public class LoadScript : MonoBehaviour
 			if(pagenum==1)
 			{
 				//空白確認後、ロードへ
-				if(savedata[1] == 1 && thouchbox == 1 || savedata[2] == 1 && thouchbox == 2 || savedata[3] == 1 && thouchbox == 3 || savedata[4] == 1 && thouchbox == 4)
+				if(savedata[1] == 1 && touchbox == 1 || savedata[2] == 1 && touchbox == 2 || savedata[3] == 1 && touchbox == 3 || savedata[4] == 1 && touchbox == 4)
 				{
 				    loadchk = true;
 				}
@@ -522,7 +520,7 @@ public class LoadScript : MonoBehaviour
 			if(pagenum==2)
 			{
 				//空白確認後、ロードへ
-				if(savedata[5] == 1 && thouchbox == 1 || savedata[6] == 1 && thouchbox == 2 || savedata[7] == 1 && thouchbox == 3 || savedata[8] == 1 && thouchbox == 4)
+				if(savedata[5] == 1 && touchbox == 1 || savedata[6] == 1 && touchbox == 2 || savedata[7] == 1 && touchbox == 3 || savedata[8] == 1 && touchbox == 4)
 				{
 				    loadchk = true;
 				}
@@ -530,7 +528,7 @@ public class LoadScript : MonoBehaviour
 			if(pagenum==3)
 			{
 				//空白確認後、ロードへ
-				if(savedata[9] == 1 && thouchbox == 1 || savedata[10] == 1 && thouchbox == 2 || savedata[11] == 1 && thouchbox == 3 || savedata[12] == 1 && thouchbox == 4)
+				if(savedata[9] == 1 && touchbox == 1 || savedata[10] == 1 && touchbox == 2 || savedata[11] == 1 && touchbox == 3 || savedata[12] == 1 && touchbox == 4)
 				{
 				    loadchk = true;
 				}
@@ -538,7 +536,7 @@ public class LoadScript : MonoBehaviour
 			if(pagenum==4)
 			{
 				//空白確認後、ロードへ
-				if(savedata[13] == 1 && thouchbox == 1 || savedata[14] == 1 && thouchbox == 2 || savedata[15] == 1 && thouchbox == 3 || savedata[16] == 1 && thouchbox == 4)
+				if(savedata[13] == 1 && touchbox == 1 || savedata[14] == 1 && touchbox == 2 || savedata[15] == 1 && touchbox == 3 || savedata[16] == 1 && touchbox == 4)
 				{
 				    loadchk = true;
 				}
@@ -546,7 +544,7 @@ public class LoadScript : MonoBehaviour
 			if(pagenum==5)
 			{
 				//空白確認後、ロードへ
-				if(savedata[17] == 1 && thouchbox == 1 || savedata[18] == 1 && thouchbox == 2 || savedata[19] == 1 && thouchbox == 3 || savedata[20] == 1 && thouchbox == 4)
+				if(savedata[17] == 1 && touchbox == 1 || savedata[18] == 1 && touchbox == 2 || savedata[19] == 1 && touchbox == 3 || savedata[20] == 1 && touchbox == 4)
 				{
 				    loadchk = true;
 				}
@@ -554,7 +552,7 @@ public class LoadScript : MonoBehaviour
 			if(pagenum==6)
 			{
 				//空白確認後、ロードへ
-				if(savedata[21] == 1 && thouchbox == 1 || savedata[22] == 1 && thouchbox == 2 || savedata[23] == 1 && thouchbox == 3 || savedata[24] == 1 && thouchbox == 4)
+				if(savedata[21] == 1 && touchbox == 1 || savedata[22] == 1 && touchbox == 2 || savedata[23] == 1 && touchbox == 3 || savedata[24] == 1 && touchbox == 4)
 				{
 				    loadchk = true;
 				}
@@ -562,7 +560,7 @@ public class LoadScript : MonoBehaviour
 			if(pagenum==7)
 			{
 				//空白確認後、ロードへ
-				if(savedata[25] == 1 && thouchbox == 1 || savedata[26] == 1 && thouchbox == 2 || savedata[27] == 1 && thouchbox == 3 || savedata[28] == 1 && thouchbox == 4)
+				if(savedata[25] == 1 && touchbox == 1 || savedata[26] == 1 && touchbox == 2 || savedata[27] == 1 && touchbox == 3 || savedata[28] == 1 && touchbox == 4)
 				{
 				    loadchk = true;
 				}
@@ -570,7 +568,7 @@ public class LoadScript : MonoBehaviour
 			if(pagenum==8)
 			{
 				//空白確認後、ロードへ
-				if(savedata[29] == 1 && thouchbox == 1 || savedata[30] == 1 && thouchbox == 2 || savedata[31] == 1 && thouchbox == 3 || savedata[32] == 1 && thouchbox == 4)
+				if(savedata[29] == 1 && touchbox == 1 || savedata[30] == 1 && touchbox == 2 || savedata[31] == 1 && touchbox == 3 || savedata[32] == 1 && touchbox == 4)
 				{
 				    loadchk = true;
 				}
@@ -578,7 +576,7 @@ public class LoadScript : MonoBehaviour
 			if(pagenum==9)
 			{
 				//空白確認後、ロードへ
-				if(savedata[33] == 1 && thouchbox == 1 || savedata[34] == 1 && thouchbox == 2 || savedata[35] == 1 && thouchbox == 3 || savedata[36] == 1 && thouchbox == 4)
+				if(savedata[33] == 1 && touchbox == 1 || savedata[34] == 1 && touchbox == 2 || savedata[35] == 1 && touchbox == 3 || savedata[36] == 1 && touchbox == 4)
 				{
 				    loadchk = true;
 				}
@@ -586,7 +584,7 @@ public class LoadScript : MonoBehaviour
 			if(pagenum==10)
 			{
 				//空白確認後、ロードへ
-				if(savedata[37] == 1 && thouchbox == 1 || savedata[38] == 1 && thouchbox == 2 || savedata[39] == 1 && thouchbox == 3 || savedata[40] == 1 && thouchbox == 4)
+				if(savedata[37] == 1 && touchbox == 1 || savedata[38] == 1 && touchbox == 2 || savedata[39] == 1 && touchbox == 3 || savedata[40] == 1 && touchbox == 4)
 				{
 				    loadchk = true;
 				}
@@ -598,14 +596,14 @@ public class LoadScript : MonoBehaviour
 				typenum = 4;
 				// Absolute save number from page and slot: page 3, slot 2 gives 3*4 + 2 - 4 = 10,
 				// so page 1 covers 1 to 4 and page 10 covers 37 to 40.
-				will_loadnum = (pagenum * 4) + thouchbox - 4;
+				will_loadnum = (pagenum * 4) + touchbox - 4;
 				// The load itself is not started here. The dialog calls back into InfoDoLoad or
 				// InfoReset.
 				InformationScript.instanse.LogDoLoad();
 			}
 			
 			//タッチボックス処理を終了
-			thouchbox = 0;
+			touchbox = 0;
 		}
 		
 		//切り替えを確認する
@@ -923,24 +921,24 @@ public class LoadScript : MonoBehaviour
 	//選択した枠へ移動
 	private void WakuMove()
 	{
-		if(thouchbox == 1)
+		if(touchbox == 1)
 		{
 			// The selection box position is absolute, so the letterbox offset is added here. The
 			// same slot coordinates as pos[9] to pos[12] appear in SetPos.
 			pos[17].x = 284 + winaspx;                   //データ1 x
 			pos[17].y = 123 + winaspy;                   //データ1 y
 		}
-		if(thouchbox == 2)
+		if(touchbox == 2)
 		{
 			pos[17].x = 284 + winaspx;                  //データ2 x
 			pos[17].y = 243 + winaspy;                   //データ2 y
 		}
-		if(thouchbox == 3)
+		if(touchbox == 3)
 		{
 			pos[17].x = 284 + winaspx;                   //データ3 x
 			pos[17].y = 363 + winaspy;                   //データ3 y
 		}
-		if(thouchbox == 4)
+		if(touchbox == 4)
 		{
 			pos[17].x = 284 + winaspx;                   //データ4 x
 			pos[17].y = 483 + winaspy;                   //データ4 y
@@ -953,17 +951,17 @@ public class LoadScript : MonoBehaviour
 		// will_loadnum must already be set by Update when a filled slot was chosen.
 		Debug.Log("across number="+will_loadnum);
 		QSaveQLoadScript.instanse.LoadPageLoad(will_loadnum);          //ロードファイル呼び出し
-		thouchbox = 0;
+		touchbox = 0;
 		// "base" tells the next scene that it was entered through a load.
 		PlayerPrefs.SetString ("base", ("LoadGame"));   //saveファイル参照のためBaseの情報保存
-		lebelname = "GameMain";
+		levelname = "GameMain";
 		
 		//画面暗転
 		FadeInOutScript.StartAlphaFade(Color.black, false, 2.0f, 0);
 		
 		acmv = 10;
 		// typenum 4 together with acmv 10 means the next Update counts down and then loads
-		// lebelname, which is GameMain here.
+		// levelname, which is GameMain here.
 		typenum = 4;    //ロードでこの処理に入ったため
 	}
 	
@@ -1114,30 +1112,30 @@ public class LoadScript : MonoBehaviour
 			{
 				if(Input.GetMouseButtonUp(0))
 				{
-					// thouchbox is handled and then cleared in the next Update; the values 1 to 4
+					// touchbox is handled and then cleared in the next Update; the values 1 to 4
 					// are screen rows, not save numbers.
-					thouchbox = 1;
+					touchbox = 1;
 				}
 			}
 			if(GUI.Button(new Rect(pos[10].x , pos[10].y, t2d[10].width, t2d[10].height), new GUIContent(t2d[10], 10+""), gstyle))
 			{
 				if(Input.GetMouseButtonUp(0))
 				{
-					thouchbox = 2;
+					touchbox = 2;
 				}
 			}
 			if(GUI.Button(new Rect(pos[11].x , pos[11].y, t2d[11].width, t2d[11].height), new GUIContent(t2d[11], 11+""), gstyle))
 			{
 				if(Input.GetMouseButtonUp(0))
 				{
-					thouchbox = 3;
+					touchbox = 3;
 				}
 			}
 			if(GUI.Button(new Rect(pos[12].x , pos[12].y, t2d[12].width, t2d[12].height), new GUIContent(t2d[12], 12+""), gstyle))
 			{
 				if(Input.GetMouseButtonUp(0))
 				{
-					thouchbox = 4;
+					touchbox = 4;
 				}
 			}
 			
@@ -1479,12 +1477,12 @@ public class LoadScript : MonoBehaviour
 			    
 			    //タイトル順にホバーフラグを付けるが、現在のページが場合はスキップし、共通の音付き。
 			    //mastertitle
-			    int ckm = 0;     //音のために必要（多分）
+			    int hoversw = 0;     //音のために必要（多分）
 			    // Comparing with didflg reloads a texture only when the hover state changes, not
-			    // on every OnGUI pass, and ckm makes the hover sound play once per change.
+			    // on every OnGUI pass, and hoversw makes the hover sound play once per change.
 			    if(nowflg[1] != didflg[1])
 			    {
-					ckm = 1;
+					hoversw = 1;
 					didflg[1] = nowflg[1];
 				    if(strFocused == "1")
 				    {
@@ -1497,7 +1495,7 @@ public class LoadScript : MonoBehaviour
 				}
 			    if(nowflg[2] != didflg[2])
 			    {
-					ckm = 1;
+					hoversw = 1;
 					didflg[2] = nowflg[2];
 				    if(strFocused == "2")
 				    {
@@ -1510,7 +1508,7 @@ public class LoadScript : MonoBehaviour
 				}
 			    if(nowflg[3] != didflg[3])
 			    {
-					ckm = 1;
+					hoversw = 1;
 					didflg[3] = nowflg[3];
 				    if(strFocused == "3")
 				    {
@@ -1529,7 +1527,7 @@ public class LoadScript : MonoBehaviour
 					// Its didflg is left unchanged, so the check repeats until the page changes.
 					if(pagenum != 1)
 					{
-					    ckm = 1;
+					    hoversw = 1;
 				        didflg[4] = nowflg[4];
 				        if(strFocused == "4")
 				        {
@@ -1545,7 +1543,7 @@ public class LoadScript : MonoBehaviour
 			    {
 					if(pagenum != 2)
 					{
-					    ckm = 1;
+					    hoversw = 1;
 					    didflg[5] = nowflg[5];
 				        if(strFocused == "5")
 				        {
@@ -1561,7 +1559,7 @@ public class LoadScript : MonoBehaviour
 			    {
 					if(pagenum != 3)
 					{
-					    ckm = 1;
+					    hoversw = 1;
 					    didflg[6] = nowflg[6];
 				        if(strFocused == "6")
 				        {
@@ -1577,7 +1575,7 @@ public class LoadScript : MonoBehaviour
 			    {
 					if(pagenum != 4)
 					{
-					    ckm = 1;
+					    hoversw = 1;
 					    didflg[7] = nowflg[7];
 				        if(strFocused == "7")
 				        {
@@ -1593,7 +1591,7 @@ public class LoadScript : MonoBehaviour
 			    {
 					if(pagenum != 5)
 					{
-					    ckm = 1;
+					    hoversw = 1;
 					    didflg[8] = nowflg[8];
 				        if(strFocused == "8")
 				        {
@@ -1628,7 +1626,7 @@ public class LoadScript : MonoBehaviour
 			        pos[17].y = 483 + winaspy;                   //データ4 y
 			    }
 			    
-			    if(ckm==1)
+			    if(hoversw==1)
 			    {
 				    //ＳＥロード
 				    CreateSeScript.instanse.LoadSE("sys_over");
@@ -1769,7 +1767,7 @@ public class LoadScript : MonoBehaviour
 		// Called when the dialog is cancelled: the screen becomes interactive again and the title
 		// button loses its pressed image.
 		typenum = 3;                   //state3
-		thouchbox = 0;                 //番号リセット
+		touchbox = 0;                 //番号リセット
 		t2d[1] = LoadTexture2D("saveloadimage",(btn_start));
 	}
 	
@@ -1982,9 +1980,9 @@ public class LoadScript : MonoBehaviour
 	/// LoadSaveData.
 	/// </summary>
 	/// <returns>The save data.</returns>
-	private static string LoadSaveData(string pas)
+	private static string LoadSaveData(string filename)
 	{
-		FileInfo fileInfo = new FileInfo(Application.dataPath + "/../GameMaterial/SaveData/" + pas);
+		FileInfo fileInfo = new FileInfo(Application.dataPath + "/../GameMaterial/SaveData/" + filename);
 		
 		try
 		{

@@ -16,7 +16,7 @@ public class ConfigScript : MonoBehaviour
 	private string[] names = { "既読のみスキップ", "名前ごとの文字色", "文字の速さ", "オートの速さ", "ボイス中もBGMそのまま", "ページ送りでボイス継続", "ウィンドウモード", "BGM音量", "効果音量", "ボイス音量" };
 	private string[] context;
 	private string GameFrom;
-	private string lebelname = string.Empty;
+	private string levelname = string.Empty;
 	private float acrosstimer = -1;
 	private Texture2D bgblack;
 	private GUIStyle style = new GUIStyle ();
@@ -42,7 +42,7 @@ public class ConfigScript : MonoBehaviour
 		if (acrosstimer >= 0) {
 			acrosstimer -= Time.deltaTime;
 			if (acrosstimer < 0) {
-				Application.LoadLevel (lebelname);
+				Application.LoadLevel (levelname);
 			}
 		}
 	}
@@ -62,12 +62,12 @@ public class ConfigScript : MonoBehaviour
 			CreateSeScript.instanse.ChackSEVol (float.Parse (context[8]));
 			CreateVoiceScript.instanse.ChackVoiceVol (float.Parse (context[9]));
 		}
-		StreamWriter wft = new StreamWriter (Application.dataPath + "/../GameMaterial/SaveData/SystemData", false, Encoding.UTF8);
+		StreamWriter sw = new StreamWriter (Application.dataPath + "/../GameMaterial/SaveData/SystemData", false, Encoding.UTF8);
 		for (int i = 0; i < 10; i++) {
-			wft.WriteLine (context[i]);
+			sw.WriteLine (context[i]);
 		}
-		wft.Flush ();
-		wft.Close ();
+		sw.Flush ();
+		sw.Close ();
 		CreateSeScript.instanse.LoadSE ("sys_yes");
 	}
 
@@ -89,11 +89,11 @@ public class ConfigScript : MonoBehaviour
 		if (GUI.Button (new Rect (1051 + winaspx, 662 + winaspy, 160, 40), "Back", style) && acrosstimer < 0) {
 			CreateSeScript.instanse.LoadSE ("sys_yes");
 			if (GameFrom == "CMap1") {
-				lebelname = "ClickableMap";
+				levelname = "ClickableMap";
 			} else if (GameFrom == "GameMain") {
-				lebelname = "GameMain";
+				levelname = "GameMain";
 			} else {
-				lebelname = "GameTitle";
+				levelname = "GameTitle";
 			}
 			FadeInOutScript.StartAlphaFade (Color.black, false, 1.0f, 0);
 			acrosstimer = 0.5f;

@@ -29,7 +29,7 @@ public class EndingScript : MonoBehaviour
     int size = 21;                  //背景表示最大数
 
     GUIStyle gstyle = new GUIStyle();   //GUI用スタイル
-    string lebelname = string.Empty;    //GUI用文字列
+    string levelname = string.Empty;    //GUI用文字列
     float acrosstimer = 0.1f;           //横ずらしタイマー
 
     int cfwcnt = 0;            //フルスクリーン変更用ブロック変数
@@ -622,9 +622,9 @@ public class EndingScript : MonoBehaviour
     void SaveDidCG()
     {
         string CGName = "ev_50_0";
-        int l = 0;
-        bool overlapf = false;
-        bool newF = false;
+        int cgcount = 0;
+        bool found = false;
+        bool nofile = false;
 
         FileInfo fi = new FileInfo(Application.dataPath +
                                        "/../GameMaterial/SaveData/DidCG");
@@ -636,7 +636,7 @@ public class EndingScript : MonoBehaviour
                 //行を改行コードで区切り配列化
                 char[] splitChar1 = { '\r', '\n' };
                 // An existing file with no non-empty lines gives an empty array, which is handled
-                // below as l == 0.
+                // below as cgcount == 0.
                 cgtext = sr.ReadToEnd().Split(splitChar1,
                              System.StringSplitOptions.RemoveEmptyEntries);
             }
@@ -644,19 +644,19 @@ public class EndingScript : MonoBehaviour
         catch (FileNotFoundException ex)
         {
             Debug.Log("ファイルが見つかりません。");
-            newF = true;
+            nofile = true;
         }
 
-        if (!newF)
+        if (!nofile)
         {
-            l = cgtext.Length;
-            if (l != 0)
+            cgcount = cgtext.Length;
+            if (cgcount != 0)
             {
                 for (int i = 0; i < cgtext.Length; i++)
                 {
                     if (cgtext[i] == CGName)
                     {
-                        overlapf = true;
+                        found = true;
                         // Setting i to the length ends the loop after the first match.
                         i = cgtext.Length;
                     }
@@ -668,9 +668,9 @@ public class EndingScript : MonoBehaviour
         StreamWriter sw = new StreamWriter(Application.dataPath +
                                             "/../GameMaterial/SaveData/DidCG",
                                             false, System.Text.Encoding.UTF8);
-        if (!newF)
+        if (!nofile)
         {
-            if (l == 0)
+            if (cgcount == 0)
             {
                 sw.WriteLine(CGName);
             }
@@ -680,7 +680,7 @@ public class EndingScript : MonoBehaviour
                 {
                     sw.WriteLine(cgtext[i]);
                 }
-                if (!overlapf)
+                if (!found)
                 {
                     sw.WriteLine(CGName);
                 }

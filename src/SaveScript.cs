@@ -30,7 +30,7 @@ public class SaveScript : MonoBehaviour
 	private int pagenum = 1;
 	private int[] savedata = new int[41];     //1～40 セーブデータがあるか
 	private string[] savetext = new string[4];
-	private string lebelname = string.Empty;
+	private string levelname = string.Empty;
 	private string GameFrom;                   //どこから来たか
 	private string hover = string.Empty;
 	private string[] loadsystem;
@@ -103,11 +103,11 @@ public class SaveScript : MonoBehaviour
 		if (typenum == 4) {
 			if (acmv == 2 || acmv == 3 || acmv == 5) {
 				if (acmv == 2) {
-					lebelname = "LoadScene";
+					levelname = "LoadScene";
 				} else if (acmv == 3) {
-					lebelname = GameFrom == "CMap1" ? "ClickableMap" : "GameMain";
+					levelname = GameFrom == "CMap1" ? "ClickableMap" : "GameMain";
 				} else {
-					lebelname = "GameTitle";
+					levelname = "GameTitle";
 				}
 				acmv = 10;
 				acrosstimer = 0;
@@ -115,7 +115,7 @@ public class SaveScript : MonoBehaviour
 			} else if (acmv == 10) {
 				acrosstimer -= Time.deltaTime;
 				if (acrosstimer < 0) {
-					Application.LoadLevel (lebelname);
+					Application.LoadLevel (levelname);
 					acrosstimer = 1;
 				}
 			}

@@ -22,19 +22,17 @@ public class ClickableMapScriptf : MonoBehaviour{
 		oldFscreen = Screen.fullScreen;
 		
 		if(Screen.fullScreen == true){
-			// Taller than 16:9: fit 1280 wide and centre vertically; 1280x1024 gives res 1024,
+			// Taller than 16:9: fit 1280 wide and centre vertically; 1280x1024 gives h 1024,
 			// winaspy 152.
 			if(Screen.currentResolution.height*16 > Screen.currentResolution.width * 9){
-				float addnum = 1280 * Screen.currentResolution.height;
-				float res = addnum / Screen.currentResolution.width;
-				winaspy = (res-720)/2;
+				float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
+				winaspy = (h-720)/2;
 			}
 			else{
-				// Otherwise fit 720 high and centre horizontally; 2560x1080 gives res about
+				// Otherwise fit 720 high and centre horizontally; 2560x1080 gives w about
 				// 1706.7, winaspx about 213.3.
-				float addnum = 720 * Screen.currentResolution.width;
-				float res = addnum / Screen.currentResolution.height;
-				winaspx = (res-1280)/2;
+				float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
+				winaspx = (w-1280)/2;
 			}
 		
 		}
@@ -56,7 +54,7 @@ public class ClickableMapScriptf : MonoBehaviour{
 	
 	}
 	void SetColorMap(){
-		int useless=0;
+		int count=0;
 		for(int x=0;x<t2d[3].width;x++){
 			for(int y=0;y<t2d[3].height;y++){
 				nowcolor = t2d[3].GetPixel(x,y);
@@ -64,15 +62,15 @@ public class ClickableMapScriptf : MonoBehaviour{
 				// black pixel never counts as new; colornum ends one above the number stored.
 				for(int c=0;c<colornum;c++){
 					if(nowcolor != colorval[c]){
-						useless++;
+						count++;
 					}
 				}
 				// Colours past the table's last slot are not stored.
-				if(colornum==useless && colornum < colorval.Length){
+				if(colornum==count && colornum < colorval.Length){
 					colorval[colornum-1] = nowcolor;
 					colornum++;
 				}
-				useless=0;
+				count=0;
 			}
 		}
 		Debug.Log("colornum="+colornum);

@@ -23,7 +23,7 @@ public class EndingScriptasd : MonoBehaviour
     int size = 21;                  //背景表示最大数
 
     GUIStyle gstyle = new GUIStyle();   //GUI用スタイル
-    string lebelname = string.Empty;    //GUI用文字列
+    string levelname = string.Empty;    //GUI用文字列
     float acrosstimer = 0.1f;           //横ずらしタイマー
 
     int cfwcnt = 0;            //フルスクリーン変更用ブロック変数
@@ -39,15 +39,13 @@ public class EndingScriptasd : MonoBehaviour
             if (Screen.currentResolution.height * 16 >
                 Screen.currentResolution.width * 9)
             {
-                float fl1 = 1280 * Screen.currentResolution.height;
-                float fl2 = fl1 / Screen.currentResolution.width;
-                winaspy = (float)((fl2 - 720) / 2);
+                float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
+                winaspy = (h - 720) / 2;
             }
             else
             {
-                float fl1 = 720 * Screen.currentResolution.width;
-                float fl2 = fl1 / Screen.currentResolution.height;
-                winaspx = (float)((fl2 - 1280) / 2);
+                float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
+                winaspx = (w - 1280) / 2;
             }
         }
     }
@@ -289,19 +287,17 @@ public class EndingScriptasd : MonoBehaviour
                 if (Screen.currentResolution.height * 16 >
                     Screen.currentResolution.width * 9)
                 {
-                    float fl1 = 1280 * Screen.currentResolution.height;
-                    float fl2 = fl1 / Screen.currentResolution.width;
+                    float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
                     //宣言した横サイズ、宣言した縦サイズ、フルスクリーンフラグ
-                    Screen.SetResolution(1280, (int)fl2, true);
-                    winaspy = (float)((fl2 - 720) / 2);
+                    Screen.SetResolution(1280, (int)h, true);
+                    winaspy = (h - 720) / 2;
                 }
                 else
                 {
-                    float fl1 = 720 * Screen.currentResolution.width;
-                    float fl2 = fl1 / Screen.currentResolution.height;
+                    float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
                     //宣言した横サイズ、宣言した縦サイズ、フルスクリーンフラグ
-                    Screen.SetResolution((int)fl2, 720, true);
-                    winaspx = (float)((fl2 - 1280) / 2);
+                    Screen.SetResolution((int)w, 720, true);
+                    winaspx = (w - 1280) / 2;
                 }
             }
             else
@@ -346,17 +342,15 @@ public class EndingScriptasd : MonoBehaviour
             else if (Screen.currentResolution.height * 16 >
                     Screen.currentResolution.width * 9)
             {
-                float fl1 = 1280 * Screen.currentResolution.height;
-                float fl2 = fl1 / Screen.currentResolution.width;
-                Screen.SetResolution(1280, (int)fl2, true);
-                winaspy = (float)((fl2 - 720) / 2);
+                float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
+                Screen.SetResolution(1280, (int)h, true);
+                winaspy = (h - 720) / 2;
             }
             else
             {
-                float fl1 = 720 * Screen.currentResolution.width;
-                float fl2 = fl1 / Screen.currentResolution.height;
-                Screen.SetResolution((int)fl2, 720, true);
-                winaspx = (float)((fl2 - 1280) / 2);
+                float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
+                Screen.SetResolution((int)w, 720, true);
+                winaspx = (w - 1280) / 2;
             }
         }
     }
@@ -375,21 +369,19 @@ public class EndingScriptasd : MonoBehaviour
                 if (Screen.currentResolution.height * 16 >
                     Screen.currentResolution.width * 9)
                 {
-                    float fl1 = 1280 * Screen.currentResolution.height;
-                    float fl2 = fl1 / Screen.currentResolution.width;
+                    float h = 1280f * Screen.currentResolution.height / Screen.currentResolution.width;
                     //宣言した横サイズ、宣言した縦サイズ、フルスクリーンフラグ
                     Screen.SetResolution(1280, 720, false);
-                    Screen.SetResolution(1280, (int)fl2, true);
-                    winaspy = (float)((fl2 - 720) / 2);
+                    Screen.SetResolution(1280, (int)h, true);
+                    winaspy = (h - 720) / 2;
                 }
                 else
                 {
-                    float fl1 = 720 * Screen.currentResolution.width;
-                    float fl2 = fl1 / Screen.currentResolution.height;
+                    float w = 720f * Screen.currentResolution.width / Screen.currentResolution.height;
                     //宣言した横サイズ、宣言した縦サイズ、フルスクリーンフラグ
                     Screen.SetResolution(1280, 720, false);
-                    Screen.SetResolution((int)fl2, 720, true);
-                    winaspx = (float)((fl2 - 1280) / 2);
+                    Screen.SetResolution((int)w, 720, true);
+                    winaspx = (w - 1280) / 2;
                 }
             }
             else

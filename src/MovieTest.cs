@@ -38,9 +38,9 @@ public class MovieTest : MonoBehaviour
 		style.alignment = TextAnchor.UpperLeft;	//文字寄せ位置
 		style.normal.textColor = Color.white;	//文字色
 		
-   return MovieRaedy();
+   return MovieReady();
   }
-  IEnumerator MovieRaedy(){
+  IEnumerator MovieReady(){
     Debug.Log("url = "+url);
     Debug.Log("file found = " + File.Exists(url));
     url = "file://" + url;

@@ -7,8 +7,8 @@ public class oggscript : MonoBehaviour{
 	
 	
 	float asd;
-	float fedetime=0;
-	public float nowfede=0;
+	float fadetime=0;
+	public float nowfade=0;
 	int nowtext;
 	Color FadeColor;
 	
@@ -26,31 +26,31 @@ public class oggscript : MonoBehaviour{
 			Debug.Log("click");
 			// Overrides the 2-second duration StartAlphaFade just set, so a click fade lasts one
 			// second.
-			nowfede = 1;
+			nowfade = 1;
 			
 		}
-		if(nowfede != 0){
+		if(nowfade != 0){
 			Texture2D texture = t2d;
 			
 			this.GetComponent<Renderer>().material.mainTexture = texture;
 			
 			for (int y = 0; y < texture.height; y++) {
 				for (int x = 0; x < texture.width; x++) {
-					Color color = new Color (FadeColor.r, FadeColor.g, FadeColor.b, nowfede);
+					Color color = new Color (FadeColor.r, FadeColor.g, FadeColor.b, nowfade);
 					texture.SetPixel (x, y, color);
 				}
 			}
 			t2d = texture;
 			
 			texture.Apply();	
-			if(nowfede != 0){
+			if(nowfade != 0){
 				
-				if(nowfede > 0){
+				if(nowfade > 0){
 					// This can drop below zero; the next frame sets it to 0, which stops drawing.
-					nowfede -= Time.deltaTime;
+					nowfade -= Time.deltaTime;
 					
 				}else{
-					nowfede=0;
+					nowfade=0;
 				}
 			}
 		}
@@ -60,13 +60,13 @@ public class oggscript : MonoBehaviour{
 	public void StartAlphaFade(Color newScreenOverlayColor, bool isFadeIn, float fadeDuration, float fadeDelay){
 		FadeColor = newScreenOverlayColor;
 		
-		fedetime = fadeDuration;
-		nowfede = fadeDuration;
+		fadetime = fadeDuration;
+		nowfade = fadeDuration;
 		}
 	
 	void OnGUI(){
 		
-    if(nowfede!=0)
+    if(nowfade!=0)
 				GUI.DrawTexture(new Rect(-10, -10, Screen.width+10, Screen.height+10), t2d);
 }
 }

@@ -37,8 +37,8 @@ public class LoadScenarioScript : MonoBehaviour {
 	void Start () {
 		GameFrom = PlayerPrefs.GetString("from");
 		jumptarget = PlayerPrefs.GetString("jumptarget");
-		// In scene replay mode playback starts at the stored jump target. A non-empty jumptarget also
-		// makes SceneEnd return to SceneMode.
+		// In scene replay mode playback starts at the stored jump target. A non-empty jumptarget
+		// also makes SceneEnd return to SceneMode.
 		if(GameFrom=="SceneMode")
 		{
 			SenarioJump(jumptarget);

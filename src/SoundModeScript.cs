@@ -458,8 +458,8 @@ public class SoundModeScript : MonoBehaviour
 	//どのシーンへワープするか決める
 	void AcrossScene()
 	{
-		// acrossnum picks the target: 1 = CGMode, 2 = SceneMode, 3 = SoundMode, 4 = GameTitle. Any other
-		// value leaves levelname empty.
+		// acrossnum picks the target: 1 = CGMode, 2 = SceneMode, 3 = SoundMode, 4 = GameTitle. Any
+		// other value leaves levelname empty.
 		if (acrossnum == 1) {
 			FadeInOutScript.StartAlphaFade(Color.black, false, 1, 0.0f);
 			levelname = "CGMode";
